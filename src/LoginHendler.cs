@@ -1,0 +1,56 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LoginHendler : MonoBehaviour
+{
+    public static LoginHendler Inst;
+    [SerializeField]
+    private InputField Input_UserName;
+    [SerializeField]
+    private InputField Input_Password;
+    [SerializeField]
+    private Toggle Rem_Pass_Toggle;
+    void Start()
+    {
+        LoginHendler.Inst = this;
+
+        if (PlayerPrefs.HasKey("username") && PlayerPrefs.HasKey("userpass"))
+        {
+            Rem_Pass_Toggle.isOn = true;
+            Input_UserName.text = PlayerPrefs.GetString("username");
+            Input_Password.text = PlayerPrefs.GetString("userpass");
+        }
+        else
+        {
+            Rem_Pass_Toggle.isOn = false;
+            Input_UserName.text = "";
+            Input_Password.text = "";
+            PlayerPrefs.DeleteKey("username");
+            PlayerPrefs.DeleteKey("userpass");
+        }
+    }
+
+    public void LOGIN()
+    {
+        if (Rem_Pass_Toggle.isOn)
+        {
+            PlayerPrefs.SetString("username", Input_UserName.text);
+            PlayerPrefs.SetString("userpass", Input_Password.text);
+        }
+        else
+        {
+            PlayerPrefs.DeleteKey("username");
+            PlayerPrefs.DeleteKey("userpass");
+        }
+
+        PreeLoader.Inst.Show();
+        SocketHandler.Inst.SendData(SocketEventManager.Inst.AppLunchDetails(Input_UserName.text, Input_Password.text));
+    }
+
+
+    public void BTNCLOSE()
+    {
+        Application.Quit();
+    }
+
+}
