@@ -1,0 +1,7 @@
+// The Home scene: not laid out yet.
+public static partial class Scenes
+{
+    static void Home()
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// The Lucky16 scene: not laid out yet.
+public static partial class Scenes
+{
+    static void Lucky16()
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// The Sorat scene: not laid out yet.
+public static partial class Scenes
+{
+    static void Sorat()
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// The UndeBahar scene: not laid out yet.
+public static partial class Scenes
+{
+    static void UndeBahar()
+    {
+    }
+}

@@ -1,0 +1,1 @@
+public class Fun_Congratulation : Sorat_Congratulation { }

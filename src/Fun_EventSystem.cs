@@ -1,0 +1,1 @@
+public class Fun_EventSystem : Sorat_EventSystem { }

@@ -1,0 +1,1 @@
+public class Lucky12_SoundManager : Roullate_Mini_SoundManager { }

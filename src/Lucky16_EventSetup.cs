@@ -1,0 +1,1 @@
+public class Lucky16_EventSetup : Sorat_EventSystem { }

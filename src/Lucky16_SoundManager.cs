@@ -1,0 +1,1 @@
+public class Lucky16_SoundManager : Roullate_Mini_SoundManager { }

@@ -1,0 +1,1 @@
+public class Luky16_Congratulation : Sorat_Congratulation { }

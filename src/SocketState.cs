@@ -1,0 +1,8 @@
+public enum SocketState
+{
+    None,
+    Connecting,
+    Connected,
+    Running,
+    Closed
+}

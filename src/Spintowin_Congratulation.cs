@@ -1,0 +1,1 @@
+public class Spintowin_Congratulation : Sorat_Congratulation { }

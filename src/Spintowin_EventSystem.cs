@@ -1,0 +1,1 @@
+public class Spintowin_EventSystem : Sorat_EventSystem { }

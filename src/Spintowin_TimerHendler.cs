@@ -1,0 +1,10 @@
+/// <summary>
+/// The betting countdown of this game; the last ten seconds lock its board.
+/// </summary>
+public class Spintowin_TimerHendler : TimerHendler
+{
+    protected override void LOCK_BOARD()
+    {
+        Spintowin_Manager.Inst.DISABLE_BUTTON_AFTER_10SEC(false);
+    }
+}

@@ -1,0 +1,1 @@
+public class Tripple_Congratulation : Sorat_Congratulation { }

@@ -1,0 +1,1 @@
+public class Tripple_Soundmanagere : Roullate_Mini_SoundManager { }

@@ -1,0 +1,1 @@
+public class UB_Congratulation : Sorat_Congratulation { }

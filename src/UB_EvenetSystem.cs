@@ -1,0 +1,1 @@
+public class UB_EvenetSystem : Sorat_EventSystem { }
