@@ -26,6 +26,7 @@ public class Harness : IDisposable
     {
         Host.Boot("ws://127.0.0.1:" + Server.Port + "/");
         Until(() => Scene == "Login", 10);
+        Wait(0.2);
     }
 
     public string Scene { get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; } }
@@ -71,6 +72,7 @@ public class Harness : IDisposable
         Do("type Input_Password " + pass);
         Do("click BtnLogin");
         Until(() => Scene == "Home", 10, "Home");
+        Wait(0.2);
     }
 
     public void Dispose()
