@@ -237,7 +237,7 @@ namespace GameServer
                         break;
                     case "TRANSACTIONS":
                         var list = new JsonArray();
-                        foreach (var w in Enumerable.Reverse(a.Withdrawals))
+                        foreach (var w in Enumerable.Reverse(a.Withdrawals).Where(w => w.Status != "cancelled"))
                             list.Add(new JsonObject { ["_id"] = w.Id, ["amount"] = w.Amount, ["status"] = w.Status, ["createdAt"] = Store.Clock(w.CreatedAt, true) });
                         Send(s, Store.Msg(en, false, "", new JsonObject { ["transactions"] = list }));
                         break;

@@ -33,7 +33,21 @@ public static partial class Scenes
         Button("BTN_WTD_Active", home.BTN_WDT_ACTIVE_NOW);
 
         GameObject withdraw = Panel("WithdrawPanel", true);
-        withdraw.AddComponent<Withdraw_Hendler>();
+        Withdraw_Hendler wd = withdraw.AddComponent<Withdraw_Hendler>();
+        Button("BtnOpenWithdraw", wd.OPEN_WITHDRAW);
         Text("Txt_Withdraw_Balanch", withdraw);
+        Text("Txt_Withdrawable", withdraw);
+        Text("Txt_Pending", withdraw);
+        Text("Txt_Winning", withdraw);
+        Add<InputField>("Input_Amount", withdraw);
+        Button("BtnPlaceRequest", wd.BTN_PLACE_REQUEST, withdraw);
+        Button("BtnCloseWithdraw", wd.CLOSE_WITHDRAW, withdraw);
+        Obj("TransectionContent", withdraw);
+        // A row of the list: copied per request, named after it; its button cancels the request.
+        GameObject row = Button("TransectionRow", null, withdraw).gameObject;
+        Text("Txt_Amount", row);
+        Text("Txt_Status", row);
+        Text("Txt_Time", row);
+        row.SetActive(false);
     }
 }

@@ -14,7 +14,7 @@ public static partial class Scenes
 
         GameObject loader = Kept("PreeLoader");
         loader.AddComponent<PreeLoader>();
-        Obj("LoaderScreen", loader).SetActive(false);
+        Text("LoaderScreen", loader, "Loading...").gameObject.SetActive(false);
 
         GameObject msg = Kept("CommenMSG");
         CommenMSG commen = msg.AddComponent<CommenMSG>();
