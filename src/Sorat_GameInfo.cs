@@ -1,30 +1,34 @@
 using UnityEngine;
-using UnityEngine.UI;
 
-public class Sorat_GameInfo : MonoBehaviour
+/// <summary>
+/// The info panel of this game; its rows are Sorat_PFB_Hist and Sorat_PFB_Report copies.
+/// </summary>
+public class Sorat_GameInfo : GameInfoHendler
 {
     public static Sorat_GameInfo Inst;
 
-    public string SelectedRow_DATA_ID;
+    protected override string GAME_EVENT { get { return "LUCKY_SORAT"; } }
 
     void Awake()
     {
         Inst = this;
     }
 
-    public void CLICK_GAME_HISTORY()
+    protected override void SET_HISTORY_ROW(GameObject row, JSONObject data)
     {
+        row.GetComponent<Sorat_PFB_Hist>().SET_DATA(data);
     }
 
-    public void GAME_HISTORY_DATA_SET(JSONObject data)
+    protected override void SET_REPORT_ROW(GameObject row, JSONObject data)
     {
+        row.GetComponent<Sorat_PFB_Report>().SET_DATA(data);
     }
 
-    public void GAME_REPORT_DATA_SET(JSONObject data)
-    {
-    }
-
+    /// <summary>
+    /// Sorat_PFB_Hist passes the result before the amount won.
+    /// </summary>
     public void SET_DetailsPAGE(string ticketId, string gameId, string played, string result, string won, JSONObject data)
     {
+        SHOW_DETAILS(ticketId, gameId, played, won, result);
     }
 }

@@ -1,16 +1,12 @@
-using UnityEngine;
-using UnityEngine.UI;
-
-public class Sorat_History : MonoBehaviour
+/// <summary>
+/// The strip of the last winning numbers.
+/// </summary>
+public class Sorat_History : HistoryHendler
 {
     public static Sorat_History Inst;
 
     void Awake()
     {
         Inst = this;
-    }
-
-    public void SET_HISTO(JSONObject data)
-    {
     }
 }
