@@ -1,24 +1,14 @@
-using UnityEngine;
-using UnityEngine.UI;
-
-public class UB_GameInfo : MonoBehaviour
+/// <summary>
+/// The info panel of this game, on the shared GameInfoHendler; its rows have no script of their own.
+/// </summary>
+public class UB_GameInfo : GameInfoHendler
 {
     public static UB_GameInfo Inst;
+
+    protected override string GAME_EVENT { get { return "ANDAR_BAHAR"; } }
 
     void Awake()
     {
         Inst = this;
-    }
-
-    public void CLICK_GAME_HISTORY()
-    {
-    }
-
-    public void GAME_HISTORY_DATA_SET(JSONObject data)
-    {
-    }
-
-    public void GAME_REPORT_DATA_SET(JSONObject data)
-    {
     }
 }

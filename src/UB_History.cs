@@ -1,16 +1,12 @@
-using UnityEngine;
-using UnityEngine.UI;
-
-public class UB_History : MonoBehaviour
+/// <summary>
+/// The strip of the last centre cards, on the shared HistoryHendler.
+/// </summary>
+public class UB_History : HistoryHendler
 {
     public static UB_History Inst;
 
     void Awake()
     {
         Inst = this;
-    }
-
-    public void SET_HISTO(JSONObject data)
-    {
     }
 }
