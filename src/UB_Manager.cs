@@ -331,9 +331,11 @@ public class UB_Manager : MonoBehaviour
                 BetPlaced = true;
                 
                 BTN_REPET.interactable = true;
-                // After sending, the board and buttons lock until the next round start unlocks
-                // them. Repeat is re-enabled after that so the sent layout can be reused.
+                // After sending, the board and buttons lock until the next round start (or a cancel)
+                // unlocks them; Cancel stays open until the last ten seconds. Repeat is re-enabled
+                // after that so the sent layout can be reused.
                 DISABLE_BUTTON_AFTER_10SEC(false);
+                BTN_CENCEL_BET.interactable = true;
             }
 
         }
@@ -527,9 +529,9 @@ public class UB_Manager : MonoBehaviour
                 DISABLE_BUTTON_AFTER_10SEC(false);
                 BTN_REPET.interactable = true;
             }
-            // The first last_win_cards entry is cut at '|'. Only the part before it names the
-            // sprite, so "A|B" loads "A".
-            string _cardValue = data.GetField("last_win_cards")[0].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
+            // The newest last_win_cards entry (index 4, as the claim reads it) is cut at '|'. Only
+            // the part before it names the sprite, so "A|B" loads "A".
+            string _cardValue = data.GetField("last_win_cards")[4].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
             UnityEngine.Debug.Log("CARD :" + _cardValue);
             Center_WinCardImage.sprite = Resources.Load("UnderBahar/CenterCardAnimation/" + _cardValue, typeof(Sprite)) as Sprite;
         }
@@ -692,6 +694,7 @@ public class UB_Manager : MonoBehaviour
         Lucky12_SoundManager.Inst.PlaySFX(0);
         if (Take == false)
         {
+            TxtPlayChips.text = "0";
             for (int i = 0; i < AllBox_LIST.Count; i++)
             {
                 AllBox_LIST[i].IM_CLEAR();
@@ -719,6 +722,7 @@ public class UB_Manager : MonoBehaviour
         // last total of 150, nothing happens.
         if (Take == false && float.Parse(TxtTotalBalance.text) > 0 && float.Parse(TxtTotalBalance.text) >= Selected_Bet_Amount && float.Parse(TxtTotalBalance.text) >= Last_Repet_Total_bet)
         {
+            TxtPlayChips.text = "0";
             for (int i = 0; i < Last_BETBOX_LIST.Count; i++)
             {
                 Last_BETBOX_LIST[i].REPET_LAST_BET();
