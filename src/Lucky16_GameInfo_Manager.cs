@@ -1,24 +1,14 @@
-using UnityEngine;
-using UnityEngine.UI;
-
-public class Lucky16_GameInfo_Manager : MonoBehaviour
+/// <summary>
+/// The info panel of this game; its requests use the LUCKY_CARD_16 prefix.
+/// </summary>
+public class Lucky16_GameInfo_Manager : GameInfoHendler
 {
     public static Lucky16_GameInfo_Manager Inst;
+
+    protected override string GAME_EVENT { get { return "LUCKY_CARD_16"; } }
 
     void Awake()
     {
         Inst = this;
-    }
-
-    public void CLICK_GAME_HISTORY()
-    {
-    }
-
-    public void GAME_HISTORY_DATA_SET(JSONObject data)
-    {
-    }
-
-    public void GAME_REPORT_DATA_SET(JSONObject data)
-    {
     }
 }
