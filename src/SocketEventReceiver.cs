@@ -641,8 +641,8 @@ public class SocketEventReceiver : MonoBehaviour
                 }
                 break;
             case "LUCKY_CARD_16_ALL_CLAIM":
-                // An all-claim success only redraws history. Win and play texts stay as they are
-                // here, unlike Roulate_0 and European.
+                // An all-claim success leaves no claim pending and redraws history. Win and play
+                // texts stay as they are here, unlike Roulate_0 and European.
                 PreeLoader.Inst.Stop_Loader();
                 if (bool.Parse(e.GetField("err").ToString().Trim(Casino_Config.Inst.trim_char_arry)))
                 {
@@ -650,6 +650,7 @@ public class SocketEventReceiver : MonoBehaviour
                 }
                 else
                 {
+                    Lucky16_Manager.Inst.Take = false;
                     Lucky16_GameInfo_Manager.Inst.CLICK_GAME_HISTORY();
                 }
                 break;
