@@ -1,24 +1,14 @@
-using UnityEngine;
-using UnityEngine.UI;
-
-public class EU_GameInfo : MonoBehaviour
+/// <summary>
+/// The European roulette's info panel (events ROULETTE_EUROPEAN_*). Its rows are the shared generic ones.
+/// </summary>
+public class EU_GameInfo : GameInfoHendler
 {
     public static EU_GameInfo Inst;
+
+    protected override string GAME_EVENT { get { return "ROULETTE_EUROPEAN"; } }
 
     void Awake()
     {
         Inst = this;
-    }
-
-    public void CLICK_GAME_HISTORY()
-    {
-    }
-
-    public void GAME_HISTORY_DATA_SET(JSONObject data)
-    {
-    }
-
-    public void GAME_REPORT_DATA_SET(JSONObject data)
-    {
     }
 }

@@ -1,50 +1,14 @@
-using UnityEngine;
-using UnityEngine.UI;
-
-public class EU_Manager : MonoBehaviour
+/// <summary>
+/// The European roulette screen.
+/// </summary>
+public class EU_Manager : Round_Manager
 {
     public static EU_Manager Inst;
 
-    public Text TxtAdminText;
-    public Text TxtWinChips;
-    public Text TxtPlayChips;
-    public bool Take;
-    public bool BetPlaced;
+    protected override string GAME_EVENT { get { return "ROULETTE_EUROPEAN"; } }
 
     void Awake()
     {
         Inst = this;
-    }
-
-    public void JOIN_OLD_GAME(JSONObject data)
-    {
-    }
-
-    public void START_NEW_ROUND(JSONObject data)
-    {
-    }
-
-    public void START_MAIN_TIMER(JSONObject data)
-    {
-    }
-
-    public void START_SPIN(JSONObject data)
-    {
-    }
-
-    public void WINNING_SCREEN(JSONObject data)
-    {
-    }
-
-    public void CONGO_WINNING(JSONObject data)
-    {
-    }
-
-    public void CLOSE_GAME()
-    {
-    }
-
-    public void Board_DATA_SET()
-    {
     }
 }

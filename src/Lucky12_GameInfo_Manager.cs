@@ -1,24 +1,14 @@
-using UnityEngine;
-using UnityEngine.UI;
-
-public class Lucky12_GameInfo_Manager : MonoBehaviour
+/// <summary>
+/// Lucky12's info panel (events LUCKY_CARD_12_*). Its rows are the shared generic ones.
+/// </summary>
+public class Lucky12_GameInfo_Manager : GameInfoHendler
 {
     public static Lucky12_GameInfo_Manager Inst;
+
+    protected override string GAME_EVENT { get { return "LUCKY_CARD_12"; } }
 
     void Awake()
     {
         Inst = this;
-    }
-
-    public void CLICK_GAME_HISTORY()
-    {
-    }
-
-    public void GAME_HISTORY_DATA_SET(JSONObject data)
-    {
-    }
-
-    public void GAME_REPORT_DATA_SET(JSONObject data)
-    {
     }
 }

@@ -1,46 +1,31 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class Lucky12_Manager : MonoBehaviour
+/// <summary>
+/// The twelve-card screen. Its card shows as Lucky16 draws one: "k-13" is the card K of type B.
+/// </summary>
+public class Lucky12_Manager : Round_Manager
 {
     public static Lucky12_Manager Inst;
 
-    public Text TxtAdminText;
+    [SerializeField]
+    Image CenterWinCardName, CenterWinType;
+
+    protected override string GAME_EVENT { get { return "LUCKY_CARD_12"; } }
 
     void Awake()
     {
         Inst = this;
     }
 
-    public void JOIN_OLD_GAME(JSONObject data)
+    /// <summary>
+    /// The card is "type-number": type c, f, k or l (k draws as B) and number 11 to 13 (J, Q, K).
+    /// </summary>
+    protected override void SHOW_RESULT(string result)
     {
-    }
-
-    public void START_NEW_ROUND(JSONObject data)
-    {
-    }
-
-    public void START_MAIN_TIMER(JSONObject data)
-    {
-    }
-
-    public void START_SPIN(JSONObject data)
-    {
-    }
-
-    public void WINNING_SCREEN(JSONObject data)
-    {
-    }
-
-    public void CONGO_WINNING(JSONObject data)
-    {
-    }
-
-    public void CLOSE_GAME()
-    {
-    }
-
-    public void Board_DATA_SET()
-    {
+        base.SHOW_RESULT(result);
+        string[] card = result.Split('-');
+        CenterWinCardName.sprite = Resources.Load<Sprite>("Cards/card" + "JQK"[int.Parse(card[1]) - 11]);
+        CenterWinType.sprite = Resources.Load<Sprite>("Cards/icon" + (card[0] == "k" ? "B" : card[0].ToUpper()));
     }
 }

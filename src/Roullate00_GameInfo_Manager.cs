@@ -1,24 +1,14 @@
-using UnityEngine;
-using UnityEngine.UI;
-
-public class Roullate00_GameInfo_Manager : MonoBehaviour
+/// <summary>
+/// The 00 roulette's info panel (events ROULETTE_*). Its rows are the shared generic ones.
+/// </summary>
+public class Roullate00_GameInfo_Manager : GameInfoHendler
 {
     public static Roullate00_GameInfo_Manager Inst;
+
+    protected override string GAME_EVENT { get { return "ROULETTE"; } }
 
     void Awake()
     {
         Inst = this;
-    }
-
-    public void CLICK_GAME_HISTORY()
-    {
-    }
-
-    public void GAME_HISTORY_DATA_SET(JSONObject data)
-    {
-    }
-
-    public void GAME_REPORT_DATA_SET(JSONObject data)
-    {
     }
 }

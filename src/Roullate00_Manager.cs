@@ -1,51 +1,19 @@
-using UnityEngine;
-using UnityEngine.UI;
-
-public class Roullate00_Manager : MonoBehaviour
+/// <summary>
+/// The 00 roulette screen (0, 00 and 1 to 36). Its number shows through the result spinner.
+/// </summary>
+public class Roullate00_Manager : Round_Manager
 {
     public static Roullate00_Manager Inst;
 
-    public Text TxtAdminText;
-    public Text TxtWinChips;
-    public Text TxtPlayChips;
-    public string Win_wheel_Number;
-    public bool Take;
-    public bool BetPlaced;
+    protected override string GAME_EVENT { get { return "ROULETTE"; } }
 
     void Awake()
     {
         Inst = this;
     }
 
-    public void JOIN_OLD_GAME(JSONObject data)
+    protected override void SHOW_RESULT(string result)
     {
-    }
-
-    public void START_NEW_ROUND(JSONObject data)
-    {
-    }
-
-    public void START_MAIN_TIMER(JSONObject data)
-    {
-    }
-
-    public void START_SPIN(JSONObject data)
-    {
-    }
-
-    public void WINNING_SCREEN(JSONObject data)
-    {
-    }
-
-    public void CONGO_WINNING(JSONObject data)
-    {
-    }
-
-    public void CLOSE_GAME()
-    {
-    }
-
-    public void Board_DATA_SET()
-    {
+        Roullate00_Result_Spinner.Inst.ResultBallSwap(result);
     }
 }

@@ -1,16 +1,12 @@
-using UnityEngine;
-using UnityEngine.UI;
-
-public class Roullate_0_10Card_History : MonoBehaviour
+/// <summary>
+/// The strip of the last numbers, coloured as the wheel.
+/// </summary>
+public class Roullate_0_10Card_History : Roullate_Mini_10CardHiistory
 {
-    public static Roullate_0_10Card_History Inst;
+    public static new Roullate_0_10Card_History Inst;
 
     void Awake()
     {
         Inst = this;
-    }
-
-    public void SET_HISTO(JSONObject data)
-    {
     }
 }

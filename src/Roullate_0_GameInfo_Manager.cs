@@ -1,24 +1,14 @@
-using UnityEngine;
-using UnityEngine.UI;
-
-public class Roullate_0_GameInfo_Manager : MonoBehaviour
+/// <summary>
+/// The single-zero roulette's info panel (events ROULETTE_ZERO_*). Its rows are the shared generic ones.
+/// </summary>
+public class Roullate_0_GameInfo_Manager : GameInfoHendler
 {
     public static Roullate_0_GameInfo_Manager Inst;
+
+    protected override string GAME_EVENT { get { return "ROULETTE_ZERO"; } }
 
     void Awake()
     {
         Inst = this;
-    }
-
-    public void CLICK_GAME_HISTORY()
-    {
-    }
-
-    public void GAME_HISTORY_DATA_SET(JSONObject data)
-    {
-    }
-
-    public void GAME_REPORT_DATA_SET(JSONObject data)
-    {
     }
 }

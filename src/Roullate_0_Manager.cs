@@ -1,55 +1,20 @@
-using UnityEngine;
-using UnityEngine.UI;
-
 /// <summary>
-/// SocketEventReceiver refreshes this board through Board_DATA; the other managers have
-/// Board_DATA_SET.
+/// The single-zero roulette screen. SocketEventReceiver refreshes this board through Board_DATA;
+/// the other managers have Board_DATA_SET.
 /// </summary>
-public class Roullate_0_Manager : MonoBehaviour
+public class Roullate_0_Manager : Round_Manager
 {
     public static Roullate_0_Manager Inst;
 
-    public Text TxtAdminText;
-    public Text TxtWinChips;
-    public Text TxtPlayChips;
-    public string Win_wheel_Number;
-    public bool Take;
-    public bool BetPlaced;
+    protected override string GAME_EVENT { get { return "ROULETTE_ZERO"; } }
 
     void Awake()
     {
         Inst = this;
     }
 
-    public void JOIN_OLD_GAME(JSONObject data)
-    {
-    }
-
-    public void START_NEW_ROUND(JSONObject data)
-    {
-    }
-
-    public void START_MAIN_TIMER(JSONObject data)
-    {
-    }
-
-    public void START_SPIN(JSONObject data)
-    {
-    }
-
-    public void WINNING_SCREEN(JSONObject data)
-    {
-    }
-
-    public void CONGO_WINNING(JSONObject data)
-    {
-    }
-
-    public void CLOSE_GAME()
-    {
-    }
-
     public void Board_DATA()
     {
+        Board_DATA_SET();
     }
 }

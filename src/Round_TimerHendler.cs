@@ -1,0 +1,12 @@
+/// <summary>
+/// The betting countdown of the games without a bet board (Lucky12 and the three roulettes).
+/// </summary>
+public class Round_TimerHendler : TimerHendler
+{
+    /// <summary>
+    /// There is no board to lock.
+    /// </summary>
+    protected override void LOCK_BOARD()
+    {
+    }
+}
