@@ -25,7 +25,7 @@ public abstract class Round_Manager : MonoBehaviour
     public string Win_wheel_Number = "";
     public bool Take, BetPlaced;
     public double TotalWin_Chips, TotalPlay_Chips;
-    internal int GameMainTimer, GameSpinTimer, RoundStartTimer;
+    internal int GameMainTimer, RoundStartTimer;
     private string AdminMessage = "";
 
     /// <summary>
@@ -116,7 +116,6 @@ public abstract class Round_Manager : MonoBehaviour
     /// </summary>
     public void START_SPIN(JSONObject data)
     {
-        GameSpinTimer = int.Parse(data.GetField("timer").ToString().Trim(Casino_Config.Inst.trim_char_arry));
         Win_wheel_Number = data.GetField("win_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
     }
 
