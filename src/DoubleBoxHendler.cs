@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 public class DoubleBoxHendler : MonoBehaviour
 {
@@ -15,5 +14,9 @@ public class DoubleBoxHendler : MonoBehaviour
 
     public void Double()
     {
+        for (int i = 0; i < _DoubleBoxList.Count; i++)
+        {
+            _DoubleBoxList[i].GetComponent<NumberBox_Hendler>().DOUBLE_BET();
+        }
     }
 }

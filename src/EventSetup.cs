@@ -1,9 +1,10 @@
-using UnityEngine;
-using UnityEngine.UI;
-
-public class EventSetup : MonoBehaviour
+/// <summary>
+/// The group button selected on the top blue line goes out to every number box through the
+/// inherited SelectedBET_Card; leaving the game drops the boxes' subscriptions.
+/// </summary>
+public class EventSetup : Sorat_EventSystem
 {
-    public static EventSetup Inst;
+    public static new EventSetup Inst;
 
     void Awake()
     {
@@ -12,5 +13,6 @@ public class EventSetup : MonoBehaviour
 
     public void EVENT_SYSTEM_NUMBER_CLEAR()
     {
+        BET_SYSTEM_CLEAR();
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 public class SingleBoxHenlder : MonoBehaviour
 {
@@ -15,5 +14,9 @@ public class SingleBoxHenlder : MonoBehaviour
 
     public void Double()
     {
+        for (int i = 0; i < _SingleBoxList.Count; i++)
+        {
+            _SingleBoxList[i].GetComponent<NumberBox_Hendler>().DOUBLE_BET();
+        }
     }
 }

@@ -758,6 +758,28 @@ public class SocketEventReceiver : MonoBehaviour
                         PreeLoader.Inst.Stop_Loader();
                 }
                 break;
+            case "TRIPLE_CANCEL_BET":
+                PreeLoader.Inst.Stop_Loader();
+                if (bool.Parse(e.GetField("err").ToString().Trim(Casino_Config.Inst.trim_char_arry)))
+                {
+                    CommenMSG.Inst.MSG("GAME CANCEL ERROR", e.GetField("msg").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+                }
+                else
+                {
+                    Tripple_GameInfoManager.Inst.CLICK_GAME_HISTORY();
+                }
+                break;
+            case "TRIPLE_ALL_CLAIM":
+                PreeLoader.Inst.Stop_Loader();
+                if (bool.Parse(e.GetField("err").ToString().Trim(Casino_Config.Inst.trim_char_arry)))
+                {
+                    CommenMSG.Inst.MSG("TICKET ALL CLAIM ERROR", e.GetField("msg").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+                }
+                else
+                {
+                    Tripple_GameInfoManager.Inst.CLICK_GAME_HISTORY();
+                }
+                break;
                 #endregion
 
                 #region Lucky12

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 public class TripleBoxHendler : MonoBehaviour
 {
@@ -15,5 +14,9 @@ public class TripleBoxHendler : MonoBehaviour
 
     public void Double()
     {
+        for (int i = 0; i < _TripleBoxList.Count; i++)
+        {
+            _TripleBoxList[i].GetComponent<NumberBox_Hendler>().DOUBLE_BET();
+        }
     }
 }

@@ -1,24 +1,11 @@
-using UnityEngine;
-using UnityEngine.UI;
-
-public class Tripple_GameInfoManager : MonoBehaviour
+public class Tripple_GameInfoManager : GameInfoHendler
 {
     public static Tripple_GameInfoManager Inst;
+
+    protected override string GAME_EVENT { get { return "TRIPLE"; } }
 
     void Awake()
     {
         Inst = this;
-    }
-
-    public void CLICK_GAME_HISTORY()
-    {
-    }
-
-    public void GAME_HISTORY_DATA_SET(JSONObject data)
-    {
-    }
-
-    public void GAME_REPORT_DATA_SET(JSONObject data)
-    {
     }
 }

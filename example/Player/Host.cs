@@ -37,6 +37,8 @@ public static class Host
                 case "toggle": return SetToggle(rest);
                 case "click": return Click(rest, 0);
                 case "rclick": return Click(rest, 1);
+                case "press": return Hold(rest);
+                case "release": return Hold(null);
                 case "call": return Call(rest);
                 case "wait":
                     Engine.RunFor(double.Parse(rest, CultureInfo.InvariantCulture));
@@ -117,6 +119,19 @@ public static class Host
         }
         Engine.PointerOver(go);
         Engine.Click(button);
+        while (Engine.InputPending) Engine.Frame();
+        return "";
+    }
+
+    /// <summary>Holds the left mouse button down with the pointer over object NAME, or with null releases it.</summary>
+    static string Hold(string name)
+    {
+        if (name == null) Engine.Release(0);
+        else
+        {
+            Engine.PointerOver(Named(name.Trim()));
+            Engine.Press(0);
+        }
         while (Engine.InputPending) Engine.Frame();
         return "";
     }

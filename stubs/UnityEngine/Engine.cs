@@ -26,6 +26,7 @@ namespace UnityEngine
         static readonly Stopwatch clock = new Stopwatch();
         static double lastFrame;
         static readonly Queue<HashSet<int>> inputFrames = new Queue<HashSet<int>>();
+        static readonly HashSet<int> pressed = new HashSet<int>();
         internal static HashSet<int> down = new HashSet<int>(), up = new HashSet<int>(), held = new HashSet<int>();
         internal static GameObject pointer;
 
@@ -44,7 +45,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject go in objects.ToList()) if (go.transform.parent == null) Destroy(go);
-            objects.Clear(); invokes.Clear(); routines.Clear(); inputFrames.Clear();
+            objects.Clear(); invokes.Clear(); routines.Clear(); inputFrames.Clear(); pressed.Clear();
             down.Clear(); up.Clear(); held.Clear();
             pointer = null; active = null; pendingScene = null; QuitRequested = false;
             lock (Log) Log.Clear();
@@ -441,9 +442,13 @@ namespace UnityEngine
         /// <summary>Presses a mouse button for one frame and releases it the next (0 left, 1 right).</summary>
         public static void Click(int button)
         {
-            inputFrames.Enqueue(new HashSet<int> { button });
-            inputFrames.Enqueue(new HashSet<int>());
+            inputFrames.Enqueue(new HashSet<int>(pressed) { button });
+            inputFrames.Enqueue(new HashSet<int>(pressed));
         }
+
+        /// <summary>Holds a mouse button down from the next frame until Release; clicks meanwhile keep it down.</summary>
+        public static void Press(int button) { pressed.Add(button); inputFrames.Enqueue(new HashSet<int>(pressed)); }
+        public static void Release(int button) { pressed.Remove(button); inputFrames.Enqueue(new HashSet<int>(pressed)); }
 
         /// <summary>True while a press or release is still waiting for its frame.</summary>
         public static bool InputPending { get { return inputFrames.Count > 0; } }
