@@ -146,7 +146,7 @@ public class DoubleChanceHendler : MonoBehaviour {
           }
         }
         if (Input.GetMouseButtonDown(1)) {
-          if (held) {
+          if (held1) {
             startTime = Time.time;
             timer = startTime;
             held1 = false;
@@ -1142,10 +1142,11 @@ public class DoubleChanceHendler : MonoBehaviour {
       }
     }
 
+    List<string> selected = new List<string>[] { Tripple000, Tripple100, Tripple200, Tripple300, Tripple400, Tripple500, Tripple600, Tripple700, Tripple800, Tripple900 }[int.Parse(selected_Tripple_TopNo) / 100];
     for (int i = 0; i < AllBox_LIST.Count; i++) {
       if (AllBox_LIST[i].BoxType.Equals("SNO")) {
-        for (int j = 0; j < Tripple000.Count; j++) {
-          string[] number_Bet = Tripple000[j].Split('-');
+        for (int j = 0; j < selected.Count; j++) {
+          string[] number_Bet = selected[j].Split('-');
           string number = number_Bet[0];
           string bet_Ammount = number_Bet[1];
           if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(number)) {
@@ -1580,8 +1581,8 @@ public class DoubleChanceHendler : MonoBehaviour {
       for (int i = 0; i < LAST_BET_Tripple900.Count; i++) {
         Tripple900.Add(LAST_BET_Tripple900[i]);
       }
-      // Adds every triple group's amounts to the play-chips label, but only draws boxes for
-      // Tripple000 entries. Single and double boxes are drawn by the loops below.
+      // Adds every triple group's amounts to the play-chips label and draws the boxes of the
+      // selected group. Single and double boxes are drawn by the loops below.
       CHECK_AND_SET_ALREDY_CLICKET_BOX_REBET();
       for (int i = 0; i < SingleBoxHenlder.Inst._SingleBoxList.Count; i++) {
         if (SingleBoxHenlder.Inst._SingleBoxList[i].GetComponent<NumberBox_Hendler>().BoxType.Equals("SNO")) {
