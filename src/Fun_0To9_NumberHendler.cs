@@ -1,32 +1,21 @@
-using UnityEngine;
 using UnityEngine.UI;
 
-public class Fun_0To9_NumberHendler : MonoBehaviour
+/// <summary>
+/// A number box 0 to 9 of Fun Target: the Spin to Win box on Fun_Manager's board.
+/// </summary>
+public class Fun_0To9_NumberHendler : _0To9_NumberHendler
 {
-    public Text Txt_MyBet;
-    public string My_Last_BetValue;
-
-    public void ON_CLICK_LEFT_MOUSE_BUTTON()
+    protected override int Selected_Bet_Amount { get { return Fun_Manager.Inst.Selected_Bet_Amount; } }
+    protected override Text TxtTotalBalance { get { return Fun_Manager.Inst.TxtTotalBalance; } }
+    protected override Text TxtPlayChips { get { return Fun_Manager.Inst.TxtPlayChips; } }
+    protected override bool Play_Plus
     {
+        get { return Fun_Manager.Inst.Play_Plus; }
+        set { Fun_Manager.Inst.Play_Plus = value; }
     }
 
-    public void On_Click_Right_Mouse()
+    protected override void WinPoint_Clear()
     {
-    }
-
-    public void IM_DOUBLE()
-    {
-    }
-
-    public void IM_CLEAR()
-    {
-    }
-
-    public void REPET_LAST_BET_Start()
-    {
-    }
-
-    public void REPET_LAST_BET()
-    {
+        Fun_Manager.Inst.WinPoint_Clear();
     }
 }

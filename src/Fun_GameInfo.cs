@@ -1,24 +1,14 @@
-using UnityEngine;
-using UnityEngine.UI;
-
-public class Fun_GameInfo : MonoBehaviour
+/// <summary>
+/// Fun Target's info panel, with the shared rows.
+/// </summary>
+public class Fun_GameInfo : GameInfoHendler
 {
     public static Fun_GameInfo Inst;
+
+    protected override string GAME_EVENT { get { return "SINGLE_CHANCE_3D"; } }
 
     void Awake()
     {
         Inst = this;
-    }
-
-    public void CLICK_GAME_HISTORY()
-    {
-    }
-
-    public void GAME_HISTORY_DATA_SET(JSONObject data)
-    {
-    }
-
-    public void GAME_REPORT_DATA_SET(JSONObject data)
-    {
     }
 }

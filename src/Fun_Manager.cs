@@ -382,8 +382,10 @@ public class Fun_Manager : MonoBehaviour
 
                 BTN_REPET.interactable = true;
                 // After sending, betting controls are locked until START_MAIN_TIMER unlocks them.
-                // Repeat was set just above, but this call turns it off again.
+                // Repeat was set just above, but this call turns it off again. Cancel stays open
+                // to take the bet back.
                 DISABLE_BUTTON_AFTER_10SEC(false);
+                BTN_CENCEL_BET.interactable = true;
             }
         }
     }
@@ -812,6 +814,7 @@ public class Fun_Manager : MonoBehaviour
     public void SHOW_SPINED_VALUE(string no)
     {
         Txt_CenterSpin_Number.text = no;
+        iTween.ScaleTo(GameObject.Find("WinValueBox").gameObject, iTween.Hash("x", 1f, "y", 1f, "z", 1, "time", 0.5f, "easetype", iTween.EaseType.easeOutExpo));
         // X_Value must parse as an integer. Zero hides the multiplier; any other value loads the
         // sprite at Resources "XValues/<X_Value>".
         if (int.Parse(X_Value) != 0)

@@ -1,30 +1,35 @@
 using UnityEngine;
-using UnityEngine.UI;
 
-public class Spintowin_GameInfo : MonoBehaviour
+/// <summary>
+/// Spin to Win's info panel; its history rows are Spintowin_PFB_Hist and its report rows
+/// Spintowin_PFB_Report.
+/// </summary>
+public class Spintowin_GameInfo : GameInfoHendler
 {
     public static Spintowin_GameInfo Inst;
 
-    public string SelectedRow_DATA_ID;
+    protected override string GAME_EVENT { get { return "SINGLE_CHANCE"; } }
 
     void Awake()
     {
         Inst = this;
     }
 
-    public void CLICK_GAME_HISTORY()
+    protected override void SET_HISTORY_ROW(GameObject row, JSONObject data)
     {
+        row.GetComponent<Spintowin_PFB_Hist>().SET_DATA(data);
     }
 
-    public void GAME_HISTORY_DATA_SET(JSONObject data)
+    protected override void SET_REPORT_ROW(GameObject row, JSONObject data)
     {
+        row.GetComponent<Spintowin_PFB_Report>().SET_DATA(data);
     }
 
-    public void GAME_REPORT_DATA_SET(JSONObject data)
-    {
-    }
-
+    /// <summary>
+    /// The picked row's details; the row passes the result before the win.
+    /// </summary>
     public void SET_DetailsPAGE(string ticketId, string gameId, string played, string result, string won, JSONObject data)
     {
+        SHOW_DETAILS(ticketId, gameId, played, won, result);
     }
 }

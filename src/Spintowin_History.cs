@@ -1,16 +1,9 @@
-using UnityEngine;
-using UnityEngine.UI;
-
-public class Spintowin_History : MonoBehaviour
+public class Spintowin_History : HistoryHendler
 {
     public static Spintowin_History Inst;
 
     void Awake()
     {
         Inst = this;
-    }
-
-    public void SET_HISTO(JSONObject data)
-    {
     }
 }

@@ -728,7 +728,7 @@ public class Spintowin_Manager : MonoBehaviour
             // win_amount must parse as double.
             TotalWin_Chips = double.Parse(data.GetField("win_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry));
             Spintowin_Congratulation.Inst.OPEN_CONGRATS(TotalWin_Chips.ToString());
-            TxtWinChips.text = TotalWin_Chips.ToString();
+            TxtWinChips.text = "WIN : \u20B9" + TotalWin_Chips;
             PlayerPrefs.SetString("lastWiningSTW_Number", Win_Number);
             if (Take)
             {
