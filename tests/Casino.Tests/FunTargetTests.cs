@@ -219,19 +219,19 @@ public class FunTargetTests
             Assert.Equal("90", RowText(won, "total_win_amount"));
             Assert.Equal("2", RowText(won, "status"));
 
-            h.Do("click BtnReport");
+            h.Do("click BTN_REPORT");
             h.Await(P + "_REPORT");
             h.Wait(0.2);
             Assert.Equal("90", h.Text("unclaim_amount"));
 
             h.Do("click " + pending.name);
-            h.Do("click BtnCancelTicket");
+            h.Do("click BTN_CANCEL_TICKET");
             h.Await(P + "_CANCEL_BET");
             h.Until(() => h.Received(P + "_GAME_HISTORY").Length >= 2 && h.Text("TxtTotalBalance") == "4990", 5, "the refund");
             h.Wait(0.2);
             Assert.Equal("1", RowText(Engine.FindAny("HistoryContent").transform.GetChild(0), "status"));
 
-            h.Do("click BtnAllClaim");
+            h.Do("click BTN_ALL_CLAIM");
             h.Await(P + "_ALL_CLAIM");
             h.Until(() => h.Received(P + "_GAME_HISTORY").Length >= 3 && h.Text("TxtTotalBalance") == "5080", 5, "the claim");
             h.Wait(0.2);
@@ -246,14 +246,14 @@ public class FunTargetTests
         using (Harness h = Open())
         {
             Betting(h);
-            h.Do("click BTN_CLOSE");
+            h.Do("click BTN_Close");
             h.Until(() => h.Scene == "Home", 5, "Home");
 
             h.Wait(0.3);
             h.Do("click BtnFunTarget");
             h.Until(() => h.Received(P + "_GAME_INFO").Length >= 2, 5, "the second join");
             h.Until(() => int.Parse(h.Text("TXT_Timer_Counter")) <= 9, 15, "the last ten seconds");
-            h.Do("click BTN_CLOSE");
+            h.Do("click BTN_Close");
             h.Wait(0.5);
             Assert.Equal("FunTarget", h.Scene);
             Assert.Single(h.Sent(P + "_CLOSE_GAME"));

@@ -222,27 +222,27 @@ public class SpinToWinTests
             Assert.Equal("Not claim", won.Find("Txt_Status").GetComponent<Text>().text);
 
             // With no row picked, cancel sends nothing.
-            h.Do("click BtnCancelTicket");
+            h.Do("click BTN_CANCEL_TICKET");
             Assert.Empty(h.Sent(P + "_CANCEL_BET"));
 
             h.Do("click " + won.name);
             Assert.Equal(Color.green, won.GetComponent<Image>().color);
             Assert.Equal("TICKET ID : " + won.name + "\nGAME ID : " + won.Find("TxtGame_ID").GetComponent<Text>().text + "\nPLAYED : 10\nWON : 90\nRESULT : 4", h.Text("TxtDetails"));
 
-            h.Do("click BtnReport");
+            h.Do("click BTN_REPORT");
             h.Await(P + "_REPORT");
             h.Wait(0.2);
             Assert.Equal("90", h.Text("TxtUnClaim"));
 
             h.Do("click " + pending.name);
-            h.Do("click BtnCancelTicket");
+            h.Do("click BTN_CANCEL_TICKET");
             h.Await(P + "_CANCEL_BET");
             h.Until(() => h.Received(P + "_GAME_HISTORY").Length >= 2 && h.Text("TxtTotalBalance") == "4990", 5, "the refund");
             h.Wait(0.2);
             rows = Engine.FindAny("HistoryContent").transform;
             Assert.Equal("Canceled", rows.GetChild(0).Find("Txt_Status").GetComponent<Text>().text);
 
-            h.Do("click BtnAllClaim");
+            h.Do("click BTN_ALL_CLAIM");
             h.Await(P + "_ALL_CLAIM");
             h.Until(() => h.Received(P + "_GAME_HISTORY").Length >= 3 && h.Text("TxtTotalBalance") == "5080", 5, "the claim");
             h.Wait(0.2);
@@ -251,7 +251,7 @@ public class SpinToWinTests
 
             // A drawn ticket can't be cancelled: the server's refusal shows.
             h.Do("click " + rows.GetChild(1).name);
-            h.Do("click BtnCancelTicket");
+            h.Do("click BTN_CANCEL_TICKET");
             h.Until(() => h.Received(P + "_CANCEL_BET").Length >= 2, 5, "the refusal");
             h.Wait(0.4);
             Assert.Equal("GAME CANCEL ERROR", h.Text("Txt_Title"));
@@ -265,14 +265,14 @@ public class SpinToWinTests
         using (Harness h = Open())
         {
             Betting(h);
-            h.Do("click BTN_CLOSE");
+            h.Do("click BTN_Close");
             h.Until(() => h.Scene == "Home", 5, "Home");
 
             h.Wait(0.3);
             h.Do("click BtnSpintoWin");
             h.Until(() => h.Received(P + "_GAME_INFO").Length >= 2, 5, "the second join");
             h.Until(() => int.Parse(h.Text("TXT_Timer_Counter")) <= 9, 15, "the last ten seconds");
-            h.Do("click BTN_CLOSE");
+            h.Do("click BTN_Close");
             h.Wait(0.5);
             Assert.Equal("SpinToWin", h.Scene);
             Assert.Single(h.Sent(P + "_CLOSE_GAME"));
@@ -322,7 +322,7 @@ public class SpinToWinTests
             h.Do("click 3");
             h.Do("click BTN_BET");
             h.Await("UPDATED_WALLET");
-            h.Do("click BTN_CLOSE");
+            h.Do("click BTN_Close");
             h.Until(() => h.Scene == "Home", 5, "Home");
             h.Wait(0.3);
 

@@ -21,7 +21,7 @@ public static partial class Scenes
         Button("BTN_DOUBLE", mgr.CLICK_DOUBLE);
         Button("BTN_REPET", mgr.CLICK_REPET);
         Button("BTN_TAKE", mgr.TAKE);
-        Button("BTN_CLOSE", mgr.CLOSE_GAME);
+        Button("BTN_Close", mgr.CLOSE_GAME);
 
         GameObject info = Panel("GameInfo", true);
         Fun_GameInfo panel = info.AddComponent<Fun_GameInfo>();

@@ -22,7 +22,7 @@ public static partial class Scenes
         Button("BTN_DOUBLE", mgr.CLICK_DOUBLE);
         Button("BTN_REPET", mgr.CLICK_REPET);
         Button("BTN_TAKE", mgr.TAKE);
-        Button("BTN_CLOSE", mgr.CLOSE_GAME);
+        Button("BTN_Close", mgr.CLOSE_GAME);
 
         GameObject info = Panel("GameInfo", true);
         Spintowin_GameInfo panel = info.AddComponent<Spintowin_GameInfo>();
@@ -100,11 +100,11 @@ public static partial class Scenes
     /// <summary>The info panel's buttons and the places its rows go.</summary>
     static void InfoPanel(GameInfoHendler panel, GameObject info)
     {
-        Button("BtnHistory", panel.CLICK_GAME_HISTORY, info);
-        Button("BtnReport", panel.CLICK_REPORT, info);
-        Button("BtnAllClaim", panel.CLICK_ALL_CLAIM, info);
-        Button("BtnCancelTicket", panel.CLICK_CANCEL_TICKET, info);
-        Button("BtnCloseInfo", panel.CLOSE_GAME_INFO, info);
+        Button("BTN_HISTORY", panel.CLICK_GAME_HISTORY, info);
+        Button("BTN_REPORT", panel.CLICK_REPORT, info);
+        Button("BTN_ALL_CLAIM", panel.CLICK_ALL_CLAIM, info);
+        Button("BTN_CANCEL_TICKET", panel.CLICK_CANCEL_TICKET, info);
+        Button("BTN_CLOSE_INFO", panel.CLOSE_GAME_INFO, info);
         Obj("HistoryContent", info);
         Obj("ReportContent", info);
         Text("TxtDetails", info);
