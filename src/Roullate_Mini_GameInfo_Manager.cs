@@ -1,30 +1,35 @@
 using UnityEngine;
-using UnityEngine.UI;
 
-public class Roullate_Mini_GameInfo_Manager : MonoBehaviour
+/// <summary>
+/// The info panel of both Mini scenes: Roulate_Mini asks with the plain events, the green scene with
+/// the green ones. Rows are Roullate_Mini_PFB_History and Roullate_Mini_PFB_Report.
+/// </summary>
+public class Roullate_Mini_GameInfo_Manager : GameInfoHendler
 {
     public static Roullate_Mini_GameInfo_Manager Inst;
-
-    public string SelectedRow_DATA_ID;
 
     void Awake()
     {
         Inst = this;
     }
 
-    public void CLICK_GAME_HISTORY()
+    protected override string GAME_EVENT
     {
+        get { return GS.Inst.GetCurrentScene.Equals("Roulate_Mini") ? "ROULETTE_ZERO_3D" : "ROULETTE_ZERO_3D_GREEN"; }
     }
 
-    public void GAME_HISTORY_DATA_SET(JSONObject data)
+    protected override void SET_HISTORY_ROW(GameObject row, JSONObject data)
     {
+        row.GetComponent<Roullate_Mini_PFB_History>().SET_DATA(data);
     }
 
-    public void GAME_REPORT_DATA_SET(JSONObject data)
+    protected override void SET_REPORT_ROW(GameObject row, JSONObject data)
     {
+        row.GetComponent<Roullate_Mini_PFB_Report>().SET_DATA(data);
     }
 
     public void SET_DetailsPAGE(string ticketId, string gameId, string played, string won, string result, JSONObject data)
     {
+        SHOW_DETAILS(ticketId, gameId, played, won, result);
     }
 }

@@ -85,7 +85,7 @@ public static class Host
             Button button = go.GetComponent<Button>();
             if (button != null) sb.Append("\nButton ").Append(go.name).Append(button.interactable ? "" : " (not interactable)").Append(hidden);
             Image image = go.GetComponent<Image>();
-            if (image != null && image.sprite != null) sb.Append("\nImage ").Append(go.name).Append(": ").Append(image.sprite.name).Append(hidden);
+            if (image != null && image.enabled && image.sprite != null) sb.Append("\nImage ").Append(go.name).Append(": ").Append(image.sprite.name).Append(hidden);
         }
         return sb.ToString();
     }

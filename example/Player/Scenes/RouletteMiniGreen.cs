@@ -1,7 +1,8 @@
-// The RouletteMiniGreen scene: not laid out yet.
+// Scene 14: the green Mini roulette, laid out as scene 9 (RouletteMini.cs).
 public static partial class Scenes
 {
     static void RouletteMiniGreen()
     {
+        MiniTable();
     }
 }
