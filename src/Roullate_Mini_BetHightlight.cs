@@ -224,7 +224,7 @@ public class Roullate_Mini_BetHightlight : MonoBehaviour,IPointerEnterHandler,IP
             if (myButtonName.Equals("_1st12") || myButtonName.Equals("_2st12") || myButtonName.Equals("_3st12") || myButtonName.Equals("_2to1_1") || myButtonName.Equals("_2to1_2") || myButtonName.Equals("_2to1_3")
                 || myButtonName.Equals("_1to18") || myButtonName.Equals("_19to36") || myButtonName.Equals("Even") || myButtonName.Equals("Odd") || myButtonName.Equals("Red_c") || myButtonName.Equals("Black_c"))
             {
-                if (int.Parse(Txt_MyBet.text.ToString()) + Roullate_Mini_Manager.Inst.Selected_Bet_Amount <= 50000)
+                if (int.Parse(Txt_MyBet.text.ToString()) + OldValue <= 50000)
                 {
                     // For example, a stake of 20 becomes 40, the balance drops by 20 and play
                     // chips rise by 20.
@@ -236,7 +236,7 @@ public class Roullate_Mini_BetHightlight : MonoBehaviour,IPointerEnterHandler,IP
             }
             else
             {
-                if (int.Parse(Txt_MyBet.text.ToString()) + Roullate_Mini_Manager.Inst.Selected_Bet_Amount <= 5000)
+                if (int.Parse(Txt_MyBet.text.ToString()) + OldValue <= 5000)
                 {
                     int i = int.Parse(Txt_MyBet.text) + OldValue;
                     Txt_MyBet.text = i.ToString();

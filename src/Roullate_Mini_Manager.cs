@@ -923,11 +923,11 @@ public class Roullate_Mini_Manager : MonoBehaviour
                 jsonObject.AddField("AC", CHECK_AC());
                 SocketHandler.Inst.SendData(jsonObject);
                 // These keys are written only after the bet has been sent. JOIN_OLD_GAME reads
-                // them to redraw the chips after rejoining. The same keys are written whichever
-                // scene is open.
-                PlayerPrefs.SetString("lastChipsMini_data", BET_DATA.ToString());
-                PlayerPrefs.SetString("lastBetMini_data", BET_VALUE.ToString());
-                PlayerPrefs.SetString("lastWiningMini_Number", Win_wheel_Number);
+                // them to redraw the chips after rejoining, the green scene under its own keys.
+                string Mini = GS.Inst.GetCurrentScene.Equals("Roulate_Mini") ? "Mini" : "Mini_green";
+                PlayerPrefs.SetString("lastChips" + Mini + "_data", BET_DATA.ToString());
+                PlayerPrefs.SetString("lastBet" + Mini + "_data", BET_VALUE.ToString());
+                PlayerPrefs.SetString("lastWining" + Mini + "_Number", Win_wheel_Number);
                 Play_Plus = false;
                 BetPlaced = true;
                 BTN_REPET.interactable = true;
