@@ -37,6 +37,7 @@ public static partial class Scenes
         foreach (int n in MiniNumbers)
         {
             spots.Add(MiniSpot(n.ToString(), board, n.ToString()));
+            spots.Last().transform.position = new Vector3(n, 0, 0);
             Image light = Add<Image>("Light_" + n, spots.Last().gameObject);
             light.sprite = Resources.Load<Sprite>("Board/HighLight");
             light.enabled = false;
