@@ -852,6 +852,7 @@ public class Roullate_Mini_Manager : MonoBehaviour
                 if (TierHendler.Inst.Tier_AllBox_LIST[i].Txt_MyBet.text != "" && TierHendler.Inst.Tier_AllBox_LIST[i].Txt_MyBet.text != "0")
                 {
                     card_details.AddField(TierHendler.Inst.Tier_AllBox_LIST[i].gameObject.name, int.Parse(TierHendler.Inst.Tier_AllBox_LIST[i].Txt_MyBet.text));
+                    TierHendler.Inst.Tier_AllBox_LIST[i].My_Last_BetValue = TierHendler.Inst.Tier_AllBox_LIST[i].Txt_MyBet.text;
                     Last_BETBOX_Tier_Number_LIST.Add(TierHendler.Inst.Tier_AllBox_LIST[i]);
                 }
             }
