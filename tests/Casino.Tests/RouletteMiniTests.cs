@@ -166,19 +166,23 @@ public class RouletteMiniTests
             Assert.Equal("0", h.Text("TxtPlayChips"));
             h.Do("click Chip_100");
             h.Do("click 17");
+            h.Do("click BTN_TIER");
+            h.Do("click 5");
+            h.Do("click BtnCloseTier");
             h.Do("click BTN_BET");
             h.Server.Command("result " + Plain + " 17");
             int starts = h.Received(Plain + "_GAME_TIMER_START").Length;
             h.Await(Plain + "_WIN", 30);
             h.Until(() => h.Received(Plain + "_GAME_TIMER_START").Length > starts, 15, "the next round");
             h.Wait(0.2);
-            Assert.Equal("8500", h.Text("TxtTotalBalance"));
+            Assert.Equal("8400", h.Text("TxtTotalBalance"));
 
-            // Repeat lays last round's bet again.
+            // Repeat lays last round's bet again, the tier screen's number box too.
             Assert.True(Get<Button>("BTN_REPET").interactable);
             h.Do("click BTN_REPET");
             Assert.Equal("100", h.Text("Bet_17"));
-            Assert.Equal("8400", h.Text("TxtTotalBalance"));
+            Assert.Equal("100", h.Text("Bet_5"));
+            Assert.Equal("8200", h.Text("TxtTotalBalance"));
             // A number spot holds at most 5000: 3100 doubled would pass it, so double leaves it.
             h.Do("click Chip_1000");
             h.Do("click 17");
@@ -187,7 +191,7 @@ public class RouletteMiniTests
             h.Do("click Chip_2");
             h.Do("click BTN_DOUBLE");
             Assert.Equal("3100", h.Text("Bet_17"));
-            Assert.Equal("5400", h.Text("TxtTotalBalance"));
+            Assert.Equal("5200", h.Text("TxtTotalBalance"));
             Assert.Equal(0, Engine.Errors);
         }
     }
