@@ -10,7 +10,6 @@ public class Roullate_Mini_Ball : MonoBehaviour
     public static Roullate_Mini_Ball Inst;
 
     public int MyMoingLocation;
-    public float RunTime = 9f;
     // The pockets clockwise from the top of the wheel.
     int[] WheelNumbers = new int[37] { 0, 32, 15, 19, 4, 21, 2, 25, 17, 34, 6, 27, 13, 36, 11, 30, 8, 23, 10, 5, 24, 16, 33, 1, 20, 14, 31, 9, 22, 18, 29, 7, 28, 12, 35, 3, 26 };
 
@@ -41,12 +40,14 @@ public class Roullate_Mini_Ball : MonoBehaviour
 
     IEnumerator RUN_BALL()
     {
-        // Five turns against the wheel, slowing down, ending on the pocket.
+        // Five turns against the wheel, slowing down, ending on the pocket after about as long
+        // as the wheel turns.
         float endAngle = -MyMoingLocation * 360f / 37f;
+        float runTime = 9f;
         float timer = 0f;
-        while (timer < RunTime)
+        while (timer < runTime)
         {
-            float left = 1f - timer / RunTime;
+            float left = 1f - timer / runTime;
             transform.eulerAngles = new Vector3(0f, 0f, endAngle + 360f * 5 * left * left);
             timer += Time.deltaTime;
             yield return null;
