@@ -28,6 +28,7 @@ public static class Host
         string[] parts = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
         if (parts.Length == 0) return "";
         string rest = parts.Length > 1 ? parts[1] : "";
+        if (Engine.StartPending) Engine.Frame();
         try
         {
             switch (parts[0])

@@ -452,5 +452,14 @@ namespace UnityEngine
 
         /// <summary>True while a press or release is still waiting for its frame.</summary>
         public static bool InputPending { get { return inputFrames.Count > 0; } }
+
+        /// <summary>
+        /// True while a live behaviour waits for its Start, as after a scene load; in Unity input
+        /// reaches a scene only after the Starts of its first frame.
+        /// </summary>
+        public static bool StartPending
+        {
+            get { return objects.Any(g => g.activeInHierarchy && g.components.OfType<MonoBehaviour>().Any(m => m.enabled && m.awoken && !m.started)); }
+        }
     }
 }
