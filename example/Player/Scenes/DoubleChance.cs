@@ -80,14 +80,7 @@ public static partial class Scenes
         Button("BTN_AllClaim", panel.CLICK_ALL_CLAIM, info);
         Button("BTN_CancelTicket", panel.CLICK_CANCEL_TICKET, info);
         Button("BTN_CloseInfo", panel.CLOSE_GAME_INFO, info);
-        GameObject row = Button("HistoryRow", null, info).gameObject;
-        foreach (string field in new[] { "ticket_id", "game_id", "total_bet_amount", "total_win_amount", "status", "result_card" })
-            Text(field, row);
-        row.SetActive(false);
-        GameObject report = Obj("ReportRow", info);
-        foreach (string field in new[] { "play_amount", "win_amount", "claim_amount", "unclaim_amount", "end_amount" })
-            Text(field, report);
-        report.SetActive(false);
+        PlainRows(info);
         Obj("HistoryContent", info);
         Obj("ReportContent", info);
     }

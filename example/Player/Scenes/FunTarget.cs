@@ -28,14 +28,6 @@ public static partial class Scenes
         Button("BTN_INFO", panel.OPEN_GAME_INFO);
         InfoPanel(panel, info);
 
-        GameObject row = Button("HistoryRow", null, info).gameObject;
-        foreach (string field in new[] { "ticket_id", "game_id", "total_bet_amount", "total_win_amount", "status", "result_card", "draw_time" })
-            Text(field, row);
-        row.SetActive(false);
-
-        GameObject report = Obj("ReportRow", info);
-        foreach (string field in new[] { "user_name", "play_amount", "win_amount", "claim_amount", "unclaim_amount", "end_amount", "commission_amount", "ntp_amount" })
-            Text(field, report);
-        report.SetActive(false);
+        PlainRows(info);
     }
 }

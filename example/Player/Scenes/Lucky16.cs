@@ -97,14 +97,7 @@ public static partial class Scenes
         Button("BTN_CLOSE_INFO", info.CLOSE_GAME_INFO, panel);
         Obj("HistoryContent", panel);
         Obj("ReportContent", panel);
-        GameObject row0 = Button("HistoryRow", null, panel).gameObject;
-        foreach (string field in new[] { "ticket_id", "game_id", "total_bet_amount", "total_win_amount", "status", "result_card", "draw_time" })
-            Text(field, row0);
-        row0.SetActive(false);
-        GameObject report0 = Obj("ReportRow", panel);
-        foreach (string field in new[] { "user_name", "play_amount", "win_amount", "claim_amount", "unclaim_amount", "end_amount", "commission_amount", "ntp_amount" })
-            Text(field, report0);
-        report0.SetActive(false);
+        PlainRows(panel);
 
         AKQJ_Number_Henlder BetBox(string name, string type)
         {

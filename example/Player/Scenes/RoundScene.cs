@@ -38,14 +38,6 @@ public static partial class Scenes
         Obj("HistoryContent", panel);
         Obj("ReportContent", panel);
         Text("TxtDetails", panel);
-        // The row templates: copies show one ticket or report line each, a Text per field.
-        GameObject row = Button("HistoryRow", null, panel).gameObject;
-        foreach (string field in new[] { "ticket_id", "game_id", "total_bet_amount", "total_win_amount", "status", "result_card", "draw_time" })
-            Text(field, row);
-        row.SetActive(false);
-        GameObject report = Obj("ReportRow", panel);
-        foreach (string field in new[] { "user_name", "play_amount", "win_amount", "claim_amount", "unclaim_amount", "end_amount", "commission_amount", "ntp_amount" })
-            Text(field, report);
-        report.SetActive(false);
+        PlainRows(panel);
     }
 }

@@ -71,14 +71,7 @@ public static partial class Scenes
         Button("BtnCancelTicket", gameInfo.CLICK_CANCEL_TICKET, info);
         Button("BtnCloseInfo", gameInfo.CLOSE_GAME_INFO, info);
         Text("TxtDetails", info);
-        GameObject row = Button("HistoryRow", null, info).gameObject;
-        foreach (string field in new[] { "ticket_id", "game_id", "total_bet_amount", "total_win_amount", "status", "result_card", "draw_time" })
-            Text(field, row);
-        row.SetActive(false);
-        GameObject report = Obj("ReportRow", info);
-        foreach (string field in new[] { "user_name", "play_amount", "win_amount", "claim_amount", "unclaim_amount", "end_amount", "commission_amount", "ntp_amount" })
-            Text(field, report);
-        report.SetActive(false);
+        PlainRows(info);
         Obj("HistoryContent", info);
         Obj("ReportContent", info);
     }
