@@ -1,8 +1,8 @@
 using System.Linq;
 using System.Text.Json;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
+using static Harness;
 
 public class AndarBaharTests
 {
@@ -18,7 +18,7 @@ public class AndarBaharTests
     /// <summary>Waits until betting is open with more than ten seconds left.</summary>
     static void Betting(Harness h)
     {
-        h.Until(() => int.TryParse(h.Text("TXT_Timer_Counter"), out int left) && left > 10 && Btn("BTN_BET").interactable, 25, "betting");
+        h.Until(() => int.TryParse(h.Text("TXT_Timer_Counter"), out int left) && left > 10 && Interactable("BTN_BET"), 25, "betting");
     }
 
     /// <summary>Waits for one more message of that event than the seen count.</summary>
@@ -27,17 +27,11 @@ public class AndarBaharTests
         h.Until(() => h.Received(en).Length > seen, timeout, en);
     }
 
-    static Button Btn(string name) { return Engine.FindAny(name).GetComponent<Button>(); }
-
-    static string Sprite(string name) { return Engine.FindAny(name).GetComponent<Image>().sprite.name; }
-
     static string[] Pile(string name)
     {
         Transform pile = Engine.FindAny(name).transform;
         return Enumerable.Range(0, pile.childCount).Select(i => pile.GetChild(i).name).ToArray();
     }
-
-    static JsonElement Data(string line) { return JsonDocument.Parse(line.Substring(3)).RootElement.GetProperty("data"); }
 
     static string[] Cards(JsonElement list) { return list.EnumerateArray().Select(c => c.GetString()).ToArray(); }
 
@@ -47,22 +41,22 @@ public class AndarBaharTests
         using (Harness h = new Harness())
         {
             Open(h);
-            JsonElement info = Data(h.Received("ANDAR_BAHAR_GAME_INFO")[0]);
+            JsonElement info = h.JsonData("ANDAR_BAHAR_GAME_INFO", 0);
             string[] last = Cards(info.GetProperty("last_win_cards"));
             Assert.Equal("5000", h.Text("TxtTotalBalance"));
             Assert.Equal("GAME ID : " + info.GetProperty("game_id").GetString(), h.Text("TxtGameID"));
             Assert.Equal(last.Select(c => c.Split('|')[0]), Enumerable.Range(1, 5).Select(i => h.Text("TxtHistory" + i)));
             // The centre shows the newest result, the last entry.
-            Assert.Equal("UnderBahar/CenterCardAnimation/" + last[4].Split('|')[0], Sprite("Center_WinCardImage"));
+            Assert.Equal("UnderBahar/CenterCardAnimation/" + last[4].Split('|')[0], SpriteName("Center_WinCardImage"));
 
             h.Await("ANDAR_BAHAR_START_SPIN", 25);
             h.Boot();
             Open(h);
-            JsonElement join = Data(h.Received("ANDAR_BAHAR_GAME_INFO")[0]);
+            JsonElement join = h.JsonData("ANDAR_BAHAR_GAME_INFO", 0);
             Assert.Equal("start_spin", join.GetProperty("game_state").GetString());
             Assert.Equal(join.GetProperty("win_info").GetProperty("under_cards").GetString().Split(','), Pile("Andar_Cards"));
             Assert.Equal(join.GetProperty("win_info").GetProperty("bahar_cards").GetString().Split(',').Where(c => c != ""), Pile("Bahar_Cards"));
-            Assert.False(Btn("BTN_BET").interactable);
+            Assert.False(Interactable("BTN_BET"));
             Assert.Equal(0, Engine.Errors);
         }
     }
@@ -82,8 +76,8 @@ public class AndarBaharTests
             int inits = h.Received("ANDAR_BAHAR_INIT_GAME").Length, starts = h.Received("ANDAR_BAHAR_GAME_TIMER_START").Length;
 
             Next(h, "ANDAR_BAHAR_START_SPIN", spins);
-            string[] deal = Cards(Data(h.Received("ANDAR_BAHAR_START_SPIN").Last()).GetProperty("deal_card"));
-            h.Until(() => Sprite("Center_WinCardImage") == "UnderBahar/CenterCardAnimation/D7", 4, "centre card");
+            string[] deal = Cards(h.JsonData("ANDAR_BAHAR_START_SPIN").GetProperty("deal_card"));
+            h.Until(() => SpriteName("Center_WinCardImage") == "UnderBahar/CenterCardAnimation/D7", 4, "centre card");
             h.Until(() => Pile("Andar_Cards").Length + Pile("Bahar_Cards").Length == deal.Length, 6, "the deal");
             Assert.Equal(deal.Where((c, i) => i % 2 == 0), Pile("Andar_Cards"));
             Assert.Equal(deal.Where((c, i) => i % 2 == 1), Pile("Bahar_Cards"));
@@ -91,7 +85,7 @@ public class AndarBaharTests
 
             Next(h, "ANDAR_BAHAR_WINNER_DECLARE", declares);
             h.Wait(0.1);
-            JsonElement declare = Data(h.Received("ANDAR_BAHAR_WINNER_DECLARE").Last());
+            JsonElement declare = h.JsonData("ANDAR_BAHAR_WINNER_DECLARE");
             Assert.Equal("D7", h.Text("TxtHistory5"));
             Assert.Equal(declare.GetProperty("next_deal_time").GetString(), h.Text("Txt_DROW_TIME"));
 
@@ -124,13 +118,13 @@ public class AndarBaharTests
             Assert.Contains("\"card_details\":{\"Andar\":20}", h.Sent("ANDAR_BAHAR_PLACE_BET")[0]);
             Assert.Equal("Bet successfully placed", h.Text("TxtAdminText"));
             Assert.Equal("4980", h.Text("TxtTotalBalance"));
-            Assert.False(Btn("BTN_BET").interactable);
+            Assert.False(Interactable("BTN_BET"));
 
             Assert.Equal("", h.Do("click BTN_CENCEL_BET"));
             h.Until(() => h.Received("UPDATED_WALLET").Length == 2, 5, "the refund");
             h.Wait(0.1);
             Assert.Equal("5000", h.Text("TxtTotalBalance"));
-            Assert.True(Btn("BTN_BET").interactable);
+            Assert.True(Interactable("BTN_BET"));
             Assert.Equal(0, Engine.Errors);
         }
     }
@@ -208,7 +202,7 @@ public class AndarBaharTests
             h.Do("click BTN_INFO");
             h.Await("ANDAR_BAHAR_GAME_HISTORY");
             h.Wait(0.4);
-            string ticket = Data(h.Received("ANDAR_BAHAR_GAME_HISTORY")[0]).GetProperty("game_lists")[0].GetProperty("ticket_id").GetString();
+            string ticket = h.JsonData("ANDAR_BAHAR_GAME_HISTORY", 0).GetProperty("game_lists")[0].GetProperty("ticket_id").GetString();
             Assert.Equal("10", h.Text("total_bet_amount"));
             // The board takes no chips while the panel is open.
             h.Do("click Bahar");
@@ -275,11 +269,11 @@ public class AndarBaharTests
             Assert.Equal("4990", h.Text("TxtTotalBalance"));
 
             // Right-clicking the only stake empties the board and offers Repeat again.
-            Assert.False(Btn("BTN_REPET").interactable);
+            Assert.False(Interactable("BTN_REPET"));
             h.Do("rclick Bahar");
             Assert.Equal("0", h.Text("TxtPlayChips"));
             Assert.Equal("5000", h.Text("TxtTotalBalance"));
-            Assert.True(Btn("BTN_REPET").interactable);
+            Assert.True(Interactable("BTN_REPET"));
 
             // Each 7 box is on a side; both are sent as one "7".
             UB_Number_Hendler[] sevens = Engine.Objects.Where(g => g.name == "7").Select(g => g.GetComponent<UB_Number_Hendler>()).ToArray();

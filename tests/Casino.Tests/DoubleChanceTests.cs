@@ -3,34 +3,21 @@
 using System.Linq;
 using System.Text.Json;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
+using static Harness;
 
 public class DoubleChanceTests
 {
     static Harness Open()
     {
         Harness h = new Harness(bet: 13, init: 4, spin: 2, result: 1);
-        h.Login();
-        h.Do("click BtnTripleChanse");
-        h.Await("TRIPLE_GAME_INFO", 10);
+        h.LoginAndOpen("BtnTripleChanse", "TRIPLE_GAME_INFO", 10);
         return h;
     }
 
     static void BettingOpen(Harness h)
     {
         h.Until(() => DoubleChanceHendler.Inst.BTN_BET_BTN.interactable, 30, "betting open");
-    }
-
-    static JsonElement Data(Harness h, string en)
-    {
-        return JsonDocument.Parse(h.Received(en).Last().Substring(3)).RootElement.GetProperty("data");
-    }
-
-    static string Sprite(string box)
-    {
-        Sprite s = Engine.FindAny(box).GetComponent<Image>().sprite;
-        return s == null ? "" : s.name;
     }
 
     static string OpenInfoAndReadTicket(Harness h)
@@ -47,7 +34,7 @@ public class DoubleChanceTests
     {
         using (Harness h = Open())
         {
-            JsonElement join = Data(h, "TRIPLE_GAME_INFO");
+            JsonElement join = h.JsonData("TRIPLE_GAME_INFO");
             Assert.Equal("DoubleChance", h.Scene);
             Assert.Equal("5000", h.Text("TxtTotalBalance"));
             Assert.Equal(join.GetProperty("game_id").GetString(), h.Text("TxtGameID"));
@@ -59,9 +46,9 @@ public class DoubleChanceTests
 
             h.Await("TRIPLE_GAME_TIMER_START", 10);
             BettingOpen(h);
-            Assert.Equal("GAME ID : " + Data(h, "TRIPLE_GAME_TIMER_START").GetProperty("game_id").GetString(), h.Text("TxtGameID"));
-            Assert.Equal("DOUBLECHANCE/Selected", Sprite("Top_000"));
-            Assert.Equal("", Sprite("Single_2") + Sprite("Single_5") + Sprite("Double_72") + Sprite("Double_15"));
+            Assert.Equal("GAME ID : " + h.JsonData("TRIPLE_GAME_TIMER_START").GetProperty("game_id").GetString(), h.Text("TxtGameID"));
+            Assert.Equal("DOUBLECHANCE/Selected", SpriteName("Top_000"));
+            Assert.Equal("", SpriteName("Single_2") + SpriteName("Single_5") + SpriteName("Double_72") + SpriteName("Double_15"));
             Assert.Equal("072", h.Text("Triple_x72_No"));
             Assert.Equal(0, Engine.Errors);
         }
@@ -88,17 +75,17 @@ public class DoubleChanceTests
             Assert.Equal(108f, Engine.FindAny("Spinner_Circle1").transform.eulerAngles.z);
             Assert.Equal(216f, Engine.FindAny("Spinner_Circle2").transform.eulerAngles.z);
             Assert.Equal(144f, Engine.FindAny("Spinner_Circle3").transform.eulerAngles.z);
-            Assert.Equal("WinnerBox_IMG", Sprite("Single_2"));
-            Assert.Equal("WinnerBox_IMG", Sprite("Double_72"));
-            Assert.Equal("WinnerBox_IMG", Sprite("Top_400"));
+            Assert.Equal("WinnerBox_IMG", SpriteName("Single_2"));
+            Assert.Equal("WinnerBox_IMG", SpriteName("Double_72"));
+            Assert.Equal("WinnerBox_IMG", SpriteName("Top_400"));
             Assert.Equal("472", h.Text("Triple_x72_No"));
-            Assert.Equal("WinnerBox_IMG", Sprite("Triple_x72"));
-            Assert.Equal("", Sprite("Single_5") + Sprite("Double_15") + Sprite("Triple_x15"));
+            Assert.Equal("WinnerBox_IMG", SpriteName("Triple_x72"));
+            Assert.Equal("", SpriteName("Single_5") + SpriteName("Double_15") + SpriteName("Triple_x15"));
 
             h.Await("TRIPLE_WINNER_DECLARE", 5);
             h.Wait(0.2);
             Assert.Equal("4-7-2", h.Text("Hist4"));
-            Assert.Equal(Data(h, "TRIPLE_WINNER_DECLARE").GetProperty("next_deal_time").GetString(), h.Text("Txt_DROW_TIME"));
+            Assert.Equal(h.JsonData("TRIPLE_WINNER_DECLARE").GetProperty("next_deal_time").GetString(), h.Text("Txt_DROW_TIME"));
             Assert.Equal(0, Engine.Errors);
         }
     }
@@ -125,8 +112,8 @@ public class DoubleChanceTests
             h.Do("click Triple_x15");
             h.Do("click Top_400");
             Assert.Equal("10", h.Text("Triple_x72_Bet"));
-            Assert.Equal("DOUBLECHANCE/Selected", Sprite("Top_400"));
-            Assert.Equal("", Sprite("Top_100"));
+            Assert.Equal("DOUBLECHANCE/Selected", SpriteName("Top_400"));
+            Assert.Equal("", SpriteName("Top_100"));
             Assert.Equal("30", h.Text("TxtPlayChips"));
 
             h.Do("click BTN_Bet");

@@ -4,13 +4,10 @@ using System.Text;
 using System.Threading;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 public class HomeTests
 {
-    static string Msg(Harness h) { return h.Text("Txt_Title") + ": " + h.Text("Txt_Message"); }
-
-    static bool Interactable(string button) { return GameObject.Find(button).GetComponent<UnityEngine.UI.Button>().interactable; }
-
     [Fact]
     public void SignInShowsNameAndBalanceAWrongPasswordStopsTheLoaderAndRememberMeFillsTheNextStart()
     {
@@ -22,7 +19,7 @@ public class HomeTests
             Assert.NotNull(GameObject.Find("LoaderScreen"));
             h.Await("AppLunchDetails");
             h.Wait(0.3);
-            Assert.Equal("LOGIN: Invalid username or password.", Msg(h));
+            Assert.Equal("LOGIN: Invalid username or password.", h.Message());
             Assert.Null(GameObject.Find("LoaderScreen"));
             Assert.Equal("Login", h.Scene);
 
@@ -58,7 +55,7 @@ public class HomeTests
 
             // Blocked in the sign-in reply's block_games: no request, the GAME BLOCK message.
             h.Do("click BtnLuckyCard_16");
-            Assert.Equal("GAME BLOCK: This game is blocked.!", Msg(h));
+            Assert.Equal("GAME BLOCK: This game is blocked.!", h.Message());
             Assert.Empty(h.Sent("GAME_STOP"));
 
             string[] buttons = { "BtnLuckyCard_12", "BtnTripleChanse", "BtnRoullate00", "BtnRoullate0", "BtnSpintoWin", "BtnRoullate_Mini",
@@ -94,14 +91,14 @@ public class HomeTests
 
             h.Do("type Input_OldPass abc");
             h.Do("click BtnChangePassword");
-            Assert.Equal("RESET PASSWORD ERROR: Please enter your current password.!", Msg(h));
+            Assert.Equal("RESET PASSWORD ERROR: Please enter your current password.!", h.Message());
             h.Do("type Input_OldPass demo123");
             h.Do("type Input_NewPass fresh99");
             h.Do("click BtnChangePassword");
-            Assert.Equal("RESET PASSWORD ERROR: Please enter new or confirm password.!", Msg(h));
+            Assert.Equal("RESET PASSWORD ERROR: Please enter new or confirm password.!", h.Message());
             h.Do("type Input_ConfPass fresh98");
             h.Do("click BtnChangePassword");
-            Assert.Equal("RESET PASSWORD ERROR: New password and confirm password not match.!", Msg(h));
+            Assert.Equal("RESET PASSWORD ERROR: New password and confirm password not match.!", h.Message());
             Assert.Empty(h.Sent("ResetPassword"));
 
             h.Do("type Input_ConfPass fresh99");
@@ -109,7 +106,7 @@ public class HomeTests
             h.Await("ResetPassword");
             h.Wait(0.3);
             Assert.Contains("\"password\":\"fresh99\"", h.Sent("ResetPassword")[0]);
-            Assert.Equal("PASSWORD RESET: Password changed successfully.", Msg(h));
+            Assert.Equal("PASSWORD RESET: Password changed successfully.", h.Message());
             Assert.Equal(0f, GameObject.Find("PassScreen").transform.localScale.x);
             Assert.Null(GameObject.Find("LoaderScreen"));
 
@@ -119,7 +116,7 @@ public class HomeTests
             h.Do("click BtnLogin");
             h.Await("AppLunchDetails");
             h.Wait(0.3);
-            Assert.Equal("LOGIN: Invalid username or password.", Msg(h));
+            Assert.Equal("LOGIN: Invalid username or password.", h.Message());
             h.Login("demo", "fresh99");
             Assert.Equal(0, Engine.Errors);
         }
@@ -166,7 +163,7 @@ public class HomeTests
             h.Wait(0.3);
             Assert.Equal("0", GS.Inst.WTD_ACCESS);
             Assert.True(Interactable("BTN_WTD_Active"));
-            Assert.Equal("WITHDRAW REQUEST: Your request sent successfully...", Msg(h));
+            Assert.Equal("WITHDRAW REQUEST: Your request sent successfully...", h.Message());
             Assert.Equal(0, Engine.Errors);
         }
     }
@@ -181,7 +178,7 @@ public class HomeTests
             h.Await("GAME_BLOCK");
             h.Wait(0.2);
             h.Do("click BtnLuckyCard_16");
-            Assert.Equal("GAME BLOCK: This game is blocked.!", Msg(h));
+            Assert.Equal("GAME BLOCK: This game is blocked.!", h.Message());
             Assert.Empty(h.Sent("GAME_STOP"));
             h.Server.Command("unblock game lucky_cards_16");
             h.Server.Command("stop games");
@@ -200,13 +197,13 @@ public class HomeTests
             h.Server.Command("block user demo");
             h.Await("USER_BLOCK");
             h.Until(() => h.Scene == "Login", 5, "Login");
-            Assert.Equal("USER BLOCK: Your account has been blocked by the operator.", Msg(h));
+            Assert.Equal("USER BLOCK: Your account has been blocked by the operator.", h.Message());
             h.Do("type Input_UserName demo");
             h.Do("type Input_Password demo123");
             h.Do("click BtnLogin");
             h.Until(() => h.Received("AppLunchDetails").Length == 2, 5, "the refused sign-in");
             h.Wait(0.3);
-            Assert.Equal("LOGIN: Your account is blocked. Please contact the operator.", Msg(h));
+            Assert.Equal("LOGIN: Your account is blocked. Please contact the operator.", h.Message());
             h.Server.Command("unblock user demo");
             h.Login();
             Assert.Equal(0, Engine.Errors);

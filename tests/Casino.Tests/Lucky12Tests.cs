@@ -1,6 +1,5 @@
-using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
+using static Harness;
 using static RoundGameSteps;
 
 /// <summary>
@@ -27,8 +26,8 @@ public class Lucky12Tests
         using (Harness h = new Harness(bet: 8))
         {
             FollowRound(h, Button, Scene, Prefix, "TxtWinResult", "k-13", "110");
-            Assert.Equal("Cards/cardK", Engine.FindAny("CenterWinCardName").GetComponent<Image>().sprite.name);
-            Assert.Equal("Cards/iconB", Engine.FindAny("CenterWinType").GetComponent<Image>().sprite.name);
+            Assert.Equal("Cards/cardK", SpriteName("CenterWinCardName"));
+            Assert.Equal("Cards/iconB", SpriteName("CenterWinType"));
         }
     }
 

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
+using static Harness;
 
 /// <summary>
 /// Lucky 16 cards through its scene, as a player opens it from Home. The player joins in the
@@ -10,39 +10,20 @@ using Xunit;
 /// </summary>
 public class Lucky16Tests
 {
-    static void Open(Harness h)
-    {
-        h.Login();
-        h.Do("click BtnLuckyCard_16");
-        h.Await("LUCKY_CARD_GAME_INFO");
-    }
-
     /// <summary>Waits until the given round's betting is open on the board.</summary>
     static void Betting(Harness h, int round = 1)
     {
         h.Until(() => h.Received("LUCKY_CARD_GAME_TIMER_START").Length >= round && Lucky16_Manager.Inst.CLICK_ACTION, 40, "betting of round " + round);
     }
 
-    static JSONObject Data(Harness h, string en)
-    {
-        string[] lines = h.Received(en);
-        return new JSONObject(lines[lines.Length - 1].Substring(3)).GetField("data");
-    }
-
-    static string Field(JSONObject o, string name) { return o.GetField(name).ToString().Trim('"'); }
-    static string Sprite(string name) { return Engine.FindAny(name).GetComponent<Image>().sprite.name; }
-    static float Scale(string name) { return Engine.FindAny(name).transform.localScale.x; }
-    static bool Interactable(string name) { return Engine.FindAny(name).GetComponent<Button>().interactable; }
-    static string RowText(string row, string field) { return Engine.FindAny(row).transform.Find(field).GetComponent<Text>().text; }
-
     [Fact]
     public void Job1_OpenShowsBalanceGameMinMaxLastCardAndState()
     {
         using (Harness h = new Harness(init: 4))
         {
-            Open(h);
+            h.LoginAndOpen("BtnLuckyCard_16", "LUCKY_CARD_GAME_INFO");
             h.Wait(0.6);
-            JSONObject d = Data(h, "LUCKY_CARD_GAME_INFO");
+            JSONObject d = h.Data("LUCKY_CARD_GAME_INFO");
             Assert.Equal("16LuckyCards", h.Scene);
             Assert.Equal("5000", h.Text("TxtTotalBalance"));
             Assert.Equal("GAME ID : " + Field(d, "game_id"), h.Text("TxtGameID"));
@@ -51,11 +32,11 @@ public class Lucky16Tests
             // The last card, e.g. "k-13|0": the centre box and the strip's newest entry show it.
             string[] last = d.GetField("last_win_cards")[9].ToString().Trim('"').Split('|')[0].Split('-');
             string name = "JQKA"[int.Parse(last[1]) - 11].ToString(), type = "CFBL"["cfkl".IndexOf(last[0])].ToString();
-            Assert.Equal("Cards/card" + name, Sprite("CenterWinCardName"));
-            Assert.Equal("Cards/icon" + type, Sprite("CenterWinType"));
+            Assert.Equal("Cards/card" + name, SpriteName("CenterWinCardName"));
+            Assert.Equal("Cards/icon" + type, SpriteName("CenterWinType"));
             Assert.Equal(1, Scale("WinValueBox"));
             Assert.Equal(last[0] + "-" + last[1], h.Text("Txt_History9"));
-            Assert.Equal("Cards/card" + name, Sprite("Img_Card9"));
+            Assert.Equal("Cards/card" + name, SpriteName("Img_Card9"));
             // Joined between rounds (start_spin): the board stays shut until betting opens.
             Assert.Equal("start_spin", Field(d, "game_state"));
             Assert.False(Interactable("BTN_BET"));
@@ -70,10 +51,10 @@ public class Lucky16Tests
         using (Harness h = new Harness(bet: 13, spin: 2, result: 1))
         {
             h.Server.Command("result LUCKY_CARD k-13 2");
-            Open(h);
+            h.LoginAndOpen("BtnLuckyCard_16", "LUCKY_CARD_GAME_INFO");
             Betting(h);
             Assert.Equal("13", h.Text("TXT_Timer_Counter"));
-            Assert.Equal("GAME ID : " + Field(Data(h, "LUCKY_CARD_GAME_TIMER_START"), "game_id"), h.Text("TxtGameID"));
+            Assert.Equal("GAME ID : " + Field(h.Data("LUCKY_CARD_GAME_TIMER_START"), "game_id"), h.Text("TxtGameID"));
             // At ten seconds left the board locks and leaving is flagged.
             h.Until(() => h.Text("TXT_Timer_Counter") == "10", 5, "10 s left");
             h.Wait(0.1);
@@ -89,16 +70,16 @@ public class Lucky16Tests
             Assert.True((DateTime.Now - spin).TotalSeconds > 1.5, "the wheels turn over the spin time");
             Assert.Equal(67.5f, Engine.FindAny("Spinner_CardName").transform.rotation.eulerAngles.z);
             Assert.Equal(45f, Engine.FindAny("Spinner_CardType").transform.rotation.eulerAngles.z);
-            Assert.Equal("Cards/cardK", Sprite("CenterWinCardName"));
-            Assert.Equal("Cards/iconB", Sprite("CenterWinType"));
-            Assert.Equal("XValues/2", Sprite("Img_XValue"));
+            Assert.Equal("Cards/cardK", SpriteName("CenterWinCardName"));
+            Assert.Equal("Cards/iconB", SpriteName("CenterWinType"));
+            Assert.Equal("XValues/2", SpriteName("Img_XValue"));
 
             h.Await("LUCKY_CARD_WINNER_DECLARE");
             h.Wait(0.4);
             Assert.Equal(1, Scale("SpinX_Value_OBJ"));
             Assert.Equal("k-13", h.Text("Txt_History9"));
-            Assert.Equal("Cards/iconB", Sprite("Img_Icon9"));
-            Assert.Equal(Field(Data(h, "LUCKY_CARD_WINNER_DECLARE"), "next_deal_time"), h.Text("Txt_DROW_TIME"));
+            Assert.Equal("Cards/iconB", SpriteName("Img_Icon9"));
+            Assert.Equal(Field(h.Data("LUCKY_CARD_WINNER_DECLARE"), "next_deal_time"), h.Text("Txt_DROW_TIME"));
             h.Await("LUCKY_CARD_INIT_GAME");
             h.Wait(0.1);
             Assert.StartsWith("Next round starts in ", h.Text("TxtAdminText"));
@@ -111,7 +92,7 @@ public class Lucky16Tests
     {
         using (Harness h = new Harness(bet: 13))
         {
-            Open(h);
+            h.LoginAndOpen("BtnLuckyCard_16", "LUCKY_CARD_GAME_INFO");
             Betting(h);
             h.Do("click KB");
             h.Do("click KB");
@@ -147,7 +128,7 @@ public class Lucky16Tests
     {
         using (Harness h = new Harness(bet: 13, spin: 1, result: 1))
         {
-            Open(h);
+            h.LoginAndOpen("BtnLuckyCard_16", "LUCKY_CARD_GAME_INFO");
             Betting(h);
             h.Do("click KB");
             h.Do("click AL");
@@ -192,7 +173,7 @@ public class Lucky16Tests
     {
         using (Harness h = new Harness(bet: 13, spin: 1, result: 1))
         {
-            Open(h);
+            h.LoginAndOpen("BtnLuckyCard_16", "LUCKY_CARD_GAME_INFO");
             h.Do("toggle Toggle_AC off");
             Betting(h);
             h.Do("click KB");
@@ -233,7 +214,7 @@ public class Lucky16Tests
     {
         using (Harness h = new Harness(bet: 13, spin: 1, result: 1))
         {
-            Open(h);
+            h.LoginAndOpen("BtnLuckyCard_16", "LUCKY_CARD_GAME_INFO");
             Assert.Contains("\"AC\":true", h.Sent("LUCKY_CARD_16_AUTO_ON_OFF")[0]);
             h.Do("toggle Toggle_AC off");
             Assert.Contains("\"AC\":false", h.Sent("LUCKY_CARD_16_AUTO_ON_OFF")[1]);
@@ -279,7 +260,7 @@ public class Lucky16Tests
     {
         using (Harness h = new Harness(bet: 13, spin: 1, result: 1))
         {
-            Open(h);
+            h.LoginAndOpen("BtnLuckyCard_16", "LUCKY_CARD_GAME_INFO");
             h.Do("toggle Toggle_AC off");
             Betting(h);
             h.Do("click KB");
@@ -338,7 +319,7 @@ public class Lucky16Tests
     {
         using (Harness h = new Harness(bet: 13))
         {
-            Open(h);
+            h.LoginAndOpen("BtnLuckyCard_16", "LUCKY_CARD_GAME_INFO");
             Betting(h);
             h.Do("click KB");
             h.Do("click KB");
@@ -350,9 +331,9 @@ public class Lucky16Tests
             h.Until(() => h.Scene == "Home", 5, "Home");
 
             h.Boot();
-            Open(h);
+            h.LoginAndOpen("BtnLuckyCard_16", "LUCKY_CARD_GAME_INFO");
             h.Wait(0.1);
-            Assert.Equal("30", Field(Data(h, "LUCKY_CARD_GAME_INFO"), "user_total_bet"));
+            Assert.Equal("30", Field(h.Data("LUCKY_CARD_GAME_INFO"), "user_total_bet"));
             Assert.Equal("20", h.Text("Bet_KB"));
             Assert.Equal("10", h.Text("Bet_AL"));
             Assert.Equal("30", h.Text("TxtPlayChips"));
@@ -370,7 +351,7 @@ public class Lucky16Tests
     {
         using (Harness h = new Harness(bet: 13))
         {
-            Open(h);
+            h.LoginAndOpen("BtnLuckyCard_16", "LUCKY_CARD_GAME_INFO");
             Betting(h);
             h.Do("click Column_B");
             foreach (string box in new[] { "JB", "QB", "KB", "AB" })
@@ -397,7 +378,7 @@ public class Lucky16Tests
     {
         using (Harness h = new Harness(bet: 13))
         {
-            Open(h);
+            h.LoginAndOpen("BtnLuckyCard_16", "LUCKY_CARD_GAME_INFO");
             Betting(h);
             Lucky16_Manager.Inst.Selected_Bet_Amount = 3000;
             h.Do("click KB");
@@ -426,7 +407,7 @@ public class Lucky16Tests
     {
         using (Harness h = new Harness(bet: 13))
         {
-            Open(h);
+            h.LoginAndOpen("BtnLuckyCard_16", "LUCKY_CARD_GAME_INFO");
             Betting(h);
             h.Server.Command("stop games");
             h.Do("click KB");

@@ -4,6 +4,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Harness;
 
 public class RouletteMiniTests
 {
@@ -18,7 +19,7 @@ public class RouletteMiniTests
         h.Until(() => h.Received(P + "_GAME_INFO").Length > joins, 10, P + "_GAME_INFO");
         h.Wait(0.3);
         Assert.Equal(P == Plain ? "Roulate_Mini" : "Roulate_Mini_Green", h.Scene);
-        return Last(h.Received(P + "_GAME_INFO")).GetField("data");
+        return h.Data(P + "_GAME_INFO");
     }
 
     /// <summary>Waits, if needed, for a round with at least that many seconds of open betting left.</summary>
@@ -29,8 +30,6 @@ public class RouletteMiniTests
         h.Until(() => h.Received(P + "_GAME_TIMER_START").Length > starts, 40, "a new round");
         h.Wait(0.2);
     }
-
-    static JSONObject Last(string[] lines) { return new JSONObject(lines.Last().Substring(3)); }
 
     static T Get<T>(string name) { return Engine.FindAny(name).GetComponent<T>(); }
 
@@ -48,7 +47,7 @@ public class RouletteMiniTests
             string latest = cards[cards.Count - 1].ToString().Trim('"').Split('|')[0];
 
             Assert.Equal("5000", h.Text("TxtTotalBalance"));
-            Assert.Equal("GAME ID : " + snap.GetField("game_id").ToString().Trim('"'), h.Text("TxtGameID"));
+            Assert.Equal("GAME ID : " + Field(snap, "game_id"), h.Text("TxtGameID"));
             Assert.Equal("IN :1", h.Text("TxtMin_IN"));
             Assert.Equal("OUT :50000", h.Text("TxtMax_OUT"));
             for (int i = 0; i < 10; i++)
@@ -60,7 +59,7 @@ public class RouletteMiniTests
             int[] wheel = { 0, 32, 15, 19, 4, 21, 2, 25, 17, 34, 6, 27, 13, 36, 11, 30, 8, 23, 10, 5, 24, 16, 33, 1, 20, 14, 31, 9, 22, 18, 29, 7, 28, 12, 35, 3, 26 };
             Assert.Equal(Array.IndexOf(wheel, int.Parse(latest)), Roullate_Mini_Ball.Inst.MyMoingLocation);
             // In the betting phase the countdown runs and, above ten seconds, the board is open.
-            Assert.Equal("game_timer_start", snap.GetField("game_state").ToString().Trim('"'));
+            Assert.Equal("game_timer_start", Field(snap, "game_state"));
             Assert.True(int.Parse(h.Text("TXT_Timer_Counter")) > 10);
             Assert.True(Get<Button>("BTN_BET").interactable);
             Assert.Single(h.Sent(Green + "_AUTO_ON_OFF"));
@@ -93,7 +92,7 @@ public class RouletteMiniTests
             h.Wait(0.2);
             Assert.Equal("17", h.Text("TxtHistory_9"));
             Assert.Equal(Color.yellow, Get<Text>("TxtHistory_9").color);
-            Assert.Equal(Last(h.Received(Plain + "_WINNER_DECLARE")).GetField("data").GetField("next_deal_time").ToString().Trim('"'), h.Text("Txt_DROW_TIME"));
+            Assert.Equal(Field(h.Data(Plain + "_WINNER_DECLARE"), "next_deal_time"), h.Text("Txt_DROW_TIME"));
             Assert.True(Shown("WinHendle"));
             Assert.Equal(Engine.FindAny("17").transform.position, Engine.FindAny("WinHendle").transform.position);
             // The result panel shows the number once its animation ends.
@@ -242,8 +241,8 @@ public class RouletteMiniTests
             h.Do("click BTN_INFO");
             h.Await(Plain + "_GAME_HISTORY");
             h.Wait(0.3);
-            JSONObject row = Last(h.Received(Plain + "_GAME_HISTORY")).GetField("data").GetField("game_lists")[0];
-            string ticket = row.GetField("ticket_id").ToString().Trim('"');
+            JSONObject row = h.Data(Plain + "_GAME_HISTORY").GetField("game_lists")[0];
+            string ticket = Field(row, "ticket_id");
             Assert.Equal("10", h.Text("Txt_Played"));
 
             h.Do("click " + ticket);

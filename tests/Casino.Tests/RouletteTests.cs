@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Harness;
 using static RoundGameSteps;
 
 /// <summary>
@@ -75,7 +76,7 @@ public class RouletteTests
             h.Do("click BTN_Close");
             h.Until(() => h.Scene == "Home", 5, "Home");
             Open(h, "BtnRoullate00", "Roulate_00", "ROULETTE");
-            JSONObject join = Data(h, "ROULETTE_GAME_INFO");
+            JSONObject join = h.Data("ROULETTE_GAME_INFO");
             Assert.Equal("start_spin", Field(join, "game_state"));
             Assert.Equal("00", Field(join, "win_card"));
 

@@ -3,6 +3,7 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 static class RoundGameSteps
 {
@@ -13,17 +14,6 @@ static class RoundGameSteps
         h.Do("click " + button);
         h.Until(() => h.Scene == scene && h.Received(prefix + "_GAME_INFO").Length > joins, 10, scene);
         h.Wait(0.2);
-    }
-
-    /// <summary>The data of the last message received with that event name.</summary>
-    public static JSONObject Data(Harness h, string en)
-    {
-        return new JSONObject(h.Received(en).Last().Substring(3)).GetField("data");
-    }
-
-    public static string Field(JSONObject data, string name)
-    {
-        return data.GetField(name).ToString().Trim('"');
     }
 
     /// <summary>Waits for betting (more than 4 seconds on the timer, so that the bet can still be cancelled) and bets there.</summary>
@@ -41,11 +31,6 @@ static class RoundGameSteps
         h.Until(() => int.TryParse(h.Text("TXT_Timer_Counter"), out int left) && left > 4, 30, "betting");
     }
 
-    public static float Scale(string name)
-    {
-        return Engine.FindAny(name).transform.localScale.x;
-    }
-
     /// <summary>Waits for one more message of that event name than seen so far.</summary>
     public static void Next(Harness h, string en, double timeout = 20)
     {
@@ -61,7 +46,7 @@ static class RoundGameSteps
         h.Wait(1.5);
         Open(h, button, scene, prefix);
         Assert.Single(h.Sent(prefix + "_GAME_INFO"));
-        JSONObject join = Data(h, prefix + "_GAME_INFO");
+        JSONObject join = h.Data(prefix + "_GAME_INFO");
         Assert.Equal("game_timer_start", Field(join, "game_state"));
         Assert.Equal("GAME ID : " + Field(join, "game_id"), h.Text("TxtGameID"));
         Assert.Equal("5000", h.Text("TxtTotalBalance"));
@@ -94,7 +79,7 @@ static class RoundGameSteps
         Next(h, prefix + "_WINNER_DECLARE");
         Assert.Equal(result, h.Text(resultText));
         Assert.Equal(result, h.Text("TxtHistory9"));
-        Assert.Equal(Field(Data(h, prefix + "_WINNER_DECLARE"), "next_deal_time"), h.Text("Txt_DROW_TIME"));
+        Assert.Equal(Field(h.Data(prefix + "_WINNER_DECLARE"), "next_deal_time"), h.Text("Txt_DROW_TIME"));
         h.Until(() => h.Received(prefix + "_WIN").Length > wins, 5, prefix + "_WIN");
         Assert.Equal(win, h.Text("TxtWinChips"));
         Assert.Equal(win, h.Text("TXT_WON_AMOUNT"));
@@ -104,7 +89,7 @@ static class RoundGameSteps
         Assert.Equal("Next round starts in 2", h.Text("TxtAdminText"));
         h.Until(() => h.Text("TxtAdminText") == "Next round starts in 1", 2, "the countdown");
         Next(h, prefix + "_GAME_TIMER_START", 5);
-        JSONObject start = Data(h, prefix + "_GAME_TIMER_START");
+        JSONObject start = h.Data(prefix + "_GAME_TIMER_START");
         Assert.Equal("Timer Strarted", h.Text("TxtAdminText"));
         Assert.Equal("GAME ID : " + Field(start, "game_id"), h.Text("TxtGameID"));
         Assert.Equal(Field(start, "timer"), h.Text("TXT_Timer_Counter"));
@@ -123,7 +108,7 @@ static class RoundGameSteps
         BetElsewhere(h, prefix, betKey, 10);
         h.Do("click BTN_INFO");
         Next(h, prefix + "_GAME_HISTORY", 5);
-        string ticket = Field(Data(h, prefix + "_GAME_HISTORY").GetField("game_lists")[0], "ticket_id");
+        string ticket = Field(h.Data(prefix + "_GAME_HISTORY").GetField("game_lists")[0], "ticket_id");
         h.Until(() => Engine.FindAny(ticket) != null, 2, "the ticket's row");
         Assert.True(Scale("GameInfo") > 0);
         Assert.Equal(ticket, h.Text("ticket_id"));

@@ -3,23 +3,10 @@ using System.Text.Json;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Harness;
 
 public class SoratTests
 {
-    /// <summary>Signs in and opens the Sorat screen from Home.</summary>
-    static void Open(Harness h)
-    {
-        h.Login();
-        h.Do("click BtnSorat");
-        h.Await("LUCKY_SORAT_GAME_INFO");
-    }
-
-    static JsonElement Data(Harness h, string en)
-    {
-        return JsonDocument.Parse(h.Received(en).Last().Substring(3)).RootElement.GetProperty("data");
-    }
-
-    static bool Interactable(string name) { return Engine.FindAny(name).GetComponent<Button>().interactable; }
     static bool Shut(string name) { return Engine.FindAny(name).transform.localScale.x == 0; }
     static Sorat_0_To_9_NumberHendler Box(string n) { return Engine.FindAny(n).GetComponent<Sorat_0_To_9_NumberHendler>(); }
 
@@ -32,7 +19,7 @@ public class SoratTests
             h.Wait(1.5);
             h.Do("click BtnSorat");
             h.Await("LUCKY_SORAT_GAME_INFO");
-            JsonElement d = Data(h, "LUCKY_SORAT_GAME_INFO");
+            JsonElement d = h.JsonData("LUCKY_SORAT_GAME_INFO");
             Assert.Equal("Sorat", h.Scene);
             Assert.Equal("game_timer_start", d.GetProperty("game_state").GetString());
             Assert.Equal("5000", h.Text("TxtTotalBalance"));
@@ -54,7 +41,7 @@ public class SoratTests
     {
         using (Harness h = new Harness(init: 4))
         {
-            Open(h);
+            h.LoginAndOpen("BtnSorat", "LUCKY_SORAT_GAME_INFO");
             // Joined between rounds: the board stays locked until the timer starts.
             Assert.False(Interactable("BTN_BET"));
             h.Server.Command("result LUCKY_SORAT 7 3");
@@ -69,11 +56,11 @@ public class SoratTests
             h.Until(() => h.Text("Txt_CenterSpin_Number") == "7", 3, "the spun number");
             Assert.Equal(35f, Engine.FindAny("Spinner_Circle").transform.eulerAngles.z);
             Assert.False(Shut("WinValueBox"));
-            Assert.Equal("XValues/3", Engine.FindAny("SpinX_Value").GetComponent<Image>().sprite.name);
+            Assert.Equal("XValues/3", SpriteName("SpinX_Value"));
             Assert.True(Box("7").WinAnimator.enabled);
             Assert.False(Box("3").WinAnimator.enabled);
             Assert.Equal("7", h.Text("TxtHisto9"));
-            Assert.Equal(Data(h, "LUCKY_SORAT_WINNER_DECLARE").GetProperty("next_deal_time").GetString(), h.Text("Txt_DROW_TIME"));
+            Assert.Equal(h.JsonData("LUCKY_SORAT_WINNER_DECLARE").GetProperty("next_deal_time").GetString(), h.Text("Txt_DROW_TIME"));
 
             // The next round clears the mark and the exit lock.
             h.Until(() => h.Received("LUCKY_SORAT_GAME_TIMER_START").Length == 2, 10, "the next round");
@@ -88,7 +75,7 @@ public class SoratTests
     {
         using (Harness h = new Harness(init: 4))
         {
-            Open(h);
+            h.LoginAndOpen("BtnSorat", "LUCKY_SORAT_GAME_INFO");
             h.Await("LUCKY_SORAT_GAME_TIMER_START");
             h.Do("click Chip50");
             h.Do("click 3");
@@ -116,7 +103,7 @@ public class SoratTests
     {
         using (Harness h = new Harness(init: 4))
         {
-            Open(h);
+            h.LoginAndOpen("BtnSorat", "LUCKY_SORAT_GAME_INFO");
             h.Server.Command("result LUCKY_SORAT 0");
             h.Await("LUCKY_SORAT_GAME_TIMER_START");
             h.Do("click Chip50");
@@ -155,7 +142,7 @@ public class SoratTests
     {
         using (Harness h = new Harness(init: 4))
         {
-            Open(h);
+            h.LoginAndOpen("BtnSorat", "LUCKY_SORAT_GAME_INFO");
             h.Do("toggle Toggle_AC off");
             Assert.Contains("\"data\":{\"AC\":false}", h.Sent("LUCKY_SORAT_AUTO_ON_OFF").Last());
             h.Server.Command("result LUCKY_SORAT 3");
@@ -177,14 +164,14 @@ public class SoratTests
 
             h.Do("click BTN_INFO");
             h.Await("LUCKY_SORAT_GAME_HISTORY");
-            string ticket = Data(h, "LUCKY_SORAT_GAME_HISTORY").GetProperty("game_lists")[0].GetProperty("ticket_id").GetString();
-            Assert.Equal("Not claim", Engine.FindAny(ticket).transform.Find("Txt_Status").GetComponent<Text>().text);
+            string ticket = h.JsonData("LUCKY_SORAT_GAME_HISTORY").GetProperty("game_lists")[0].GetProperty("ticket_id").GetString();
+            Assert.Equal("Not claim", RowText(ticket, "Txt_Status"));
             h.Do("click BTN_ALL_CLAIM");
             h.Until(() => h.Text("TxtTotalBalance") == "5400", 3, "the claimed win");
-            h.Until(() => Engine.FindAny(ticket).transform.Find("Txt_Status").GetComponent<Text>().text == "Claim", 3, "the refreshed row");
+            h.Until(() => RowText(ticket, "Txt_Status") == "Claim", 3, "the refreshed row");
 
             h.Do("click " + ticket);
-            Assert.Equal("TICKET ID : " + ticket + "\nGAME ID : " + Data(h, "LUCKY_SORAT_GAME_TIMER_START").GetProperty("game_id").GetString()
+            Assert.Equal("TICKET ID : " + ticket + "\nGAME ID : " + h.JsonData("LUCKY_SORAT_GAME_TIMER_START").GetProperty("game_id").GetString()
                 + "\nPLAYED : 50\nWON : 450\nRESULT : 3", h.Text("TxtDetails"));
             h.Do("click BTN_CANCEL_TICKET");
             h.Await("LUCKY_SORAT_CANCEL_BET");
@@ -198,7 +185,7 @@ public class SoratTests
     {
         using (Harness h = new Harness(init: 4))
         {
-            Open(h);
+            h.LoginAndOpen("BtnSorat", "LUCKY_SORAT_GAME_INFO");
             h.Await("LUCKY_SORAT_GAME_TIMER_START");
             // The board ignores clicks while the panel is open.
             h.Do("click BTN_INFO");
@@ -214,7 +201,7 @@ public class SoratTests
             h.Await("UPDATED_WALLET");
             h.Do("click BTN_INFO");
             h.Until(() => h.Received("LUCKY_SORAT_GAME_HISTORY").Length == 2, 3, "the history");
-            string ticket = Data(h, "LUCKY_SORAT_GAME_HISTORY").GetProperty("game_lists")[0].GetProperty("ticket_id").GetString();
+            string ticket = h.JsonData("LUCKY_SORAT_GAME_HISTORY").GetProperty("game_lists")[0].GetProperty("ticket_id").GetString();
             h.Do("click " + ticket);
             Assert.Equal(Color.green, Engine.FindAny(ticket).GetComponent<Image>().color);
             Assert.EndsWith("PLAYED : 100\nWON : 0\nRESULT : ", h.Text("TxtDetails"));
@@ -224,7 +211,7 @@ public class SoratTests
             h.Until(() => h.Received("UPDATED_WALLET").Length == 2, 3, "the refund");
             Assert.Equal("5000", h.Text("TxtTotalBalance"));
             h.Until(() => h.Received("LUCKY_SORAT_GAME_HISTORY").Length == 3, 3, "the refreshed history");
-            Assert.Equal("Canceled", Engine.FindAny(ticket).transform.Find("Txt_Status").GetComponent<Text>().text);
+            Assert.Equal("Canceled", RowText(ticket, "Txt_Status"));
 
             h.Do("click BTN_REPORT");
             h.Await("LUCKY_SORAT_REPORT");
@@ -267,7 +254,7 @@ public class SoratTests
     {
         using (Harness h = new Harness(init: 4))
         {
-            Open(h);
+            h.LoginAndOpen("BtnSorat", "LUCKY_SORAT_GAME_INFO");
             h.Await("LUCKY_SORAT_GAME_TIMER_START");
             h.Do("click Chip500");
             for (int i = 0; i < 11; i++) h.Do("click 1");
@@ -288,7 +275,7 @@ public class SoratTests
     {
         using (Harness h = new Harness(init: 4))
         {
-            Open(h);
+            h.LoginAndOpen("BtnSorat", "LUCKY_SORAT_GAME_INFO");
             h.Await("LUCKY_SORAT_GAME_TIMER_START");
             h.Do("click Chip100");
             h.Do("click 4");
@@ -311,7 +298,7 @@ public class SoratTests
     {
         using (Harness h = new Harness(init: 4))
         {
-            Open(h);
+            h.LoginAndOpen("BtnSorat", "LUCKY_SORAT_GAME_INFO");
             h.Server.Command("block game lucky_sorat");
             h.Until(() => h.Scene == "Home", 5, "Home");
             h.Do("click BtnSorat");

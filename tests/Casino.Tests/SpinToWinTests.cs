@@ -1,104 +1,31 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Harness;
+using static NumberBoardSteps;
 
 public class SpinToWinTests
 {
-    const string P = "SINGLE_CHANCE";
-
-    /// <summary>Signs in and opens Spin to Win from Home; rounds of 1 s init, 14 s bets, 2 s spin, 1 s result.</summary>
-    static Harness Open()
-    {
-        Harness h = new Harness(init: 1, spin: 2, result: 1);
-        h.Login();
-        h.Do("click BtnSpintoWin");
-        h.Await(P + "_GAME_INFO");
-        h.Wait(0.3);
-        return h;
-    }
-
-    /// <summary>
-    /// Waits for the n-th betting phase seen in the game, the one open at the join counting when
-    /// it has time left for a few clicks.
-    /// </summary>
-    static void Betting(Harness h, int n = 1)
-    {
-        JSONObject join = Data(h, P + "_GAME_INFO");
-        int open = Field(join, "game_state") == "game_timer_start" && int.Parse(Field(join, "timer")) >= 12 ? 1 : 0;
-        h.Until(() => h.Received(P + "_GAME_TIMER_START").Length + open >= n, 25, "betting " + n);
-        h.Wait(0.3);
-    }
-
-    static JSONObject Data(Harness h, string en, int i = 0)
-    {
-        return new JSONObject(h.Received(en)[i].Substring(3)).GetField("data");
-    }
-
-    static string Field(JSONObject data, string name)
-    {
-        return data.GetField(name).ToString().Trim('"');
-    }
-
-    static bool Interactable(string button)
-    {
-        return Engine.FindAny(button).GetComponent<Button>().interactable;
-    }
-
-    static float Scale(string name)
-    {
-        return Engine.FindAny(name).transform.localScale.x;
-    }
+    const string P = "SINGLE_CHANCE", Button = "BtnSpintoWin", Scene = "SpinToWin";
 
     [Fact]
     public void OpenFromHomeShowsBalanceGameIdLastTenNumbersAndTheRoundsState()
     {
-        using (Harness h = Open())
+        using (Harness h = Open(Button, P))
         {
-            JSONObject info = Data(h, P + "_GAME_INFO");
-            Assert.Equal("SpinToWin", h.Scene);
-            Assert.Equal("5000", h.Text("TxtTotalBalance"));
-            Assert.Equal("GAME ID : " + Field(info, "game_id"), h.Text("TxtGameID"));
-            Assert.Equal(Field(info, "next_deal_time"), h.Text("Txt_DROW_TIME"));
-            JSONObject cards = info.GetField("last_win_cards");
-            for (int i = 0; i < 10; i++)
-                Assert.Equal(cards[i].ToString().Trim('"').Split('|')[0], h.Text("TxtHistory" + i));
-            Assert.Equal(h.Text("TxtHistory9"), h.Text("Txt_CenterSpin_Number"));
-            // Betting with more than ten seconds left opens the board; otherwise it stays locked.
-            bool open = Field(info, "game_state") == "game_timer_start" && int.Parse(Field(info, "timer")) > 11;
-            Assert.Equal(open, Interactable("BTN_BET"));
-            Assert.Equal(0, Engine.Errors);
+            JoinShows(h, Scene, P);
         }
     }
 
     [Fact]
     public void ARoundCountsDownSpinsToTheServersNumberAndShowsItWithItsMultiplier()
     {
-        using (Harness h = Open())
+        using (Harness h = Open(Button, P))
         {
-            h.Server.Command("result SINGLE_CHANCE 3 2");
-            Betting(h);
-            int left = int.Parse(h.Text("TXT_Timer_Counter"));
-            h.Wait(1.2);
-            Assert.Equal((left - 1).ToString(), h.Text("TXT_Timer_Counter"));
-
-            h.Await(P + "_START_SPIN");
-            h.Wait(0.7);
-            Assert.Equal(0, Scale("WinValueBox"));
-            h.Until(() => h.Text("Txt_CenterSpin_Number") == "3", 5, "the spun number");
-            h.Wait(0.7);
-            Assert.Equal(1, Scale("WinValueBox"));
-            Assert.Equal("XValues/2", Engine.FindAny("Img_XValue").GetComponent<Image>().sprite.name);
+            // 252 degrees: the manager's pose for 3.
+            SpinToTheServersNumber(h, P, "3", "2", 252f);
             Assert.Equal(1, Scale("SpinX_Value_OBJ"));
-            // The wheel stops at the manager's pose for 3.
-            Assert.Equal(252f, Engine.FindAny("Spinner_Circle").transform.eulerAngles.z, 3);
-
-            h.Await(P + "_WINNER_DECLARE");
-            h.Wait(0.2);
-            Assert.Equal("3", h.Text("TxtHistory9"));
-            Assert.Equal(Field(Data(h, P + "_WINNER_DECLARE"), "next_deal_time"), h.Text("Txt_DROW_TIME"));
-            h.Await(P + "_INIT_GAME");
-            h.Wait(0.2);
-            Assert.StartsWith("Next round starts in ", h.Text("TxtAdminText"));
+            DeclareAndNextRound(h, P, "3");
             Assert.Equal(0, Engine.Errors);
         }
     }
@@ -106,9 +33,9 @@ public class SpinToWinTests
     [Fact]
     public void BetOnNumbersRightClickTakesAStakeOffAndTheWalletPushFollows()
     {
-        using (Harness h = Open())
+        using (Harness h = Open(Button, P))
         {
-            Betting(h);
+            h.BettingPhase(P);
             h.Do("click 3");
             h.Do("click 3");
             h.Do("click 5");
@@ -137,32 +64,18 @@ public class SpinToWinTests
     [Fact]
     public void ClearDoubleAndRepeatTheLastBet()
     {
-        using (Harness h = Open())
+        using (Harness h = Open(Button, P))
         {
             h.Server.Command("result SINGLE_CHANCE 0");
-            Betting(h);
-            h.Do("click 3");
-            h.Do("click 5");
-            h.Do("click BTN_DOUBLE");
-            Assert.Equal("20", h.Text("TxtBet3"));
-            Assert.Equal("20", h.Text("TxtBet5"));
-            Assert.Equal("4960", h.Text("TxtTotalBalance"));
+            h.BettingPhase(P);
+            DoubleTheBetsOn3And5(h);
             Assert.Equal("40", h.Text("TxtPlayChips"));
-            h.Do("click BTN_CLEAR");
-            Assert.Equal("", h.Text("TxtBet3"));
+            ClearTheBoard(h);
             Assert.Equal("", h.Text("TxtBet5"));
-            Assert.Equal("5000", h.Text("TxtTotalBalance"));
-            Assert.Equal("0", h.Text("TxtPlayChips"));
 
-            h.Do("click 3");
-            h.Do("click BTN_BET");
-            Betting(h, 2);
-            Assert.Equal("", h.Text("TxtBet3"));
+            BetOn3TillTheNextRound(h, P);
             Assert.Equal("4990", h.Text("TxtTotalBalance"));
-            h.Do("click BTN_REPET");
-            Assert.Equal("10", h.Text("TxtBet3"));
-            Assert.Equal("10", h.Text("TxtPlayChips"));
-            Assert.Equal("4980", h.Text("TxtTotalBalance"));
+            RepeatTheBetOn3(h);
             Assert.False(Interactable("BTN_REPET"));
             Assert.Equal(0, Engine.Errors);
         }
@@ -171,22 +84,12 @@ public class SpinToWinTests
     [Fact]
     public void AWinShowsTheCongratulationAndWinTextAndAutoClaimCreditsIt()
     {
-        using (Harness h = Open())
+        using (Harness h = Open(Button, P))
         {
-            h.Server.Command("result SINGLE_CHANCE 7");
-            Betting(h);
-            h.Do("click 7");
-            h.Do("click BTN_BET");
-            h.Await(P + "_WIN");
-            h.Until(() => h.Received("UPDATED_WALLET").Length >= 2, 5, "the credited win");
-            h.Wait(1.5);
-            Assert.Equal("90", h.Text("TXT_WON_AMOUNT"));
-            Assert.Equal(1, Scale("Congratulation"));
-            Assert.Equal("WIN : ₹90", h.Text("TxtWinChips"));
-            Assert.Equal("5080", h.Text("TxtTotalBalance"));
+            WinOn7(h, P, "WIN : ₹90");
 
             // The next round closes the congratulation; auto-claim goes off with its toggle.
-            Betting(h, 2);
+            h.BettingPhase(P, 2);
             h.Wait(0.4);
             Assert.Equal(0, Scale("Congratulation"));
             h.Do("toggle Toggle_AC off");
@@ -198,28 +101,11 @@ public class SpinToWinTests
     [Fact]
     public void InfoPanelListsTicketsShowsDetailsAndReportCancelsATicketAndClaimsAll()
     {
-        using (Harness h = Open())
+        using (Harness h = Open(Button, P))
         {
-            h.Do("toggle Toggle_AC off");
-            h.Server.Command("result SINGLE_CHANCE 4");
-            Betting(h);
-            h.Do("click 4");
-            h.Do("click BTN_BET");
-            h.Await(P + "_WIN");
-            Betting(h, 2);
-            Assert.Equal("4990", h.Text("TxtTotalBalance"));
-            h.Do("click 6");
-            h.Do("click BTN_BET");
-            h.Until(() => h.Received("UPDATED_WALLET").Length >= 2, 5, "the second bet");
-
-            h.Do("click BTN_INFO");
-            h.Await(P + "_GAME_HISTORY");
-            h.Wait(0.5);
-            Assert.Equal(1, Scale("GameInfo"));
-            Transform rows = Engine.FindAny("HistoryContent").transform;
-            Assert.Equal(2, rows.childCount);
+            Transform rows = WonAndPendingTickets(h, P);
             Transform pending = rows.GetChild(0), won = rows.GetChild(1);
-            Assert.Equal("Not claim", won.Find("Txt_Status").GetComponent<Text>().text);
+            Assert.Equal("Not claim", RowText(won, "Txt_Status"));
 
             // With no row picked, cancel sends nothing.
             h.Do("click BTN_CANCEL_TICKET");
@@ -227,27 +113,16 @@ public class SpinToWinTests
 
             h.Do("click " + won.name);
             Assert.Equal(Color.green, won.GetComponent<Image>().color);
-            Assert.Equal("TICKET ID : " + won.name + "\nGAME ID : " + won.Find("TxtGame_ID").GetComponent<Text>().text + "\nPLAYED : 10\nWON : 90\nRESULT : 4", h.Text("TxtDetails"));
+            Assert.Equal("TICKET ID : " + won.name + "\nGAME ID : " + RowText(won, "TxtGame_ID") + "\nPLAYED : 10\nWON : 90\nRESULT : 4", h.Text("TxtDetails"));
 
-            h.Do("click BTN_REPORT");
-            h.Await(P + "_REPORT");
-            h.Wait(0.2);
+            Report(h, P);
             Assert.Equal("90", h.Text("TxtUnClaim"));
 
-            h.Do("click " + pending.name);
-            h.Do("click BTN_CANCEL_TICKET");
-            h.Await(P + "_CANCEL_BET");
-            h.Until(() => h.Received(P + "_GAME_HISTORY").Length >= 2 && h.Text("TxtTotalBalance") == "4990", 5, "the refund");
-            h.Wait(0.2);
-            rows = Engine.FindAny("HistoryContent").transform;
-            Assert.Equal("Canceled", rows.GetChild(0).Find("Txt_Status").GetComponent<Text>().text);
+            rows = CancelTicket(h, P, pending.name);
+            Assert.Equal("Canceled", RowText(rows.GetChild(0), "Txt_Status"));
 
-            h.Do("click BTN_ALL_CLAIM");
-            h.Await(P + "_ALL_CLAIM");
-            h.Until(() => h.Received(P + "_GAME_HISTORY").Length >= 3 && h.Text("TxtTotalBalance") == "5080", 5, "the claim");
-            h.Wait(0.2);
-            rows = Engine.FindAny("HistoryContent").transform;
-            Assert.Equal("Claim", rows.GetChild(1).Find("Txt_Status").GetComponent<Text>().text);
+            rows = ClaimAll(h, P);
+            Assert.Equal("Claim", RowText(rows.GetChild(1), "Txt_Status"));
 
             // A drawn ticket can't be cancelled: the server's refusal shows.
             h.Do("click " + rows.GetChild(1).name);
@@ -262,32 +137,19 @@ public class SpinToWinTests
     [Fact]
     public void CloseGoesHomeButIsRefusedInTheLastTenSeconds()
     {
-        using (Harness h = Open())
+        using (Harness h = Open(Button, P))
         {
-            Betting(h);
-            h.Do("click BTN_Close");
-            h.Until(() => h.Scene == "Home", 5, "Home");
-
-            h.Wait(0.3);
-            h.Do("click BtnSpintoWin");
-            h.Until(() => h.Received(P + "_GAME_INFO").Length >= 2, 5, "the second join");
-            h.Until(() => int.Parse(h.Text("TXT_Timer_Counter")) <= 9, 15, "the last ten seconds");
-            h.Do("click BTN_Close");
-            h.Wait(0.5);
-            Assert.Equal("SpinToWin", h.Scene);
-            Assert.Single(h.Sent(P + "_CLOSE_GAME"));
-            Assert.Equal("EXIT", h.Text("Txt_Title"));
-            Assert.Equal(0, Engine.Errors);
+            CloseRefusedInTheLastTenSeconds(h, Button, Scene, P);
         }
     }
 
     [Fact]
     public void ChipsStayWithinTheShownBalanceAndRepeatReturnsOnceTheBoardIsEmpty()
     {
-        using (Harness h = Open())
+        using (Harness h = Open(Button, P))
         {
             Spintowin_Manager.Inst.Selected_Bet_Amount = 1000;
-            Betting(h);
+            h.BettingPhase(P);
             h.Do("click 3");
             h.Do("click 3");
             h.Do("click 3");
@@ -315,9 +177,9 @@ public class SpinToWinTests
     [Fact]
     public void RejoiningRedrawsThePaidBetWithoutChargingItAgain()
     {
-        using (Harness h = Open())
+        using (Harness h = Open(Button, P))
         {
-            Betting(h);
+            h.BettingPhase(P);
             h.Do("click 3");
             h.Do("click 3");
             h.Do("click BTN_BET");
@@ -326,8 +188,7 @@ public class SpinToWinTests
             h.Until(() => h.Scene == "Home", 5, "Home");
             h.Wait(0.3);
 
-            h.Do("click BtnSpintoWin");
-            h.Until(() => h.Received(P + "_GAME_INFO").Length >= 2, 5, "the rejoin");
+            Rejoin(h, Button, P);
             h.Wait(0.3);
             Assert.Equal("20", h.Text("TxtBet3"));
             Assert.Equal("20", h.Text("TxtPlayChips"));

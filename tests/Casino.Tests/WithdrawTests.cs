@@ -4,8 +4,6 @@ using Xunit;
 
 public class WithdrawTests
 {
-    static string Msg(Harness h) { return h.Text("Txt_Title") + ": " + h.Text("Txt_Message"); }
-
     /// <summary>The rows of the list, top first: "id amount status".</summary>
     static string[] Rows()
     {
@@ -63,7 +61,7 @@ public class WithdrawTests
             Do(h, "click BtnOpenWithdraw");
             h.Do("type Input_Amount 250");
             Do(h, "click BtnPlaceRequest");
-            Assert.Equal("WITHDRAW REQUEST: Your request successfully Send...", Msg(h));
+            Assert.Equal("WITHDRAW REQUEST: Your request successfully Send...", h.Message());
             Assert.Single(Rows());
             Assert.EndsWith(" ₹250 pending", Rows()[0]);
             Assert.Equal("Balance : ₹4750", h.Text("Txt_Withdraw_Balanch"));
@@ -72,10 +70,10 @@ public class WithdrawTests
 
             h.Do("type Input_Amount ");
             Do(h, "click BtnPlaceRequest");
-            Assert.Equal("REQUEST ERROR: Enter a positive amount.", Msg(h));
+            Assert.Equal("REQUEST ERROR: Enter a positive amount.", h.Message());
             h.Do("type Input_Amount 4751");
             Do(h, "click BtnPlaceRequest");
-            Assert.Equal("REQUEST ERROR: The amount is more than your balance.", Msg(h));
+            Assert.Equal("REQUEST ERROR: The amount is more than your balance.", h.Message());
             Assert.Single(Rows());
             Assert.Equal("Balance : ₹4750", h.Text("Txt_Withdraw_Balanch"));
             Assert.Equal(0, Engine.Errors);
@@ -104,14 +102,14 @@ public class WithdrawTests
             h.Until(() => h.Received("CANCEL_WITHDRAW_REQUEST").Length == 2, 5, "both cancel replies");
             h.Until(() => h.Received("TRANSACTIONS").Length == 4, 5, "the list after the cancel");
             h.Wait(0.3);
-            Assert.Equal("REQUEST ERROR: Only a pending request can be cancelled.", Msg(h));
+            Assert.Equal("REQUEST ERROR: Only a pending request can be cancelled.", h.Message());
             Assert.Single(Rows());
             Assert.EndsWith(" ₹100 pending", Rows()[0]);
             Assert.Equal("Balance : ₹4900", h.Text("Txt_Withdraw_Balanch"));
             Assert.Equal("Pending : ₹100", h.Text("Txt_Pending"));
 
             Do(h, "click " + Rows()[0].Split(' ')[0]);
-            Assert.Equal("REQUEST CANCEL: Your request canceled successfully...", Msg(h));
+            Assert.Equal("REQUEST CANCEL: Your request canceled successfully...", h.Message());
             Assert.Empty(Rows());
             Assert.Equal("Balance : ₹5000", h.Text("Txt_Withdraw_Balanch"));
             Assert.Equal(0, Engine.Errors);
