@@ -21,10 +21,14 @@ public abstract class GameInfoHendler : MonoBehaviour
     /// </summary>
     protected abstract string GAME_EVENT { get; }
 
+    /// <summary>
+    /// The history is asked for once the panel has opened: the receiver fills it only while it is
+    /// scaled open.
+    /// </summary>
     public void OPEN_GAME_INFO()
     {
         GS.Inst.iTwin_Open(gameObject);
-        CLICK_GAME_HISTORY();
+        Invoke("CLICK_GAME_HISTORY", 0.3f);
     }
 
     public void CLOSE_GAME_INFO()

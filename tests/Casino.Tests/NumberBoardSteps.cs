@@ -56,9 +56,8 @@ static class NumberBoardSteps
         h.Await(prefix + "_START_SPIN");
         h.Wait(0.7);
         Assert.Equal(0, Scale("WinValueBox"));
-        h.Until(() => h.Text("Txt_CenterSpin_Number") == number, 5, "the spun number");
-        h.Wait(0.7);
-        Assert.Equal(1, Scale("WinValueBox"));
+        h.Until(() => Scale("WinValueBox") == 1, 8, "the opened result box");
+        Assert.Equal(number, h.Text("Txt_CenterSpin_Number"));
         Assert.Equal("XValues/" + multiplier, SpriteName("Img_XValue"));
         // The wheel stops at the manager's pose for the number.
         Assert.Equal(angle, Engine.FindAny("Spinner_Circle").transform.eulerAngles.z, 3);
