@@ -53,9 +53,10 @@ public class SoratTests
             Assert.True(GS.Inst.Is_Exit);
 
             h.Await("LUCKY_SORAT_WINNER_DECLARE");
-            h.Until(() => h.Text("Txt_CenterSpin_Number") == "7", 3, "the spun number");
+            // The result box opens when the spin stops (the last number may already read 7).
+            h.Until(() => !Shut("WinValueBox"), 3, "the opened result box");
+            Assert.Equal("7", h.Text("Txt_CenterSpin_Number"));
             Assert.Equal(35f, Engine.FindAny("Spinner_Circle").transform.eulerAngles.z);
-            Assert.False(Shut("WinValueBox"));
             Assert.Equal("XValues/3", SpriteName("SpinX_Value"));
             Assert.True(Box("7").WinAnimator.enabled);
             Assert.False(Box("3").WinAnimator.enabled);
