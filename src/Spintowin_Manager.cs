@@ -246,8 +246,7 @@ public class Spintowin_Manager : MonoBehaviour
                 }
             }
 
-            // card_details was just built, so this branch always runs, including when no box holds
-            // a chip.
+            // A card_details that no box filled compares equal to null, so nothing is sent.
             if (card_details != null)
             {
                 currBet.AddField("en", "SINGLE_CHANCE_PLACE_BET");

@@ -478,14 +478,13 @@ namespace GameServer
                 }
             double total = Store.Money(bets.Values.Sum());
             string fail = bad ? "Invalid bet amount."
-                : bets.Count == 0 ? null
+                : bets.Count == 0 ? "No chips on the board."
                 : blockedGames.Contains(g.Def.Key) ? "This game is blocked."
                 : gamesStopped ? "Games are stopped. Please try again later."
                 : g.Round.Phase != "bet" ? "Betting is closed for this round."
                 : total > a.Chips ? "Insufficient balance."
                 : null;
             if (fail != null) { Send(s, Store.Msg(en, true, fail)); return; }
-            if (bets.Count == 0) { Send(s, Store.Msg(en, false, "No chips on the board.")); return; }
 
             bool ac = Flag(root, "AC") ?? a.AutoClaim.GetValueOrDefault(g.Def.Prefix, true);
             a.AutoClaim[g.Def.Prefix] = ac;

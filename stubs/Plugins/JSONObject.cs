@@ -154,10 +154,17 @@ public class JSONObject
         return i < 0 ? null : list[i];
     }
 
-    public bool HasField(string name) { return GetField(name) != null; }
+    public bool HasField(string name) { return !(GetField(name) is null); }
 
     // The index-th array element, or the index-th field value of an object; throws out of range.
     public JSONObject this[int index] { get { return list[index]; } }
+
+    // A never-filled value compares equal to null, as the scripts' `if (bet != null)` tests expect;
+    // a filled one (an object or array, even emptied) does not.
+    public static bool operator ==(JSONObject a, object b) { return b is null ? a is null || a.kind == Kind.Null : ReferenceEquals(a, b); }
+    public static bool operator !=(JSONObject a, object b) { return !(a == b); }
+    public override bool Equals(object o) { return this == o; }
+    public override int GetHashCode() { return base.GetHashCode(); }
 
     public int Count { get { return kind == Kind.Object || kind == Kind.Array ? list.Count : 0; } }
 

@@ -72,12 +72,16 @@ public class SoratTests
     }
 
     [Fact]
-    public void ABetOfChipsOnBoxesIsSentByBoxNameAndTheWalletFollows()
+    public void ABetOfChipsOnBoxesIsSentByBoxNameAndTheWalletFollows_AnEmptyBoardSendsNothing()
     {
         using (Harness h = new Harness(init: 4))
         {
             h.LoginAndOpen("BtnSorat", "LUCKY_SORAT_GAME_INFO");
             h.Await("LUCKY_SORAT_GAME_TIMER_START");
+            // A BET with no chip on the board sends nothing and leaves the board open.
+            h.Do("click BTN_BET");
+            Assert.Empty(h.Sent("LUCKY_SORAT_PLACE_BET"));
+            Assert.True(Interactable("BTN_BET"));
             h.Do("click Chip50");
             h.Do("click 3");
             h.Do("click 7");
