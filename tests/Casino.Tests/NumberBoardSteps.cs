@@ -36,7 +36,7 @@ static class NumberBoardSteps
             Assert.Equal(cards[i].ToString().Trim('"').Split('|')[0], h.Text("TxtHistory" + i));
         Assert.Equal(h.Text("TxtHistory9"), h.Text("Txt_CenterSpin_Number"));
         // Betting with more than ten seconds left opens the board; otherwise it stays locked.
-        bool open = Field(info, "game_state") == "game_timer_start" && int.Parse(Field(info, "timer")) > 11;
+        bool open = Field(info, "game_state") == "game_timer_start" && int.Parse(Field(info, "timer")) > 10;
         Assert.Equal(open, Interactable("BTN_BET"));
         Assert.Equal(0, Engine.Errors);
     }
