@@ -4,6 +4,13 @@
 public class Round_TimerHendler : TimerHendler
 {
     /// <summary>
+    /// Round_Manager has no exit rule, so the exit flag is left alone.
+    /// </summary>
+    protected override void LAST_TEN_SECONDS()
+    {
+    }
+
+    /// <summary>
     /// There is no board to lock.
     /// </summary>
     protected override void LOCK_BOARD()

@@ -3,8 +3,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Drives the betting countdown of every game. Update fills the image smoothly, and Time_Count
-/// lowers the number once a second. In the last ten seconds the exit flag is set and the game
-/// locks its board.
+/// lowers the number once a second. In the last ten seconds the game locks its board and, unless
+/// it has no exit rule, the exit flag is set.
 /// </summary>
 public abstract class TimerHendler : MonoBehaviour
 {
@@ -77,11 +77,10 @@ public abstract class TimerHendler : MonoBehaviour
             TXT_Timer_Counter.text = TimerCountEndAmount.ToString();
             if (TimerCountEndAmount <= 10)
             {
-                // check makes the exit flag and the game's own last-ten work happen only on the
+                // check makes the game's own last-ten work (the exit flag) happen only on the
                 // first tick at 10 or below. Locking the board repeats every tick.
                 if (!check)
                 {
-                    GS.Inst.Is_Exit = true;
                     check = true;
                     LAST_TEN_SECONDS();
                 }
@@ -98,10 +97,12 @@ public abstract class TimerHendler : MonoBehaviour
     }
 
     /// <summary>
-    /// The game's own work on the first tick at 10 seconds or below.
+    /// The game's own work on the first tick at 10 seconds or below: by default the exit flag,
+    /// which the game's CLOSE_GAME tests and its START_MAIN_TIMER clears.
     /// </summary>
     protected virtual void LAST_TEN_SECONDS()
     {
+        GS.Inst.Is_Exit = true;
     }
 
     /// <summary>

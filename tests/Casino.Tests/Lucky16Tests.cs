@@ -55,11 +55,10 @@ public class Lucky16Tests
             Betting(h);
             Assert.Equal("13", h.Text("TXT_Timer_Counter"));
             Assert.Equal("GAME ID : " + Field(h.Data("LUCKY_CARD_GAME_TIMER_START"), "game_id"), h.Text("TxtGameID"));
-            // At ten seconds left the board locks and leaving is flagged.
+            // At ten seconds left the board locks.
             h.Until(() => h.Text("TXT_Timer_Counter") == "10", 5, "10 s left");
             h.Wait(0.1);
             Assert.False(Interactable("BTN_BET"));
-            Assert.True(GS.Inst.Is_Exit);
             h.Do("click KB");
             Assert.Equal("", h.Text("Bet_KB"));
 
@@ -342,6 +341,29 @@ public class Lucky16Tests
             h.Server.Command("block game lucky_cards_16");
             h.Until(() => h.Scene == "Home", 5, "Home after the block");
             Assert.Single(h.Sent("LUCKY_CARD_CLOSE_GAME"));
+            Assert.Equal(0, Engine.Errors);
+        }
+    }
+
+    [Fact]
+    public void LeavingInTheLastTenSecondsLetsAGameJoinedMidBettingCloseAgain()
+    {
+        using (Harness h = new Harness(bet: 16))
+        {
+            h.LoginAndOpen("BtnLuckyCard_16", "LUCKY_CARD_GAME_INFO");
+            Betting(h);
+            h.Until(() => int.Parse(h.Text("TXT_Timer_Counter")) <= 10, 10, "the last ten seconds");
+            h.Do("click BTN_Close");
+            h.Until(() => h.Scene == "Home", 5, "Home");
+
+            // The next round's betting (after 10 s, the spin, the result and the pause) has run 2 s.
+            h.Wait(19);
+            h.Do("click BtnSorat");
+            h.Await("LUCKY_SORAT_GAME_INFO");
+            Assert.Equal("game_timer_start", Field(h.Data("LUCKY_SORAT_GAME_INFO"), "game_state"));
+            Assert.True(int.Parse(Field(h.Data("LUCKY_SORAT_GAME_INFO"), "timer")) > 11);
+            h.Do("click BTN_Close");
+            h.Until(() => h.Scene == "Home", 5, "Home from Sorat");
             Assert.Equal(0, Engine.Errors);
         }
     }
