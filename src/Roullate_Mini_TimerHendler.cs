@@ -22,7 +22,7 @@ public class Roullate_Mini_TimerHendler : TimerHendler
         {
             Roullate_Mini_Manager.Inst.BET_SEND();
         }
-        GS.Inst.Is_Exit = true;
+        base.LAST_TEN_SECONDS();
         Roullate_Mini_ResultSpinner.Inst.TxtSpin_Result.text = "";
         Roullate_Mini_Manager.Inst.WinPoint_Clear();
         Roullate_Mini_SoundManager.Inst.PlaySFX_SPIN(5);
