@@ -14,11 +14,13 @@ public class LoginHendler : MonoBehaviour
     {
         LoginHendler.Inst = this;
 
-        if (PlayerPrefs.HasKey("username") && PlayerPrefs.HasKey("userpass"))
+        // Only the user name is remembered; a password kept by an earlier version is removed.
+        PlayerPrefs.DeleteKey("userpass");
+        if (PlayerPrefs.HasKey("username"))
         {
             Rem_Pass_Toggle.isOn = true;
             Input_UserName.text = PlayerPrefs.GetString("username");
-            Input_Password.text = PlayerPrefs.GetString("userpass");
+            Input_Password.text = "";
         }
         else
         {
@@ -35,7 +37,6 @@ public class LoginHendler : MonoBehaviour
         if (Rem_Pass_Toggle.isOn)
         {
             PlayerPrefs.SetString("username", Input_UserName.text);
-            PlayerPrefs.SetString("userpass", Input_Password.text);
         }
         else
         {

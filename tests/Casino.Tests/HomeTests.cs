@@ -9,7 +9,7 @@ using static Harness;
 public class HomeTests
 {
     [Fact]
-    public void SignInShowsNameAndBalanceAWrongPasswordStopsTheLoaderAndRememberMeFillsTheNextStart()
+    public void SignInShowsNameAndBalanceAWrongPasswordStopsTheLoaderAndRememberMeFillsTheNameOnTheNextStart()
     {
         using (Harness h = new Harness())
         {
@@ -31,7 +31,9 @@ public class HomeTests
 
             h.Boot();
             Assert.Equal("demo", h.Text("Input_UserName"));
-            Assert.Equal("demo123", h.Text("Input_Password"));
+            // The password is not kept on the device: it is typed again.
+            Assert.Equal("", h.Text("Input_Password"));
+            Assert.DoesNotContain("demo123", System.IO.File.ReadAllText(Environment.GetEnvironmentVariable("CASINO_PREFS")));
             Assert.True(GameObject.Find("Rem_Pass_Toggle").GetComponent<UnityEngine.UI.Toggle>().isOn);
 
             h.Do("toggle Rem_Pass_Toggle off");
