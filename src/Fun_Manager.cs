@@ -220,11 +220,6 @@ public class Fun_Manager : MonoBehaviour
                         }
                     }
 
-                    //Hold Up
-                    if (Input.GetMouseButtonUp(0))
-                    {
-                        held = true;
-                    }
 
 
                     // Number keys are offset from box indices: keys 1 to 9 pick boxes 0 to 8, and
@@ -280,6 +275,11 @@ public class Fun_Manager : MonoBehaviour
                     }
                 }
             }
+        }
+        //Hold Up
+        if (Input.GetMouseButtonUp(0))
+        {
+            held = true;
         }
     }
 
@@ -435,16 +435,7 @@ public class Fun_Manager : MonoBehaviour
 
         if (!Take)
         {
-            // A winning number stored locally takes precedence over the server's win_card. The
-            // server value is used only when nothing was ever stored.
-            if (!PlayerPrefs.HasKey("lastWiningfun_Number"))
-            {
-                Win_Number = data.GetField("win_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
-            }
-            else
-            {
-                Win_Number = PlayerPrefs.GetString("lastWiningfun_Number");
-            }
+            Win_Number = data.GetField("win_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         }
         else
         {
@@ -565,9 +556,9 @@ public class Fun_Manager : MonoBehaviour
                 DISABLE_BUTTON_AFTER_10SEC(false);
 
                 GameSpinTimer = int.Parse(data.GetField("timer").ToString().Trim(Casino_Config.Inst.trim_char_arry));
-                // On rejoin, the spinner is restarted only when the spin timer has already run
-                // out.
-                if (GameSpinTimer <= 0)
+                // On rejoin the spinner turns for the spin time left, or stops at once when none
+                // is left.
+                if (GameSpinTimer >= 0)
                 {
                     Spinner.AutomaticStartSpinner(GameSpinTimer, int.Parse(Win_Number));
                 }
@@ -586,6 +577,7 @@ public class Fun_Manager : MonoBehaviour
                 JSONObject BetList = new JSONObject(PlayerPrefs.GetString("lastChipsfun_data"));
                 JSONObject ChipsList = new JSONObject(PlayerPrefs.GetString("lastBetfun_data"));
 
+                Last_BETBOX_LIST.Clear();
                 for (int i = 0; i < BetList.Count; i++)
                 {
                     // Stored indices are used directly into AllBox_LIST, so they must fall in
@@ -614,6 +606,7 @@ public class Fun_Manager : MonoBehaviour
                     JSONObject BetList = new JSONObject(PlayerPrefs.GetString("lastChipsfun_data"));
                     JSONObject ChipsList = new JSONObject(PlayerPrefs.GetString("lastBetfun_data"));
 
+                    Last_BETBOX_LIST.Clear();
                     for (int i = 0; i < BetList.Count; i++)
                     {
                         Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(BetList[i].ToString())]);
@@ -627,9 +620,9 @@ public class Fun_Manager : MonoBehaviour
                     }
 
                     // A bet already placed this round restores its chips and keeps the controls
-                    // locked, leaving only Repeat enabled.
+                    // locked, Repeat included.
                     DISABLE_BUTTON_AFTER_10SEC(false);
-                    BTN_REPET.interactable = true;
+                    BTN_REPET.interactable = false;
                 }
             }
         }
@@ -945,7 +938,7 @@ public class Fun_Manager : MonoBehaviour
             BetPlaced = false;
 
 
-            // Stored so that a rejoin shows this round's number before the server's win_card.
+            // JOIN_OLD_GAME reads this key only for a win waiting to be taken.
             PlayerPrefs.SetString("lastWiningfun_Number", Win_Number);
 
             Fun_History.Inst.SET_HISTO(data);
@@ -959,7 +952,8 @@ public class Fun_Manager : MonoBehaviour
 
             Lucky12_SoundManager.Inst.PlaySFX(2);
 
-            Take = false;
+            // With auto-claim off the win waits to be taken.
+            Take = !Toggle_AC.isOn;
 
 
             // win_amount must parse as a double. The value is shown both in the congratulations

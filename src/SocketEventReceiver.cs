@@ -1584,6 +1584,7 @@ public class SocketEventReceiver : MonoBehaviour
                 }
                 else
                 {
+                    Spintowin_Manager.Inst.Take = false;
                     Spintowin_GameInfo.Inst.CLICK_GAME_HISTORY();
                 }
                 break;
@@ -1709,6 +1710,7 @@ public class SocketEventReceiver : MonoBehaviour
                 }
                 else
                 {
+                    Fun_Manager.Inst.Take = false;
                     Fun_GameInfo.Inst.CLICK_GAME_HISTORY();
                 }
                 break;
@@ -1983,6 +1985,7 @@ public class SocketEventReceiver : MonoBehaviour
                 }
                 else
                 {
+                    Sorat_Manager.Inst.Take = false;
                     Sorat_GameInfo.Inst.CLICK_GAME_HISTORY();
                 }
                 break;

@@ -221,13 +221,14 @@ public class Sorat_Manager : MonoBehaviour
             }
 
 
-            if (Input.GetMouseButtonUp(0))
-            {
-                held = true;
-            }
 
 
 
+        }
+        // A release counts even while the board is locked, so the next press starts afresh.
+        if (Input.GetMouseButtonUp(0))
+        {
+            held = true;
         }
     }
 
@@ -448,6 +449,7 @@ public class Sorat_Manager : MonoBehaviour
             {
                 JSONObject jsonBets_chips = new JSONObject(PlayerPrefs.GetString("lastChipsSR_data"));
                 JSONObject jsonBets_value = new JSONObject(PlayerPrefs.GetString("lastBetSR_data"));
+                Last_BETBOX_LIST.Clear();
                 for (int i = 0; i < jsonBets_chips.Count; i++)
                 {
                     // Each stored index must still be a valid position in AllBox_LIST, and both
@@ -473,6 +475,7 @@ public class Sorat_Manager : MonoBehaviour
             {
                 JSONObject jsonBets_chips = new JSONObject(PlayerPrefs.GetString("lastChipsSR_data"));
                 JSONObject jsonBets_value = new JSONObject(PlayerPrefs.GetString("lastBetSR_data"));
+                Last_BETBOX_LIST.Clear();
                 for (int i = 0; i < jsonBets_chips.Count; i++)
                 {
                     Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(jsonBets_chips[i].ToString())]);
@@ -485,7 +488,7 @@ public class Sorat_Manager : MonoBehaviour
                     Last_BETBOX_LIST[i].REPET_LAST_BET_Start();
                 }
                 DISABLE_BUTTON_AFTER_10SEC(false);
-                BTN_REPET.interactable = true;
+                BTN_REPET.interactable = false;
             }
 
         }
@@ -780,11 +783,11 @@ public class Sorat_Manager : MonoBehaviour
 
     internal void CONGO_WINNING(JSONObject data)
     {
-        // Take is false here, so the inner Take check below is never true.
         if (!Take)
         {
             Lucky12_SoundManager.Inst.PlaySFX(2);
-            Take = false;
+            // With auto-claim off the win waits to be taken.
+            Take = !Toggle_AC.isOn;
 
             TotalWin_Chips = double.Parse(data.GetField("win_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry));
 

@@ -179,11 +179,12 @@ public class Spintowin_Manager : MonoBehaviour
                     }
                 }
 
-                if (Input.GetMouseButtonUp(0))
-                {
-                    held = true;
-                }
             }
+        }
+        // A release counts even while the board is locked, so the next press starts afresh.
+        if (Input.GetMouseButtonUp(0))
+        {
+            held = true;
         }
     }
 
@@ -260,7 +261,7 @@ public class Spintowin_Manager : MonoBehaviour
                 // These keys are read back by JOIN_OLD_GAME to redraw the chips after a rejoin.
                 PlayerPrefs.SetString("lastChipsSTW_data", Last_Chips_List.ToString());
                 PlayerPrefs.SetString("lastBetSTW_data", Last_Bet_List.ToString());
-                // Once this key exists, JOIN_OLD_GAME prefers it over the server's win_card.
+                // JOIN_OLD_GAME reads this key only for a win waiting to be taken.
                 PlayerPrefs.SetString("lastWiningSTW_Number", Win_Number);
 
                 Play_Plus = false;
@@ -313,7 +314,7 @@ public class Spintowin_Manager : MonoBehaviour
         string state = data.GetField("game_state").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         GameID = data.GetField("game_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
 
-        if (!Take && !PlayerPrefs.HasKey("lastWiningSTW_Number"))
+        if (!Take)
         {
             Win_Number = data.GetField("win_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         }
@@ -390,9 +391,9 @@ public class Spintowin_Manager : MonoBehaviour
                 DISABLE_BUTTON_AFTER_10SEC(false);
                 GameSpinTimer = int.Parse(data.GetField("timer").ToString().Trim(Casino_Config.Inst.trim_char_arry));
 
-                // Only a spin timer of zero or less restarts the spinner. Win_Number must parse as
-                // int.
-                if (GameSpinTimer <= 0)
+                // The spinner turns for the spin time left, or stops at once when none is left.
+                // Win_Number must parse as int.
+                if (GameSpinTimer >= 0)
                 {
                     Spinner.AutomaticStartSpinner(GameSpinTimer, int.Parse(Win_Number));
                 }
@@ -409,6 +410,7 @@ public class Spintowin_Manager : MonoBehaviour
                 var gotData = new JSONObject(PlayerPrefs.GetString("lastChipsSTW_data"));
                 var betData = new JSONObject(PlayerPrefs.GetString("lastBetSTW_data"));
 
+                Last_BETBOX_LIST.Clear();
                 for (int i = 0; i < gotData.Count; i++)
                 {
                     // Each stored index picks a box. The stored bets line up with it by position,
@@ -440,6 +442,7 @@ public class Spintowin_Manager : MonoBehaviour
                     var gotData = new JSONObject(PlayerPrefs.GetString("lastChipsSTW_data"));
                     var betData = new JSONObject(PlayerPrefs.GetString("lastBetSTW_data"));
 
+                    Last_BETBOX_LIST.Clear();
                     for (int i = 0; i < gotData.Count; i++)
                     {
                         Last_BETBOX_LIST.Add(AllBox_LIST[(int.Parse(gotData[i].ToString()))]);
@@ -452,7 +455,7 @@ public class Spintowin_Manager : MonoBehaviour
                         Last_BETBOX_LIST[i].REPET_LAST_BET_Start();
                     }
                     DISABLE_BUTTON_AFTER_10SEC(false);
-                    BTN_REPET.interactable = true;
+                    BTN_REPET.interactable = false;
                 }
 
             }
@@ -711,7 +714,7 @@ public class Spintowin_Manager : MonoBehaviour
         if (!Take)
         {
             BetPlaced = false;
-            // The round's number is stored so a rejoin shows this result.
+            // JOIN_OLD_GAME reads this key only for a win waiting to be taken.
             PlayerPrefs.SetString("lastWiningSTW_Number", Win_Number);
             Spintowin_History.Inst.SET_HISTO(data);
         }
@@ -723,7 +726,8 @@ public class Spintowin_Manager : MonoBehaviour
         if (!Take)
         {
             Lucky12_SoundManager.Inst.PlaySFX(2);
-            Take = false;
+            // With auto-claim off the win waits to be taken.
+            Take = !Toggle_AC.isOn;
             // win_amount must parse as double.
             TotalWin_Chips = double.Parse(data.GetField("win_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry));
             Spintowin_Congratulation.Inst.OPEN_CONGRATS(TotalWin_Chips.ToString());

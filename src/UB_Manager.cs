@@ -223,15 +223,15 @@ public class UB_Manager : MonoBehaviour
                     }
 
                 }
-                // Releasing re-arms the first-press branch. Without this, later clicks would skip
-                // straight to the hold path.
-                if (Input.GetMouseButtonUp(0))
-                {
-                    held = true;
-                }
             }
         }
         #endregion
+        // Releasing re-arms the first-press branch. Without this, later clicks would skip
+        // straight to the hold path.
+        if (Input.GetMouseButtonUp(0))
+        {
+            held = true;
+        }
     }
 
     /// <summary>
@@ -481,6 +481,7 @@ public class UB_Manager : MonoBehaviour
                 var _chipsList = new JSONObject(PlayerPrefs.GetString("lastChipsUB_data"));
                 var _betList = new JSONObject(PlayerPrefs.GetString("lastBetUB_data"));
 
+                Last_BETBOX_LIST.Clear();
                 for (int i = 0; i < _chipsList.Count; i++)
                 {
                     Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(_chipsList[i].ToString())]);
@@ -512,6 +513,7 @@ public class UB_Manager : MonoBehaviour
                 var _chipsList = new JSONObject(PlayerPrefs.GetString("lastChipsUB_data"));
                 var _betList = new JSONObject(PlayerPrefs.GetString("lastBetUB_data"));
 
+                Last_BETBOX_LIST.Clear();
                 for (int i = 0; i < _chipsList.Count; i++)
                 {
                     Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(_chipsList[i].ToString())]);
@@ -527,7 +529,7 @@ public class UB_Manager : MonoBehaviour
 
                 // The board stays locked because this round's bet has already been sent.
                 DISABLE_BUTTON_AFTER_10SEC(false);
-                BTN_REPET.interactable = true;
+                BTN_REPET.interactable = false;
             }
             // The newest last_win_cards entry (index 4, as the claim reads it) is cut at '|'. Only
             // the part before it names the sprite, so "A|B" loads "A".

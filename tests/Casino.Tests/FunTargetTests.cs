@@ -83,7 +83,28 @@ public class FunTargetTests
             WinOn7(h, P, "90");
             h.Do("toggle Toggle_AC off");
             Assert.Contains("\"AC\":false", h.Sent(P + "_AUTO_ON_OFF")[1]);
+            // With auto-claim off the next win waits until TAKE claims it.
+            h.BettingPhase(P, 2);
+            h.Server.Command("result " + P + " 7");
+            h.Do("click 7");
+            h.Do("click BTN_BET");
+            h.Until(() => h.Received(P + "_WIN").Length >= 2, 30, "the second win");
+            h.Wait(0.5);
+            Assert.Equal("5070", h.Text("TxtTotalBalance"));
+            h.Do("click BTN_TAKE");
+            h.Await(P + "_CLAIM");
+            h.Until(() => h.Text("TxtTotalBalance") == "5160", 5, "the taken win");
             Assert.Equal(0, Engine.Errors);
+        }
+    }
+
+    [Fact]
+    public void RejoiningInTheSpinStopsTheWheelAtTheServersNumber()
+    {
+        using (Harness h = Open(Button, P))
+        {
+            // 215 degrees: Fun_Manager's pose for 7.
+            RejoinInTheSpinStopsAtTheServersNumber(h, Button, P, "7", 215f);
         }
     }
 
@@ -92,7 +113,7 @@ public class FunTargetTests
     {
         using (Harness h = Open(Button, P))
         {
-            Transform rows = WonAndPendingTickets(h, P);
+            Transform rows = WonAndPendingTickets(h, Button, P);
             Transform pending = rows.GetChild(0), won = rows.GetChild(1);
             Assert.Equal(won.name, RowText(won, "ticket_id"));
             Assert.Equal("90", RowText(won, "total_win_amount"));

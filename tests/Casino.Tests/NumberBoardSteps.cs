@@ -1,6 +1,7 @@
 // Steps the Spin to Win and Fun Target tests share. The two games run on the same scripts (a 0-9
 // number board, the spinner, the info panel); a step takes the game's event prefix, Home button or scene.
 // Rounds here: 1 s init, 14 s bets, 2 s spin, 1 s result.
+using System;
 using UnityEngine;
 using Xunit;
 using static Harness;
@@ -75,6 +76,28 @@ static class NumberBoardSteps
         Assert.StartsWith("Next round starts in ", h.Text("TxtAdminText"));
     }
 
+    /// <summary>
+    /// Rejoin in the spin: 10 on 3 is sent, the game left while betting is open and opened again
+    /// once the server spins; the wheel stops at the server's number (its pose at that angle).
+    /// </summary>
+    public static void RejoinInTheSpinStopsAtTheServersNumber(Harness h, string button, string prefix, string number, float angle)
+    {
+        h.BettingPhase(prefix);
+        h.Server.Command("result " + prefix + " " + number);
+        h.Do("click 3");
+        h.Do("click BTN_BET");
+        h.Await(prefix + "_PLACE_BET");
+        int left = int.Parse(h.Text("TXT_Timer_Counter"));
+        h.Do("click BTN_Close");
+        h.Until(() => h.Scene == "Home", 5, "Home");
+        h.Wait(left + 1.0);
+        Rejoin(h, button, prefix);
+        Assert.Equal("start_spin", Field(h.Data(prefix + "_GAME_INFO", 1), "game_state"));
+        h.Until(() => Math.Abs(Engine.FindAny("Spinner_Circle").transform.eulerAngles.z - angle) < 0.01f, 4, "the server's number");
+        Assert.Equal(number, h.Text("Txt_CenterSpin_Number"));
+        Assert.Equal(0, Engine.Errors);
+    }
+
     /// <summary>Clear, double and repeat, 1: 10 on 3 and on 5, doubled.</summary>
     public static void DoubleTheBetsOn3And5(Harness h)
     {
@@ -133,7 +156,7 @@ static class NumberBoardSteps
     /// Info panel, 1: with auto-claim off, a ticket of 10 on a forced 4 wins and one of 10 on 6 in the
     /// next round stays pending; the panel opens and lists both, the pending one first. Returns the list.
     /// </summary>
-    public static Transform WonAndPendingTickets(Harness h, string prefix)
+    public static Transform WonAndPendingTickets(Harness h, string button, string prefix)
     {
         h.Do("toggle Toggle_AC off");
         h.Server.Command("result " + prefix + " 4");
@@ -142,6 +165,11 @@ static class NumberBoardSteps
         h.Do("click BTN_BET");
         h.Await(prefix + "_WIN");
         h.BettingPhase(prefix, 2);
+        // The win waits to be taken, which keeps the board locked; a rejoin opens it again.
+        h.Do("click BTN_Close");
+        h.Until(() => h.Scene == "Home", 5, "Home");
+        h.Wait(0.3);
+        Rejoin(h, button, prefix);
         Assert.Equal("4990", h.Text("TxtTotalBalance"));
         h.Do("click 6");
         h.Do("click BTN_BET");

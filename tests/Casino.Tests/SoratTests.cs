@@ -163,9 +163,8 @@ public class SoratTests
             h.Until(() => !Shut("Sorat_Congratulation"), 3, "the congratulation");
             h.Wait(0.5);
             Assert.Equal("4950", h.Text("TxtTotalBalance"));
-            // Take is never set here, so the take button sends nothing.
-            h.Do("click BTN_TAKE");
-            Assert.Empty(h.Sent("LUCKY_SORAT_CLAIM"));
+            // The win waits to be taken, which keeps the board locked until it is claimed.
+            Assert.True(Sorat_Manager.Inst.Take);
 
             h.Do("click BTN_INFO");
             h.Await("LUCKY_SORAT_GAME_HISTORY");
@@ -173,6 +172,7 @@ public class SoratTests
             Assert.Equal("Not claim", RowText(ticket, "Txt_Status"));
             h.Do("click BTN_ALL_CLAIM");
             h.Until(() => h.Text("TxtTotalBalance") == "5400", 3, "the claimed win");
+            Assert.False(Sorat_Manager.Inst.Take);
             h.Until(() => RowText(ticket, "Txt_Status") == "Claim", 3, "the refreshed row");
 
             h.Do("click " + ticket);

@@ -47,15 +47,23 @@ public class SpinToWinTests
             Assert.Equal("", h.Text("TxtBet5"));
             Assert.Equal("20", h.Text("TxtPlayChips"));
             Assert.Equal("4980", h.Text("TxtTotalBalance"));
+            // A press let go while the info panel is open still ends: the next click adds a chip.
+            h.Do("press 3");
+            h.Do("click BTN_INFO");
+            h.Do("release");
+            h.Do("click BTN_CLOSE_INFO");
+            h.Wait(0.6);
+            h.Do("click 3");
+            Assert.Equal("40", h.Text("TxtBet3"));
 
             h.Do("click BTN_BET");
             h.Await(P + "_PLACE_BET");
-            Assert.Contains("\"card_details\":{\"3\":20}", h.Sent(P + "_PLACE_BET")[0]);
+            Assert.Contains("\"card_details\":{\"3\":40}", h.Sent(P + "_PLACE_BET")[0]);
             h.Await("UPDATED_WALLET");
             h.Wait(0.2);
             Assert.Equal("Bet successfully placed", h.Text("TxtAdminText"));
-            Assert.Equal(4980, GS.Inst._userData.TotalChips);
-            Assert.Equal("4980", h.Text("TxtTotalBalance"));
+            Assert.Equal(4960, GS.Inst._userData.TotalChips);
+            Assert.Equal("4960", h.Text("TxtTotalBalance"));
             Assert.False(Interactable("BTN_BET"));
             Assert.Equal(0, Engine.Errors);
         }
@@ -103,7 +111,7 @@ public class SpinToWinTests
     {
         using (Harness h = Open(Button, P))
         {
-            Transform rows = WonAndPendingTickets(h, P);
+            Transform rows = WonAndPendingTickets(h, Button, P);
             Transform pending = rows.GetChild(0), won = rows.GetChild(1);
             Assert.Equal("Not claim", RowText(won, "Txt_Status"));
 
@@ -195,6 +203,16 @@ public class SpinToWinTests
             Assert.Equal("4980", h.Text("TxtTotalBalance"));
             Assert.False(Interactable("BTN_BET"));
             Assert.Equal(0, Engine.Errors);
+        }
+    }
+
+    [Fact]
+    public void RejoiningInTheSpinStopsTheWheelAtTheServersNumber()
+    {
+        using (Harness h = Open(Button, P))
+        {
+            // 35 degrees: Spintowin_Manager's pose for 7.
+            RejoinInTheSpinStopsAtTheServersNumber(h, Button, P, "7", 35f);
         }
     }
 }
