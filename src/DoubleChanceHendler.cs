@@ -218,12 +218,6 @@ public class DoubleChanceHendler : MonoBehaviour {
           }
         }
 
-        if (Input.GetMouseButtonUp(0)) {
-          held = true;
-        }
-        if (Input.GetMouseButtonUp(1)) {
-          held1 = true;
-        }
       }
       else if (Tripple_GameInfoManager.Inst.transform.localScale.x <= 0) {
         if (Input.GetMouseButtonDown(0)) {
@@ -234,6 +228,13 @@ public class DoubleChanceHendler : MonoBehaviour {
           }
         }
       }
+    }
+    // A release counts even while the board is locked, so the next press starts afresh.
+    if (Input.GetMouseButtonUp(0)) {
+      held = true;
+    }
+    if (Input.GetMouseButtonUp(1)) {
+      held1 = true;
     }
   }
 
@@ -324,8 +325,8 @@ public class DoubleChanceHendler : MonoBehaviour {
       case "start_spin":
         DISABLE_BUTTON_AFTER_10SEC(false);
         GameSpinTimer = int.Parse(data.GetField("timer").ToString().Trim(Casino_Config.Inst.trim_char_arry));
-        // The spin animation is only started on rejoin once the server timer has reached zero.
-        if (GameSpinTimer <= 0) {
+        // On rejoin the spin runs for the time left, or stops at once when none is left.
+        if (GameSpinTimer >= 0) {
           START_SPIN(data);
         }
         break;
@@ -344,7 +345,7 @@ public class DoubleChanceHendler : MonoBehaviour {
       if (TotalPlay_Chips > 0) {
         SET_OLD_BET();
         DISABLE_BUTTON_AFTER_10SEC(false);
-        BTN_REPET_BTN.interactable = true;
+        BTN_REPET_BTN.interactable = false;
       }
     }
 
@@ -1187,7 +1188,7 @@ public class DoubleChanceHendler : MonoBehaviour {
                 // Running total for the play-chips label: when the label reads "0" the amount
                 // replaces it, otherwise it is added. Entries "472-10" then "473-20" on a "0"
                 // label give "10", then "30".
-                if (TxtPlayChips.text == "0" || bet_Ammount == "0")
+                if (TxtPlayChips.text == "0")
                   TxtPlayChips.text = bet_Ammount;
                 else
                   TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_Ammount)).ToString();
@@ -1208,7 +1209,7 @@ public class DoubleChanceHendler : MonoBehaviour {
                 AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
-                if (TxtPlayChips.text == "0" || bet_Ammount == "0")
+                if (TxtPlayChips.text == "0")
                   TxtPlayChips.text = bet_Ammount;
                 else
                   TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_Ammount)).ToString();
@@ -1229,7 +1230,7 @@ public class DoubleChanceHendler : MonoBehaviour {
                 AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
-                if (TxtPlayChips.text == "0" || bet_Ammount == "0")
+                if (TxtPlayChips.text == "0")
                   TxtPlayChips.text = bet_Ammount;
                 else
                   TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_Ammount)).ToString();
@@ -1250,7 +1251,7 @@ public class DoubleChanceHendler : MonoBehaviour {
                 AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
-                if (TxtPlayChips.text == "0" || bet_Ammount == "0")
+                if (TxtPlayChips.text == "0")
                   TxtPlayChips.text = bet_Ammount;
                 else
                   TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_Ammount)).ToString();
@@ -1271,7 +1272,7 @@ public class DoubleChanceHendler : MonoBehaviour {
                 AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
-                if (TxtPlayChips.text == "0" || bet_Ammount == "0")
+                if (TxtPlayChips.text == "0")
                   TxtPlayChips.text = bet_Ammount;
                 else
                   TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_Ammount)).ToString();
@@ -1292,7 +1293,7 @@ public class DoubleChanceHendler : MonoBehaviour {
                 AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
-                if (TxtPlayChips.text == "0" || bet_Ammount == "0")
+                if (TxtPlayChips.text == "0")
                   TxtPlayChips.text = bet_Ammount;
                 else
                   TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_Ammount)).ToString();
@@ -1313,7 +1314,7 @@ public class DoubleChanceHendler : MonoBehaviour {
                 AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
-                if (TxtPlayChips.text == "0" || bet_Ammount == "0")
+                if (TxtPlayChips.text == "0")
                   TxtPlayChips.text = bet_Ammount;
                 else
                   TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_Ammount)).ToString();
@@ -1334,7 +1335,7 @@ public class DoubleChanceHendler : MonoBehaviour {
                 AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
-                if (TxtPlayChips.text == "0" || bet_Ammount == "0")
+                if (TxtPlayChips.text == "0")
                   TxtPlayChips.text = bet_Ammount;
                 else
                   TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_Ammount)).ToString();
@@ -1355,7 +1356,7 @@ public class DoubleChanceHendler : MonoBehaviour {
                 AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
-                if (TxtPlayChips.text == "0" || bet_Ammount == "0")
+                if (TxtPlayChips.text == "0")
                   TxtPlayChips.text = bet_Ammount;
                 else
                   TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_Ammount)).ToString();
@@ -1376,7 +1377,7 @@ public class DoubleChanceHendler : MonoBehaviour {
                 AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
-                if (TxtPlayChips.text == "0" || bet_Ammount == "0")
+                if (TxtPlayChips.text == "0")
 
                   TxtPlayChips.text = bet_Ammount;
                 else

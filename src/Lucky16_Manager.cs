@@ -174,10 +174,11 @@ public class Lucky16_Manager : MonoBehaviour
                     }
                 }
             }
-            if (Input.GetMouseButtonUp(0))
-            {
-                held = true;
-            }
+        }
+        // A release counts even while the board is locked, so the next press starts afresh.
+        if (Input.GetMouseButtonUp(0))
+        {
+            held = true;
         }
     }
     /// <summary>
@@ -413,7 +414,8 @@ public class Lucky16_Manager : MonoBehaviour
                 DISABLE_BUTTON_AFTER_10SEC(false);
 
                 GameSpinTimer = int.Parse(data.GetField("timer").ToString().Trim(Casino_Config.Inst.trim_char_arry));
-                if (GameSpinTimer <= 0)
+                // The wheels turn for the spin time left, or stop at once when none is left.
+                if (GameSpinTimer >= 0)
                 {
                     Spinner_CardName.SPIN_PRESS(WinCardName, WinCardType, GameSpinTimer);
                     Spinner_CardType.SPIN_PRESS(WinCardName, WinCardType, GameSpinTimer);

@@ -314,7 +314,7 @@ public class Roullate_Mini_BetHightlight : MonoBehaviour,IPointerEnterHandler,IP
             }
             else
             {
-                GetComponent<Image>().color = new Color(255f, 255f, 255f, 150f);
+                GetComponent<Image>().color = new Color(1f, 1f, 1f, 150f / 255f);
             }
             Roullate_Mini_Manager.Inst.POINTER_ENTER_HIGHTLIGHT(myButtonName);
         }

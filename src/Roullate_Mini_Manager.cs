@@ -200,10 +200,11 @@ public class Roullate_Mini_Manager : MonoBehaviour
                     }
                 }
             }
-            if (Input.GetMouseButtonUp(0))
-            {
-                held = true;
-            }
+        }
+        // A release counts even while the board is locked, so the next press starts afresh.
+        if (Input.GetMouseButtonUp(0))
+        {
+            held = true;
         }
     }
     public void AC(bool ac)

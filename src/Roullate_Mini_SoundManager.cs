@@ -83,9 +83,9 @@ public class Roullate_Mini_SoundManager : MonoBehaviour
 
     internal void MuteUnmuteAudio(bool tag)
     {
-        // Only these three sources follow the mute flag. SFXAdio_spin keeps its own mute setting.
         BGAudio.mute = tag;
         SFXAudio.mute = tag;
-        SFXAudio_NO.mute = tag;     
+        SFXAudio_NO.mute = tag;
+        SFXAdio_spin.mute = tag;
     }
 }

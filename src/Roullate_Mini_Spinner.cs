@@ -28,7 +28,7 @@ public class Roullate_Mini_Spinner : MonoBehaviour
     {
         randomTime = 5;
 
-        itemNumber = RandItem[Random.Range(0, 3)];
+        itemNumber = RandItem[Random.Range(0, RandItem.Length)];
         float maxAngle = 360 * randomTime + (itemNumber * anglePerItem);
     }
 
@@ -36,8 +36,8 @@ public class Roullate_Mini_Spinner : MonoBehaviour
     {
         randomTime = 5;
 
-        // Random.Range with int bounds returns 0, 1 or 2 here.
-        itemNumber = RandItem[Random.Range(0, 3)];
+        // Random.Range with int bounds excludes the upper one, so any of the four offsets.
+        itemNumber = RandItem[Random.Range(0, RandItem.Length)];
         // For item 10 this gives 360 * 5 + 10 * 9.73, about 1897 degrees.
         float maxAngle = 360 * randomTime + (itemNumber * anglePerItem);
 

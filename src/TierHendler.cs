@@ -127,12 +127,12 @@ public class TierHendler : MonoBehaviour
                         }
                     }
                 }
-                // Releasing the button arms the next press.
-                if (Input.GetMouseButtonUp(0))
-                {
-                    held = true;
-                }
             }
+        }
+        // Releasing the button arms the next press.
+        if (Input.GetMouseButtonUp(0))
+        {
+            held = true;
         }
     }       
   

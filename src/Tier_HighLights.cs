@@ -78,6 +78,7 @@ public class Tier_HighLights : MonoBehaviour
             Roullate_Mini_Manager.Inst.TxtPlayChips.text = (int.Parse(Roullate_Mini_Manager.Inst.TxtPlayChips.text) - oldBet).ToString();
             Roullate_Mini_Manager.Inst.TxtTotalBalance.text = ((float.Parse(Roullate_Mini_Manager.Inst.TxtTotalBalance.text)) + oldBet).ToString();
             Roullate_Mini_Manager.Inst.Tier[MyTierIndex] = 0;
+            Roullate_Mini_Manager.Inst.TierHightLight_List_ONBOARD[MyTierIndex].RESET_Tier();
         }
     }
     public void ON_CLICK_RIGHT_MOUSE_BUTTON()
@@ -90,6 +91,7 @@ public class Tier_HighLights : MonoBehaviour
         {
             Txt_MyBet.text = (int.Parse($"{Txt_MyBet.text}") - Roullate_Mini_Manager.Inst.Selected_Bet_Amount).ToString();
             Roullate_Mini_Manager.Inst.TierHightLight_List_ONBOARD[MyTierIndex].SET_OLD_DATA(Txt_MyBet.text);
+            Roullate_Mini_Manager.Inst.Tier[MyTierIndex] = int.Parse(Txt_MyBet.text);
             // When Play_Plus is false, the play-chip total restarts from 0 before the subtraction.
             if (!Roullate_Mini_Manager.Inst.Play_Plus)
             {
@@ -142,8 +144,8 @@ public class Tier_HighLights : MonoBehaviour
         }
     }
     /// <summary>
-    /// Replaces the stake with My_Last_BetValue and charges that amount. The value must parse as an
-    /// int whenever it is not empty.
+    /// Replaces the stake with My_Last_BetValue and charges that amount, showing it on the board too.
+    /// The value must parse as an int whenever it is not empty.
     /// </summary>
     public void REPET_LAST_BET()
     {
@@ -154,6 +156,8 @@ public class Tier_HighLights : MonoBehaviour
                 BetBox.transform.localScale = Vector3.one;
                 Txt_MyBet.text = string.Empty;
                 Txt_MyBet.text = My_Last_BetValue;
+                Roullate_Mini_Manager.Inst.TierHightLight_List_ONBOARD[MyTierIndex].SET_OLD_DATA(Txt_MyBet.text);
+                Roullate_Mini_Manager.Inst.Tier[MyTierIndex] = int.Parse(Txt_MyBet.text);
                 Roullate_Mini_Manager.Inst.TxtPlayChips.text = (int.Parse(Roullate_Mini_Manager.Inst.TxtPlayChips.text) + int.Parse(Txt_MyBet.text)).ToString();
                 Roullate_Mini_Manager.Inst.TxtTotalBalance.text = ((float.Parse(Roullate_Mini_Manager.Inst.TxtTotalBalance.text)) - int.Parse($"{My_Last_BetValue}")).ToString();
             }

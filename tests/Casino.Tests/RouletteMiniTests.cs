@@ -130,18 +130,22 @@ public class RouletteMiniTests
             h.Do("click Chip_100");
             h.Do("click BTN_TIER");
             h.Do("click BtnVoisinsDU");
+            h.Do("click BtnVoisinsDU");
             h.Do("click 15");
-            Assert.Equal("100", h.Text("Bet_OnBoard_VoisinsDU"));
+            // One chip of 10 off the call bet leaves 190, on the board and in the bet sent.
+            h.Do("click Chip_10");
+            h.Do("rclick BtnVoisinsDU");
+            Assert.Equal("190", h.Text("Bet_OnBoard_VoisinsDU"));
             h.Do("click BtnCloseTier");
-            Assert.Equal("220", h.Text("TxtPlayChips"));
+            Assert.Equal("310", h.Text("TxtPlayChips"));
 
             h.Do("click BTN_BET");
             h.Await(Green + "_PLACE_BET");
             h.Until(() => h.Received("UPDATED_WALLET").Length > 0, 5, "the wallet push");
             h.Wait(0.2);
-            Assert.Contains("\"card_details\":{\"17\":10,\"_1st12\":10,\"15\":100,\"VoisinsDU\":100}", h.Sent(Green + "_PLACE_BET")[0]);
+            Assert.Contains("\"card_details\":{\"17\":10,\"_1st12\":10,\"15\":100,\"VoisinsDU\":190}", h.Sent(Green + "_PLACE_BET")[0]);
             Assert.Equal("Bet successfully placed", h.Text("TxtAdminText"));
-            Assert.Equal("4780", h.Text("TxtTotalBalance"));
+            Assert.Equal("4690", h.Text("TxtTotalBalance"));
             Assert.False(Get<Button>("BTN_BET").interactable);
             Assert.Equal(0, Engine.Errors);
         }
@@ -167,6 +171,7 @@ public class RouletteMiniTests
             h.Do("click 17");
             h.Do("click BTN_TIER");
             h.Do("click 5");
+            h.Do("click BtnTier");
             h.Do("click BtnCloseTier");
             h.Do("click BTN_BET");
             h.Server.Command("result " + Plain + " 17");
@@ -174,14 +179,15 @@ public class RouletteMiniTests
             h.Await(Plain + "_WIN", 30);
             h.Until(() => h.Received(Plain + "_GAME_TIMER_START").Length > starts, 15, "the next round");
             h.Wait(0.2);
-            Assert.Equal("8400", h.Text("TxtTotalBalance"));
+            Assert.Equal("8300", h.Text("TxtTotalBalance"));
 
-            // Repeat lays last round's bet again, the tier screen's number box too.
+            // Repeat lays last round's bet again, the tier screen's number box and call bet too.
             Assert.True(Get<Button>("BTN_REPET").interactable);
             h.Do("click BTN_REPET");
             Assert.Equal("100", h.Text("Bet_17"));
             Assert.Equal("100", h.Text("Bet_5"));
-            Assert.Equal("8200", h.Text("TxtTotalBalance"));
+            Assert.Equal("100", h.Text("Bet_OnBoard_Tier"));
+            Assert.Equal("8000", h.Text("TxtTotalBalance"));
             // A number spot holds at most 5000: 3100 doubled would pass it, so double leaves it.
             h.Do("click Chip_1000");
             h.Do("click 17");
@@ -190,7 +196,8 @@ public class RouletteMiniTests
             h.Do("click Chip_2");
             h.Do("click BTN_DOUBLE");
             Assert.Equal("3100", h.Text("Bet_17"));
-            Assert.Equal("5200", h.Text("TxtTotalBalance"));
+            Assert.Equal("200", h.Text("Bet_OnBoard_Tier"));
+            Assert.Equal("4900", h.Text("TxtTotalBalance"));
             Assert.Equal(0, Engine.Errors);
         }
     }
