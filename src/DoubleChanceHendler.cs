@@ -217,7 +217,6 @@ public class DoubleChanceHendler : MonoBehaviour {
             }
           }
         }
-
       }
       else if (Tripple_GameInfoManager.Inst.transform.localScale.x <= 0) {
         if (Input.GetMouseButtonDown(0)) {

@@ -221,7 +221,6 @@ public class Fun_Manager : MonoBehaviour
                     }
 
 
-
                     // Number keys are offset from box indices: keys 1 to 9 pick boxes 0 to 8, and
                     // key 0 picks box 9, the last of the ten. The same applies to the keypad.
                     if (Input.GetKeyDown(KeyCode.Alpha0) || Input.GetKeyDown(KeyCode.Keypad0))

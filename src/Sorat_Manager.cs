@@ -222,8 +222,6 @@ public class Sorat_Manager : MonoBehaviour
 
 
 
-
-
         }
         // A release counts even while the board is locked, so the next press starts afresh.
         if (Input.GetMouseButtonUp(0))

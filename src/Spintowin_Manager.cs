@@ -178,7 +178,6 @@ public class Spintowin_Manager : MonoBehaviour
                         }
                     }
                 }
-
             }
         }
         // A release counts even while the board is locked, so the next press starts afresh.

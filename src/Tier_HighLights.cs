@@ -157,7 +157,6 @@ public class Tier_HighLights : MonoBehaviour
                 Txt_MyBet.text = string.Empty;
                 Txt_MyBet.text = My_Last_BetValue;
                 Roullate_Mini_Manager.Inst.TierHightLight_List_ONBOARD[MyTierIndex].SET_OLD_DATA(Txt_MyBet.text);
-                Roullate_Mini_Manager.Inst.Tier[MyTierIndex] = int.Parse(Txt_MyBet.text);
                 Roullate_Mini_Manager.Inst.TxtPlayChips.text = (int.Parse(Roullate_Mini_Manager.Inst.TxtPlayChips.text) + int.Parse(Txt_MyBet.text)).ToString();
                 Roullate_Mini_Manager.Inst.TxtTotalBalance.text = ((float.Parse(Roullate_Mini_Manager.Inst.TxtTotalBalance.text)) - int.Parse($"{My_Last_BetValue}")).ToString();
             }
