@@ -61,8 +61,8 @@ public class DoubleChanceHendler : MonoBehaviour {
   /// Seconds a mouse button must stay down before clicks start repeating every frame.
   /// </summary>
   public float holdTime = 0.4f;
-  private bool held = true;
-  private bool held1 = true;
+  private bool released = true;
+  private bool released1 = true;
 
   #endregion
 
@@ -126,12 +126,12 @@ public class DoubleChanceHendler : MonoBehaviour {
     if (CLICK_ACTION) {
       if (!Take && Tripple_GameInfoManager.Inst.transform.localScale.x <= 0) {
         if (Input.GetMouseButtonDown(0)) {
-          // held blocks a new press from counting until the left button is released, so one press
+          // released stays false from a press until the left button goes up, so one press
           // places one chip here. Holding is handled further down.
-          if (held) {
+          if (released) {
             startTime = Time.time;
             timer = startTime;
-            held = false;
+            released = false;
 
             RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
             if (hit.collider != null) {
@@ -146,10 +146,10 @@ public class DoubleChanceHendler : MonoBehaviour {
           }
         }
         if (Input.GetMouseButtonDown(1)) {
-          if (held1) {
+          if (released1) {
             startTime = Time.time;
             timer = startTime;
-            held1 = false;
+            released1 = false;
             Box_Blank = true;
 
             RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
@@ -176,7 +176,7 @@ public class DoubleChanceHendler : MonoBehaviour {
         // default), a chip is placed again every frame. Pressed at t = 10.0, repeats start after t
         // = 10.4. timer is shared by both mouse buttons.
         if (Input.GetKey(KeyCode.Mouse0)) {
-          if (!held) {
+          if (!released) {
             timer += Time.deltaTime;
             if (timer > startTime + holdTime) {
               RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
@@ -192,7 +192,7 @@ public class DoubleChanceHendler : MonoBehaviour {
         }
 
         if (Input.GetKey(KeyCode.Mouse1)) {
-          if (!held1) {
+          if (!released1) {
             timer += Time.deltaTime;
             if (timer > startTime + holdTime) {
               Box_Blank = true;
@@ -230,10 +230,10 @@ public class DoubleChanceHendler : MonoBehaviour {
     }
     // A release counts even while the board is locked, so the next press starts afresh.
     if (Input.GetMouseButtonUp(0)) {
-      held = true;
+      released = true;
     }
     if (Input.GetMouseButtonUp(1)) {
-      held1 = true;
+      released1 = true;
     }
   }
 

@@ -81,7 +81,7 @@ public class Fun_Manager : MonoBehaviour
 	private float startTime;
 	private float timer;
 	public float holdTime = 0.40f;
-	private bool held = true;
+	private bool released = true;
 	public int Last_Repet_Total_bet;
 	private bool Box_Blank;
 
@@ -136,14 +136,14 @@ public class Fun_Manager : MonoBehaviour
                     //Hold Down
                     if (Input.GetMouseButtonDown(0))
                     {
-                        // Here held == true means the button is up and ready. Clearing it starts
+                        // Here released == true means the button is up and ready. Clearing it starts
                         // the hold timer, and only the mouse-up below sets it back.
-                        if (held)
+                        if (released)
                         {
 
                             startTime = Time.time;
                             timer = startTime;
-                            held = false;
+                            released = false;
 
                             RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
                             if (hit.collider != null)
@@ -198,7 +198,7 @@ public class Fun_Manager : MonoBehaviour
                     // repeating once the timer passes 2.40 s.
                     if (Input.GetKey(KeyCode.Mouse0))
                     {
-                        if (!held)
+                        if (!released)
                         {
                             timer += Time.deltaTime;
                             if (timer > startTime + holdTime)
@@ -278,7 +278,7 @@ public class Fun_Manager : MonoBehaviour
         //Hold Up
         if (Input.GetMouseButtonUp(0))
         {
-            held = true;
+            released = true;
         }
     }
 

@@ -70,7 +70,7 @@ public class Lucky16_Manager : MonoBehaviour
     Text TxtMin_IN, TxtMin_OUT, TxtMax_IN, TxtMax_OUT;
     [SerializeField]
     GameObject Spinner_Name_Circle, Spinner_Type_Circle;
-    private bool held = true;
+    private bool released = true;
     public bool Play_Plus, Take;
     bool Box_Blank;
     public bool BetPlaced;
@@ -102,13 +102,13 @@ public class Lucky16_Manager : MonoBehaviour
         // is scaled shut.
         if (CLICK_ACTION && !Take && Lucky16_GameInfo_Manager.Inst.transform.localScale.x <= 0)
         {
-            // held stays false from the press until the release handled below. One press therefore
+            // released stays false from the press until the release handled below. One press therefore
             // places one chip and starts the hold timer only once.
-            if (Input.GetMouseButtonDown(0) && held)
+            if (Input.GetMouseButtonDown(0) && released)
             {
                 startTime = Time.time;
                 timer = startTime;
-                held = false;
+                released = false;
                 // A zero direction makes this a point query for whichever 2D collider lies under
                 // the pointer.
                 RaycastHit2D rch = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
@@ -156,7 +156,7 @@ public class Lucky16_Manager : MonoBehaviour
             // Once the button has been down longer than holdTime, a chip is placed on every frame
             // while it stays down. startTime is not moved, so the rate follows the frame rate
             // rather than a fixed interval.
-            if (Input.GetKey(KeyCode.Mouse0) && held == false)
+            if (Input.GetKey(KeyCode.Mouse0) && released == false)
             {
 
                 timer += Time.deltaTime;
@@ -178,7 +178,7 @@ public class Lucky16_Manager : MonoBehaviour
         // A release counts even while the board is locked, so the next press starts afresh.
         if (Input.GetMouseButtonUp(0))
         {
-            held = true;
+            released = true;
         }
     }
     /// <summary>

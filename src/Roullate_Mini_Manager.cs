@@ -18,7 +18,7 @@ public class Roullate_Mini_Manager : MonoBehaviour
     [SerializeField] public Text TxtPlayChips;
     [SerializeField] public Text Txt_DROW_TIME;
     [SerializeField] public Text Txt_UserName;
-    private bool held = true;
+    private bool released = true;
     public float holdTime = 0.4f;
     [SerializeField] InputField InputTicket_Text;
     [SerializeField] List<Roullate_Mini_BetHightlight> AllBox_LIST;
@@ -131,13 +131,13 @@ public class Roullate_Mini_Manager : MonoBehaviour
             && Roullate_Mini_GameInfo_Manager.Inst.transform.localScale.x <= 0
             && TierScreen_OBJ.transform.localScale.x <= 0)
         {
-            // held is true while waiting for a fresh press. A press sets it false and a release
+            // released is true while waiting for a fresh press. A press sets it false and a release
             // sets it true, so hold-repeat starts only after a press that passed the gate above.
-            if (Input.GetMouseButtonDown(0) && held == true)
+            if (Input.GetMouseButtonDown(0) && released == true)
             {
                 startTime = Time.time;
                 timer = startTime;
-                held = false;
+                released = false;
 
                 // A ray with zero direction returns the collider under the pointer. Any collider
                 // hit here must carry Roullate_Mini_BetHightlight, because the GetComponent result
@@ -180,7 +180,7 @@ public class Roullate_Mini_Manager : MonoBehaviour
                     }
                 }
             }
-            if (Input.GetKey(KeyCode.Mouse0) && held == false)
+            if (Input.GetKey(KeyCode.Mouse0) && released == false)
             {
                 timer += Time.deltaTime;
                 // After holdTime (0.4 s by default) of holding the left button, one chip is added
@@ -204,7 +204,7 @@ public class Roullate_Mini_Manager : MonoBehaviour
         // A release counts even while the board is locked, so the next press starts afresh.
         if (Input.GetMouseButtonUp(0))
         {
-            held = true;
+            released = true;
         }
     }
     public void AC(bool ac)

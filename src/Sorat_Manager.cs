@@ -78,7 +78,7 @@ public class Sorat_Manager : MonoBehaviour
 
     public float holdTime = 0.4f;
     private float startTime;
-    bool held = true;
+    bool released = true;
     float timer;
 
     private string AdminMessage = "";
@@ -137,14 +137,14 @@ public class Sorat_Manager : MonoBehaviour
         {
             if (Input.GetMouseButtonDown(0))
             {
-                // held is true only between presses, so the first click places one chip; a later
+                // released is true only between presses, so the first click places one chip; a later
                 // frame repeats it while the button stays down.
-                if (held)
+                if (released)
                 {
                     startTime = Time.time;
                     timer = startTime;
 
-                    held = false;
+                    released = false;
 
                     // A zero-direction 2D raycast hits whatever collider sits under the cursor;
                     // every hit collider is expected to carry a number box component.
@@ -198,7 +198,7 @@ public class Sorat_Manager : MonoBehaviour
 
 
 
-            if (Input.GetKey(KeyCode.Mouse0) && !held)
+            if (Input.GetKey(KeyCode.Mouse0) && !released)
             {
                 timer += Time.deltaTime;
                 // After holdTime (0.4 s by default) of holding, a chip is added every frame until
@@ -226,7 +226,7 @@ public class Sorat_Manager : MonoBehaviour
         // A release counts even while the board is locked, so the next press starts afresh.
         if (Input.GetMouseButtonUp(0))
         {
-            held = true;
+            released = true;
         }
     }
 

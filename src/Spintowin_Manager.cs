@@ -66,7 +66,7 @@ public class Spintowin_Manager : MonoBehaviour
     /// True means no left press is in progress. A press sets it false and mouse-up sets it true
     /// again, so one press counts once before the hold delay.
     /// </summary>
-    bool held = true;
+    bool released = true;
     public int Last_Repet_Total_bet;
     public JSONObject Last_BetSelected_List = new JSONObject();
     bool Box_Blank;
@@ -106,11 +106,11 @@ public class Spintowin_Manager : MonoBehaviour
             // Board clicks are read only while the game info panel is scaled to zero on x.
             if (Spintowin_GameInfo.Inst.transform.localScale.x <= 0)
             {
-                if (Input.GetMouseButtonDown(0) && held)
+                if (Input.GetMouseButtonDown(0) && released)
                 {
                     startTime = Time.time;
                     timer = startTime;
-                    held = false;
+                    released = false;
 
                     // A zero-direction 2D raycast returns the collider under the pointer. Every
                     // hit collider needs a _0To9_NumberHendler, or the call below gets null.
@@ -158,7 +158,7 @@ public class Spintowin_Manager : MonoBehaviour
                     }
                 }
 
-                if (Input.GetKey(KeyCode.Mouse0) && !held)
+                if (Input.GetKey(KeyCode.Mouse0) && !released)
                 {
                     // timer starts equal to startTime, so this compares time held against
                     // holdTime. At 60 fps that is about 24 frames for 0.4 s.
@@ -183,7 +183,7 @@ public class Spintowin_Manager : MonoBehaviour
         // A release counts even while the board is locked, so the next press starts afresh.
         if (Input.GetMouseButtonUp(0))
         {
-            held = true;
+            released = true;
         }
     }
 

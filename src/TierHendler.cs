@@ -11,10 +11,10 @@ public class TierHendler : MonoBehaviour
     public static TierHendler Inst;
     private float startTime;
     /// <summary>
-    /// held is true while the left button is up and ready for a new press. It stays false from the
+    /// released is true while the left button is up and ready for a new press. It stays false from the
     /// press until the button is released.
     /// </summary>
-    bool held = true;
+    bool released = true;
     float timer;
     public float holdTime = .4f;
     public List<Tier_HighLights> Tier_HighLight_Lists;
@@ -36,11 +36,11 @@ public class TierHendler : MonoBehaviour
             {
                 // A new press raycasts once at the point under the mouse. The zero direction only
                 // hits colliders at that point.
-                if (Input.GetMouseButtonDown(0) && held)
+                if (Input.GetMouseButtonDown(0) && released)
                 {
                     startTime = Time.time;
                     timer = startTime;
-                    held = false;
+                    released = false;
                     Roullate_Mini_SoundManager.Inst.PlaySFX(0);
 
                     RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
@@ -96,7 +96,7 @@ public class TierHendler : MonoBehaviour
                 }
                 // After holding for holdTime the left click action repeats every frame. A one
                 // second hold at 60 fps gives one press plus about 36 repeats.
-                if (Input.GetKey(KeyCode.Mouse0) && !held)
+                if (Input.GetKey(KeyCode.Mouse0) && !released)
                 {
                     timer += Time.deltaTime;
                     if (timer > (startTime + holdTime))
@@ -132,7 +132,7 @@ public class TierHendler : MonoBehaviour
         // Releasing the button arms the next press.
         if (Input.GetMouseButtonUp(0))
         {
-            held = true;
+            released = true;
         }
     }       
   

@@ -71,7 +71,7 @@ public class UB_Manager : MonoBehaviour
     float startTime;
     float timer;
     public float holdTime = 0.4f;
-    bool held = true;
+    bool released = true;
     #endregion
 
     /// <summary>
@@ -124,14 +124,14 @@ public class UB_Manager : MonoBehaviour
             {
                 if (Input.GetMouseButtonDown(0))
                 {
-                    // held is false while the left button is down. The first press places a single
+                    // released is false while the left button is down. The first press places a single
                     // bet and starts the hold clock.
-                    if (held)
+                    if (released)
                     {
                         //Start timer
                         startTime = Time.time;
                         timer = startTime;
-                        held = false;
+                        released = false;
 
                         RaycastHit2D _hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
                         if (_hit.collider != null)
@@ -195,7 +195,7 @@ public class UB_Manager : MonoBehaviour
                 // After the button has been held longer than holdTime, a bet is placed every frame
                 // until release. With holdTime 0.4 and a press at t=10.0, repeats start once timer
                 // passes 10.4.
-                if (Input.GetKey(KeyCode.Mouse0) && held == false)
+                if (Input.GetKey(KeyCode.Mouse0) && released == false)
                 {
                     timer += Time.deltaTime;
                     if (timer > startTime + holdTime)
@@ -230,7 +230,7 @@ public class UB_Manager : MonoBehaviour
         // straight to the hold path.
         if (Input.GetMouseButtonUp(0))
         {
-            held = true;
+            released = true;
         }
     }
 
