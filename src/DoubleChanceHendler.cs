@@ -442,7 +442,7 @@ public class DoubleChanceHendler : MonoBehaviour {
             // Same marking as in CHECK_AND_SET_ALREDY_CLICKET_BOX: newline after the number,
             // amount below it, selected sprite, white text.
             SingleBoxHenlder.Inst._SingleBoxList[i].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.text = SingleBoxHenlder.Inst._SingleBoxList[i].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.text + "\n";
-            SingleBoxHenlder.Inst._SingleBoxList[i].GetComponent<NumberBox_Hendler>().Txt_MyBet.text = bet_Ammount.ToString();
+            SingleBoxHenlder.Inst._SingleBoxList[i].GetComponent<NumberBox_Hendler>().Txt_MyBet.text = bet_Ammount;
             SingleBoxHenlder.Inst._SingleBoxList[i].GetComponent<NumberBox_Hendler>().GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
             SingleBoxHenlder.Inst._SingleBoxList[i].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.color = Color.white;
           }
@@ -458,7 +458,7 @@ public class DoubleChanceHendler : MonoBehaviour {
           string bet_Ammount = number_Bet[1];
           if (DoubleBoxHendler.Inst._DoubleBoxList[i].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.text.Equals(number)) {
             DoubleBoxHendler.Inst._DoubleBoxList[i].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.text = DoubleBoxHendler.Inst._DoubleBoxList[i].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.text + "\n";
-            DoubleBoxHendler.Inst._DoubleBoxList[i].GetComponent<NumberBox_Hendler>().Txt_MyBet.text = bet_Ammount.ToString();
+            DoubleBoxHendler.Inst._DoubleBoxList[i].GetComponent<NumberBox_Hendler>().Txt_MyBet.text = bet_Ammount;
             DoubleBoxHendler.Inst._DoubleBoxList[i].GetComponent<NumberBox_Hendler>().GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
             DoubleBoxHendler.Inst._DoubleBoxList[i].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.color = Color.white;
           }
@@ -473,10 +473,10 @@ public class DoubleChanceHendler : MonoBehaviour {
   /// "4-7-2", or the parse or the index throws.
   /// </summary>
   public void SET_SPIN_AT_START() {
-    string[] number_count = WinCard.Split('-');
-    int one = int.Parse(number_count[0]);
-    int two = int.Parse(number_count[1]);
-    int three = int.Parse(number_count[2]);
+    string[] digits = WinCard.Split('-');
+    int one = int.Parse(digits[0]);
+    int two = int.Parse(digits[1]);
+    int three = int.Parse(digits[2]);
     // Each wheel has its own digit-to-angle table. All angles are multiples of 36 degrees, a tenth
     // of a turn, and within one wheel the ten digits land on ten distinct positions. A digit
     // outside 0–9 leaves that wheel where it was.
@@ -713,10 +713,10 @@ public class DoubleChanceHendler : MonoBehaviour {
     GameSpinTimer = int.Parse(data.GetField("timer").ToString().Trim(Casino_Config.Inst.trim_char_arry));
     WinCard = data.GetField("win_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
 
-    string[] number_count = WinCard.Split('-');
-    int one = int.Parse(number_count[0]);
-    int two = int.Parse(number_count[1]);
-    int three = int.Parse(number_count[2]);
+    string[] digits = WinCard.Split('-');
+    int one = int.Parse(digits[0]);
+    int two = int.Parse(digits[1]);
+    int three = int.Parse(digits[2]);
 
     TxtSpined_Value.text = "";
     All_Spinner[0].SPIN_PRESS(one);
@@ -847,9 +847,9 @@ public class DoubleChanceHendler : MonoBehaviour {
         for (int i = 0; i < Single0To9.Count; i++) {
           SINGLE_OBJ.Add(Single0To9[i]);
           LAST_BET_Single0To9.Add(Single0To9[i]);
-          string[] number_count = Single0To9[i].Split('-');
-          string number = number_count[0];
-          string bet_amount = number_count[1];
+          string[] number_Bet = Single0To9[i].Split('-');
+          string number = number_Bet[0];
+          string bet_amount = number_Bet[1];
           // Single bets go to the server under the bare digit, e.g. "7-50" becomes field "7": 50.
           Sec_obj.AddField(number, int.Parse(bet_amount));
         }
@@ -858,9 +858,9 @@ public class DoubleChanceHendler : MonoBehaviour {
         for (int i = 0; i < Double00To99.Count; i++) {
           DOUBLE_OBJ.Add(Double00To99[i]);
           LAST_BET_Double00To99.Add(Double00To99[i]);
-          string[] number_count = Double00To99[i].Split('-');
-          string number = number_count[0];
-          string bet_amount = number_count[1];
+          string[] number_Bet = Double00To99[i].Split('-');
+          string number = number_Bet[0];
+          string bet_amount = number_Bet[1];
           // Double bets are sent with a dash between their digits, e.g. "72-50" becomes field
           // "7-2": 50.
           Sec_obj.AddField(number.Substring(0, 1) + "-" + number.Substring(1, 1), int.Parse(bet_amount));
@@ -870,9 +870,9 @@ public class DoubleChanceHendler : MonoBehaviour {
         for (int i = 0; i < Tripple000.Count; i++) {
           TRIPPLE_OBJ0.Add(Tripple000[i]);
           LAST_BET_Tripple000.Add(Tripple000[i]);
-          string[] number_count = Tripple000[i].Split('-');
-          string number = number_count[0];
-          string bet_amount = number_count[1];
+          string[] number_Bet = Tripple000[i].Split('-');
+          string number = number_Bet[0];
+          string bet_amount = number_Bet[1];
           // Triple bets are sent as three dash-separated digits, e.g. "472-10" becomes "4-7-2":
           // 10. A malformed amount makes int.Parse throw before anything is sent.
           Sec_obj.AddField(number.Substring(0, 1) + "-" + number.Substring(1, 1) + "-" + number.Substring(2, 1), int.Parse(bet_amount));
@@ -882,9 +882,9 @@ public class DoubleChanceHendler : MonoBehaviour {
         for (int i = 0; i < Tripple100.Count; i++) {
           TRIPPLE_OBJ1.Add(Tripple100[i]);
           LAST_BET_Tripple100.Add(Tripple100[i]);
-          string[] number_count = Tripple100[i].Split('-');
-          string number = number_count[0];
-          string bet_amount = number_count[1];
+          string[] number_Bet = Tripple100[i].Split('-');
+          string number = number_Bet[0];
+          string bet_amount = number_Bet[1];
           Sec_obj.AddField(number.Substring(0, 1) + "-" + number.Substring(1, 1) + "-" + number.Substring(2, 1), int.Parse(bet_amount));
         }
       }
@@ -892,9 +892,9 @@ public class DoubleChanceHendler : MonoBehaviour {
         for (int i = 0; i < Tripple200.Count; i++) {
           TRIPPLE_OBJ2.Add(Tripple200[i]);
           LAST_BET_Tripple200.Add(Tripple200[i]);
-          string[] number_count = Tripple200[i].Split('-');
-          string number = number_count[0];
-          string bet_amount = number_count[1];
+          string[] number_Bet = Tripple200[i].Split('-');
+          string number = number_Bet[0];
+          string bet_amount = number_Bet[1];
           Sec_obj.AddField(number.Substring(0, 1) + "-" + number.Substring(1, 1) + "-" + number.Substring(2, 1), int.Parse(bet_amount));
         }
       }
@@ -902,9 +902,9 @@ public class DoubleChanceHendler : MonoBehaviour {
         for (int i = 0; i < Tripple300.Count; i++) {
           TRIPPLE_OBJ3.Add(Tripple300[i]);
           LAST_BET_Tripple300.Add(Tripple300[i]);
-          string[] number_count = Tripple300[i].Split('-');
-          string number = number_count[0];
-          string bet_amount = number_count[1];
+          string[] number_Bet = Tripple300[i].Split('-');
+          string number = number_Bet[0];
+          string bet_amount = number_Bet[1];
           Sec_obj.AddField(number.Substring(0, 1) + "-" + number.Substring(1, 1) + "-" + number.Substring(2, 1), int.Parse(bet_amount));
         }
       }
@@ -912,9 +912,9 @@ public class DoubleChanceHendler : MonoBehaviour {
         for (int i = 0; i < Tripple400.Count; i++) {
           TRIPPLE_OBJ4.Add(Tripple400[i]);
           LAST_BET_Tripple400.Add(Tripple400[i]);
-          string[] number_count = Tripple400[i].Split('-');
-          string number = number_count[0];
-          string bet_amount = number_count[1];
+          string[] number_Bet = Tripple400[i].Split('-');
+          string number = number_Bet[0];
+          string bet_amount = number_Bet[1];
           Sec_obj.AddField(number.Substring(0, 1) + "-" + number.Substring(1, 1) + "-" + number.Substring(2, 1), int.Parse(bet_amount));
         }
       }
@@ -922,9 +922,9 @@ public class DoubleChanceHendler : MonoBehaviour {
         for (int i = 0; i < Tripple500.Count; i++) {
           TRIPPLE_OBJ5.Add(Tripple500[i]);
           LAST_BET_Tripple500.Add(Tripple500[i]);
-          string[] number_count = Tripple500[i].Split('-');
-          string number = number_count[0];
-          string bet_amount = number_count[1];
+          string[] number_Bet = Tripple500[i].Split('-');
+          string number = number_Bet[0];
+          string bet_amount = number_Bet[1];
           Sec_obj.AddField(number.Substring(0, 1) + "-" + number.Substring(1, 1) + "-" + number.Substring(2, 1), int.Parse(bet_amount));
         }
       }
@@ -932,9 +932,9 @@ public class DoubleChanceHendler : MonoBehaviour {
         for (int i = 0; i < Tripple600.Count; i++) {
           TRIPPLE_OBJ6.Add(Tripple600[i]);
           LAST_BET_Tripple600.Add(Tripple600[i]);
-          string[] number_count = Tripple600[i].Split('-');
-          string number = number_count[0];
-          string bet_amount = number_count[1];
+          string[] number_Bet = Tripple600[i].Split('-');
+          string number = number_Bet[0];
+          string bet_amount = number_Bet[1];
           Sec_obj.AddField(number.Substring(0, 1) + "-" + number.Substring(1, 1) + "-" + number.Substring(2, 1), int.Parse(bet_amount));
         }
       }
@@ -942,9 +942,9 @@ public class DoubleChanceHendler : MonoBehaviour {
         for (int i = 0; i < Tripple700.Count; i++) {
           TRIPPLE_OBJ7.Add(Tripple700[i]);
           LAST_BET_Tripple700.Add(Tripple700[i]);
-          string[] number_count = Tripple700[i].Split('-');
-          string number = number_count[0];
-          string bet_amount = number_count[1];
+          string[] number_Bet = Tripple700[i].Split('-');
+          string number = number_Bet[0];
+          string bet_amount = number_Bet[1];
           Sec_obj.AddField(number.Substring(0, 1) + "-" + number.Substring(1, 1) + "-" + number.Substring(2, 1), int.Parse(bet_amount));
         }
       }
@@ -952,9 +952,9 @@ public class DoubleChanceHendler : MonoBehaviour {
         for (int i = 0; i < Tripple800.Count; i++) {
           TRIPPLE_OBJ8.Add(Tripple800[i]);
           LAST_BET_Tripple800.Add(Tripple800[i]);
-          string[] number_count = Tripple800[i].Split('-');
-          string number = number_count[0];
-          string bet_amount = number_count[1];
+          string[] number_Bet = Tripple800[i].Split('-');
+          string number = number_Bet[0];
+          string bet_amount = number_Bet[1];
           Sec_obj.AddField(number.Substring(0, 1) + "-" + number.Substring(1, 1) + "-" + number.Substring(2, 1), int.Parse(bet_amount));
         }
       }
@@ -962,9 +962,9 @@ public class DoubleChanceHendler : MonoBehaviour {
         for (int i = 0; i < Tripple900.Count; i++) {
           TRIPPLE_OBJ9.Add(Tripple900[i]);
           LAST_BET_Tripple900.Add(Tripple900[i]);
-          string[] number_count = Tripple900[i].Split('-');
-          string number = number_count[0];
-          string bet_amount = number_count[1];
+          string[] number_Bet = Tripple900[i].Split('-');
+          string number = number_Bet[0];
+          string bet_amount = number_Bet[1];
           Sec_obj.AddField(number.Substring(0, 1) + "-" + number.Substring(1, 1) + "-" + number.Substring(2, 1), int.Parse(bet_amount));
         }
       }
@@ -1032,9 +1032,8 @@ public class DoubleChanceHendler : MonoBehaviour {
   }
   public void CHECK_AND_SET_ALREDY_CLICKET_BOX_REBET() {
     for (int i = 0; i < Tripple000.Count; i++) {
-      string[] number_count = Tripple000[i].Split('-');
-      string number = number_count[0];
-      string bet_amount = number_count[1];
+      string[] number_Bet = Tripple000[i].Split('-');
+      string bet_amount = number_Bet[1];
       // Empty or zero amounts are skipped, so they neither change the total nor reach int.Parse.
       if (bet_amount != "") {
         if (int.Parse(bet_amount) != 0) {
@@ -1044,9 +1043,8 @@ public class DoubleChanceHendler : MonoBehaviour {
     }
 
     for (int i = 0; i < Tripple100.Count; i++) {
-      string[] number_count = Tripple100[i].Split('-');
-      string number = number_count[0];
-      string bet_amount = number_count[1];
+      string[] number_Bet = Tripple100[i].Split('-');
+      string bet_amount = number_Bet[1];
       if (bet_amount != "") {
         if (int.Parse(bet_amount) != 0) {
           TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_amount)).ToString();
@@ -1055,9 +1053,8 @@ public class DoubleChanceHendler : MonoBehaviour {
     }
 
     for (int i = 0; i < Tripple200.Count; i++) {
-      string[] number_count = Tripple200[i].Split('-');
-      string number = number_count[0];
-      string bet_amount = number_count[1];
+      string[] number_Bet = Tripple200[i].Split('-');
+      string bet_amount = number_Bet[1];
       if (bet_amount != "") {
         if (int.Parse(bet_amount) != 0) {
           TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_amount)).ToString();
@@ -1066,9 +1063,8 @@ public class DoubleChanceHendler : MonoBehaviour {
     }
 
     for (int i = 0; i < Tripple300.Count; i++) {
-      string[] number_count = Tripple300[i].Split('-');
-      string number = number_count[0];
-      string bet_amount = number_count[1];
+      string[] number_Bet = Tripple300[i].Split('-');
+      string bet_amount = number_Bet[1];
       if (bet_amount != "") {
         if (int.Parse(bet_amount) != 0) {
           TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_amount)).ToString();
@@ -1077,9 +1073,8 @@ public class DoubleChanceHendler : MonoBehaviour {
     }
 
     for (int i = 0; i < Tripple400.Count; i++) {
-      string[] number_count = Tripple400[i].Split('-');
-      string number = number_count[0];
-      string bet_amount = number_count[1];
+      string[] number_Bet = Tripple400[i].Split('-');
+      string bet_amount = number_Bet[1];
       if (bet_amount != "") {
         if (int.Parse(bet_amount) != 0) {
           TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_amount)).ToString();
@@ -1088,9 +1083,8 @@ public class DoubleChanceHendler : MonoBehaviour {
     }
 
     for (int i = 0; i < Tripple500.Count; i++) {
-      string[] number_count = Tripple500[i].Split('-');
-      string number = number_count[0];
-      string bet_amount = number_count[1];
+      string[] number_Bet = Tripple500[i].Split('-');
+      string bet_amount = number_Bet[1];
       if (bet_amount != "") {
         if (int.Parse(bet_amount) != 0) {
           TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_amount)).ToString();
@@ -1099,9 +1093,8 @@ public class DoubleChanceHendler : MonoBehaviour {
     }
 
     for (int i = 0; i < Tripple600.Count; i++) {
-      string[] number_count = Tripple600[i].Split('-');
-      string number = number_count[0];
-      string bet_amount = number_count[1];
+      string[] number_Bet = Tripple600[i].Split('-');
+      string bet_amount = number_Bet[1];
       if (bet_amount != "") {
         if (int.Parse(bet_amount) != 0) {
           TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_amount)).ToString();
@@ -1110,9 +1103,8 @@ public class DoubleChanceHendler : MonoBehaviour {
     }
 
     for (int i = 0; i < Tripple700.Count; i++) {
-      string[] number_count = Tripple700[i].Split('-');
-      string number = number_count[0];
-      string bet_amount = number_count[1];
+      string[] number_Bet = Tripple700[i].Split('-');
+      string bet_amount = number_Bet[1];
       if (bet_amount != "") {
         if (int.Parse(bet_amount) != 0) {
           TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_amount)).ToString();
@@ -1121,9 +1113,8 @@ public class DoubleChanceHendler : MonoBehaviour {
     }
 
     for (int i = 0; i < Tripple800.Count; i++) {
-      string[] number_count = Tripple800[i].Split('-');
-      string number = number_count[0];
-      string bet_amount = number_count[1];
+      string[] number_Bet = Tripple800[i].Split('-');
+      string bet_amount = number_Bet[1];
       if (bet_amount != "") {
         if (int.Parse(bet_amount) != 0) {
           TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_amount)).ToString();
@@ -1132,9 +1123,8 @@ public class DoubleChanceHendler : MonoBehaviour {
     }
 
     for (int i = 0; i < Tripple900.Count; i++) {
-      string[] number_count = Tripple900[i].Split('-');
-      string number = number_count[0];
-      string bet_amount = number_count[1];
+      string[] number_Bet = Tripple900[i].Split('-');
+      string bet_amount = number_Bet[1];
       if (bet_amount != "") {
         if (int.Parse(bet_amount) != 0) {
           TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_amount)).ToString();
@@ -1151,7 +1141,7 @@ public class DoubleChanceHendler : MonoBehaviour {
           string bet_Ammount = number_Bet[1];
           if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(number)) {
             AllBox_LIST[i].TxtMyBox_Number.text = AllBox_LIST[i].TxtMyBox_Number.text + "\n";
-            AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
+            AllBox_LIST[i].Txt_MyBet.text = bet_Ammount;
             AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
             AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
           }
@@ -1181,7 +1171,7 @@ public class DoubleChanceHendler : MonoBehaviour {
                 // longer equals the bare number, so a later pass over the same box won't match it
                 // again.
                 AllBox_LIST[i].TxtMyBox_Number.text = AllBox_LIST[i].TxtMyBox_Number.text + "\n";
-                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
+                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount;
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
                 // Running total for the play-chips label: when the label reads "0" the amount
@@ -1205,7 +1195,7 @@ public class DoubleChanceHendler : MonoBehaviour {
               string bet_Ammount = number_Bet[1];
               if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(number)) {
                 AllBox_LIST[i].TxtMyBox_Number.text = AllBox_LIST[i].TxtMyBox_Number.text + "\n";
-                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
+                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount;
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
                 if (TxtPlayChips.text == "0")
@@ -1226,7 +1216,7 @@ public class DoubleChanceHendler : MonoBehaviour {
               string bet_Ammount = number_Bet[1];
               if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(number)) {
                 AllBox_LIST[i].TxtMyBox_Number.text = AllBox_LIST[i].TxtMyBox_Number.text + "\n";
-                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
+                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount;
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
                 if (TxtPlayChips.text == "0")
@@ -1247,7 +1237,7 @@ public class DoubleChanceHendler : MonoBehaviour {
               string bet_Ammount = number_Bet[1];
               if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(number)) {
                 AllBox_LIST[i].TxtMyBox_Number.text = AllBox_LIST[i].TxtMyBox_Number.text + "\n";
-                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
+                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount;
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
                 if (TxtPlayChips.text == "0")
@@ -1268,7 +1258,7 @@ public class DoubleChanceHendler : MonoBehaviour {
               string bet_Ammount = number_Bet[1];
               if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(number)) {
                 AllBox_LIST[i].TxtMyBox_Number.text = AllBox_LIST[i].TxtMyBox_Number.text + "\n";
-                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
+                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount;
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
                 if (TxtPlayChips.text == "0")
@@ -1289,7 +1279,7 @@ public class DoubleChanceHendler : MonoBehaviour {
               string bet_Ammount = number_Bet[1];
               if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(number)) {
                 AllBox_LIST[i].TxtMyBox_Number.text = AllBox_LIST[i].TxtMyBox_Number.text + "\n";
-                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
+                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount;
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
                 if (TxtPlayChips.text == "0")
@@ -1310,7 +1300,7 @@ public class DoubleChanceHendler : MonoBehaviour {
               string bet_Ammount = number_Bet[1];
               if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(number)) {
                 AllBox_LIST[i].TxtMyBox_Number.text = AllBox_LIST[i].TxtMyBox_Number.text + "\n";
-                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
+                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount;
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
                 if (TxtPlayChips.text == "0")
@@ -1331,7 +1321,7 @@ public class DoubleChanceHendler : MonoBehaviour {
               string bet_Ammount = number_Bet[1];
               if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(number)) {
                 AllBox_LIST[i].TxtMyBox_Number.text = AllBox_LIST[i].TxtMyBox_Number.text + "\n";
-                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
+                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount;
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
                 if (TxtPlayChips.text == "0")
@@ -1352,7 +1342,7 @@ public class DoubleChanceHendler : MonoBehaviour {
               string bet_Ammount = number_Bet[1];
               if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(number)) {
                 AllBox_LIST[i].TxtMyBox_Number.text = AllBox_LIST[i].TxtMyBox_Number.text + "\n";
-                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
+                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount;
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
                 if (TxtPlayChips.text == "0")
@@ -1373,7 +1363,7 @@ public class DoubleChanceHendler : MonoBehaviour {
               string bet_Ammount = number_Bet[1];
               if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(number)) {
                 AllBox_LIST[i].TxtMyBox_Number.text = AllBox_LIST[i].TxtMyBox_Number.text + "\n";
-                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount.ToString();
+                AllBox_LIST[i].Txt_MyBet.text = bet_Ammount;
                 AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
                 AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
                 if (TxtPlayChips.text == "0")
@@ -1592,7 +1582,7 @@ public class DoubleChanceHendler : MonoBehaviour {
             string bet_Ammount = number_Bet[1];
             if (SingleBoxHenlder.Inst._SingleBoxList[i].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.text.Equals(number)) {
               SingleBoxHenlder.Inst._SingleBoxList[i].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.text = SingleBoxHenlder.Inst._SingleBoxList[i].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.text + "\n";
-              SingleBoxHenlder.Inst._SingleBoxList[i].GetComponent<NumberBox_Hendler>().Txt_MyBet.text = bet_Ammount.ToString();
+              SingleBoxHenlder.Inst._SingleBoxList[i].GetComponent<NumberBox_Hendler>().Txt_MyBet.text = bet_Ammount;
               SingleBoxHenlder.Inst._SingleBoxList[i].GetComponent<NumberBox_Hendler>().GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
               SingleBoxHenlder.Inst._SingleBoxList[i].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.color = Color.white;
               TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_Ammount)).ToString();
@@ -1609,7 +1599,7 @@ public class DoubleChanceHendler : MonoBehaviour {
             string bet_Ammount = number_Bet[1];
             if (DoubleBoxHendler.Inst._DoubleBoxList[i].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.text.Equals(number)) {
               DoubleBoxHendler.Inst._DoubleBoxList[i].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.text = DoubleBoxHendler.Inst._DoubleBoxList[i].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.text + "\n";
-              DoubleBoxHendler.Inst._DoubleBoxList[i].GetComponent<NumberBox_Hendler>().Txt_MyBet.text = bet_Ammount.ToString();
+              DoubleBoxHendler.Inst._DoubleBoxList[i].GetComponent<NumberBox_Hendler>().Txt_MyBet.text = bet_Ammount;
               DoubleBoxHendler.Inst._DoubleBoxList[i].GetComponent<NumberBox_Hendler>().GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
               DoubleBoxHendler.Inst._DoubleBoxList[i].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.color = Color.white;
               TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(bet_Ammount)).ToString();

@@ -409,16 +409,16 @@ public class Fun_Manager : MonoBehaviour
         Lucky12_SoundManager.Inst.PlaySFX(0);
         // Returns the auto toggle's state. It also plays the click sound, so calling it is
         // audible.
-        bool X = false;
+        bool isAC = false;
         if (Toggle_AC.isOn)
         {
-            X = true;
+            isAC = true;
         }
         else
         {
-            X = false;
+            isAC = false;
         }
-        return X;
+        return isAC;
     }
 
 
@@ -468,11 +468,11 @@ public class Fun_Manager : MonoBehaviour
 
             // Index 9 assumes last_win_cards holds at least ten entries. Only the part before the
             // first '|' is taken as the number, which positions the wheel and the centre text.
-            string D = data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
+            string lastWinNumber = data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
 
-            SHOW_SPINED_VALUE(D);
+            SHOW_SPINED_VALUE(lastWinNumber);
 
-            SET_SPIN_AT_START(D);
+            SET_SPIN_AT_START(lastWinNumber);
 
         }
         else
@@ -480,28 +480,28 @@ public class Fun_Manager : MonoBehaviour
 
             if (PlayerPrefs.HasKey("LastHistfun_Data"))
             {
-                JSONObject data_new = new JSONObject(PlayerPrefs.GetString("LastHistfun_Data"));
-                if (data_new != null)
+                JSONObject histData = new JSONObject(PlayerPrefs.GetString("LastHistfun_Data"));
+                if (histData != null)
                 {
-                    string D = data_new.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
+                    string lastWinNumber = histData.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
 
-                    SHOW_SPINED_VALUE(D);
+                    SHOW_SPINED_VALUE(lastWinNumber);
 
-                    SET_SPIN_AT_START(D);
+                    SET_SPIN_AT_START(lastWinNumber);
 
 
-                    Fun_History.Inst.SET_HISTO(data_new);
+                    Fun_History.Inst.SET_HISTO(histData);
 
                 }
                 else
                 {
                     Fun_History.Inst.SET_HISTO(data);
 
-                    string D = data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
+                    string lastWinNumber = data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
 
-                    SHOW_SPINED_VALUE(D);
+                    SHOW_SPINED_VALUE(lastWinNumber);
 
-                    SET_SPIN_AT_START(D);
+                    SET_SPIN_AT_START(lastWinNumber);
 
                 }
             }
@@ -510,11 +510,11 @@ public class Fun_Manager : MonoBehaviour
                 Fun_History.Inst.SET_HISTO(data);
 
 
-                string D = data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
+                string lastWinNumber = data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
 
-                SHOW_SPINED_VALUE(D);
+                SHOW_SPINED_VALUE(lastWinNumber);
 
-                SET_SPIN_AT_START(D);
+                SET_SPIN_AT_START(lastWinNumber);
             }
 
         }

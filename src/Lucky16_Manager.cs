@@ -242,38 +242,38 @@ public class Lucky16_Manager : MonoBehaviour
             // WinCardType "B" and WinCardName "K". Type letters other than c, f, k and l, and
             // numbers outside 11 to 14, leave the previous values in place. A non-numeric second
             // part throws.
-            string[] winName = data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0].Split('-');
-            string Types = winName[0];
-            int Cnumbr = int.Parse(winName[1]);
-            if ((Types.Equals("c")))
+            string[] cardParts = data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0].Split('-');
+            string cardType = cardParts[0];
+            int cardNumber = int.Parse(cardParts[1]);
+            if ((cardType.Equals("c")))
             {
                 WinCardType = "C";
             }
-            else if ((Types.Equals("f")))
+            else if ((cardType.Equals("f")))
             {
                 WinCardType = "F";
             }
-            else if ((Types.Equals("k")))
+            else if ((cardType.Equals("k")))
             {
                 WinCardType = "B";
             }
-            else if ((Types.Equals("l")))
+            else if ((cardType.Equals("l")))
             {
                 WinCardType = "L";
             }
-            if ((Cnumbr.Equals(11)))
+            if ((cardNumber.Equals(11)))
             {
                 WinCardName = "J";
             }
-            else if ((Cnumbr.Equals(12)))
+            else if ((cardNumber.Equals(12)))
             {
                 WinCardName = "Q";
             }
-            else if ((Cnumbr.Equals(13)))
+            else if ((cardNumber.Equals(13)))
             {
                 WinCardName = "K";
             }
-            else if ((Cnumbr.Equals(14)))
+            else if ((cardNumber.Equals(14)))
             {
                 WinCardName = "A";
             }
@@ -291,38 +291,38 @@ public class Lucky16_Manager : MonoBehaviour
             JSONObject SaveHist = new JSONObject(PlayerPrefs.GetString("LastHist16Card_Data"));
             if (SaveHist.HasField("last_win_cards"))
             {
-                string[] winName = SaveHist.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0].Split('-');
-                string Types = winName[0];
-                int Cnumbr = int.Parse(winName[1]);
-                if ((Types.Equals("c")))
+                string[] cardParts = SaveHist.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0].Split('-');
+                string cardType = cardParts[0];
+                int cardNumber = int.Parse(cardParts[1]);
+                if ((cardType.Equals("c")))
                 {
                     WinCardType = "C";
                 }
-                else if ((Types.Equals("f")))
+                else if ((cardType.Equals("f")))
                 {
                     WinCardType = "F";
                 }
-                else if ((Types.Equals("k")))
+                else if ((cardType.Equals("k")))
                 {
                     WinCardType = "B";
                 }
-                else if ((Types.Equals("l")))
+                else if ((cardType.Equals("l")))
                 {
                     WinCardType = "L";
                 }
-                if ((Cnumbr.Equals(11)))
+                if ((cardNumber.Equals(11)))
                 {
                     WinCardName = "J";
                 }
-                else if ((Cnumbr.Equals(12)))
+                else if ((cardNumber.Equals(12)))
                 {
                     WinCardName = "Q";
                 }
-                else if ((Cnumbr.Equals(13)))
+                else if ((cardNumber.Equals(13)))
                 {
                     WinCardName = "K";
                 }
-                else if ((Cnumbr.Equals(14)))
+                else if ((cardNumber.Equals(14)))
                 {
                     WinCardName = "A";
                 }
@@ -338,42 +338,42 @@ public class Lucky16_Manager : MonoBehaviour
             {
                 Lucky16_CardHistoryManager.Inst.SET_HISTO(data);
 
-                string[] winName = data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0].Split('-');
-                string Types = winName[0];
-                int Cnumbr = int.Parse(winName[1]);
-                if ((Types.Equals("c")))
+                string[] cardParts = data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0].Split('-');
+                string cardType = cardParts[0];
+                int cardNumber = int.Parse(cardParts[1]);
+                if ((cardType.Equals("c")))
                 {
 
                     WinCardType = "C";
                 }
-                else if ((Types.Equals("f")))
+                else if ((cardType.Equals("f")))
                 {
 
                     WinCardType = "F";
                 }
-                else if ((Types.Equals("k")))
+                else if ((cardType.Equals("k")))
                 {
 
                     WinCardType = "B";
                 }
-                else if ((Types.Equals("l")))
+                else if ((cardType.Equals("l")))
                 {
 
                     WinCardType = "L";
                 }
-                if ((Cnumbr.Equals(11)))
+                if ((cardNumber.Equals(11)))
                 {
                     WinCardName = "J";
                 }
-                else if ((Cnumbr.Equals(12)))
+                else if ((cardNumber.Equals(12)))
                 {
                     WinCardName = "Q";
                 }
-                else if ((Cnumbr.Equals(13)))
+                else if ((cardNumber.Equals(13)))
                 {
                     WinCardName = "K";
                 }
-                else if ((Cnumbr.Equals(14)))
+                else if ((cardNumber.Equals(14)))
                 {
                     WinCardName = "A";
                 }
@@ -568,39 +568,39 @@ public class Lucky16_Manager : MonoBehaviour
         X_Value = data.GetField("reward").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         // win_card is "type-number"; for example "f-12" maps to type "F" and name "Q". Both wheels
         // receive the same card.
-        string[] Wind = WinCard.Split('-');
-        string Types = Wind[0];
-        int Cnumbr = int.Parse(Wind[1]);
+        string[] cardParts = WinCard.Split('-');
+        string cardType = cardParts[0];
+        int cardNumber = int.Parse(cardParts[1]);
 
-        if ((Types.Equals("c")))
+        if ((cardType.Equals("c")))
         {
             WinCardType = "C";
         }
-        else if ((Types.Equals("f")))
+        else if ((cardType.Equals("f")))
         {
             WinCardType = "F";
         }
-        else if ((Types.Equals("k")))
+        else if ((cardType.Equals("k")))
         {
             WinCardType = "B";
         }
-        else if ((Types.Equals("l")))
+        else if ((cardType.Equals("l")))
         {
             WinCardType = "L";
         }
-        if ((Cnumbr.Equals(11)))
+        if ((cardNumber.Equals(11)))
         {
             WinCardName = "J";
         }
-        else if ((Cnumbr.Equals(12)))
+        else if ((cardNumber.Equals(12)))
         {
             WinCardName = "Q";
         }
-        else if ((Cnumbr.Equals(13)))
+        else if ((cardNumber.Equals(13)))
         {
             WinCardName = "K";
         }
-        else if ((Cnumbr.Equals(14)))
+        else if ((cardNumber.Equals(14)))
         {
             WinCardName = "A";
         }
@@ -614,15 +614,15 @@ public class Lucky16_Manager : MonoBehaviour
     /// </summary>
     public void SHOW_SPINED_VALUE()
     {
-        CenterWinCardName.sprite = Resources.Load<Sprite>("Cards/card" + WinCardName) as Sprite;
-        CenterWinType.sprite = Resources.Load<Sprite>("Cards/icon" + WinCardType) as Sprite;
+        CenterWinCardName.sprite = Resources.Load<Sprite>("Cards/card" + WinCardName);
+        CenterWinType.sprite = Resources.Load<Sprite>("Cards/icon" + WinCardType);
         iTween.ScaleTo(GameObject.Find("WinValueBox").gameObject, iTween.Hash("x", 1f, "y", 1f, "z", 1, "time", 0.5f, "easetype", iTween.EaseType.easeOutExpo));
         // X_Value must be an integer string. Zero hides the multiplier panel; any other value
         // loads the sprite "XValues/" plus that text. X_Value is only set by Awake and START_SPIN,
         // so after a rejoin it reads "0" unless a spin has arrived.
         if (int.Parse(X_Value) != 0)
         {
-            SpinX_Value_OBJ.transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("XValues/" + X_Value) as Sprite;
+            SpinX_Value_OBJ.transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("XValues/" + X_Value);
             GS.Inst.iTwin_Open(SpinX_Value_OBJ);
         }
         else
@@ -753,7 +753,7 @@ public class Lucky16_Manager : MonoBehaviour
         {
             JSONObject ParentData = new JSONObject();
             JSONObject _dataObj = new JSONObject();
-            JSONObject _crad_detail = new JSONObject();
+            JSONObject _card_detail = new JSONObject();
             JSONObject TmpLast_BetSelected_List = new JSONObject();
             JSONObject TmpLast_BetSelected_Key = new JSONObject();
             Last_BETBOX_LIST.Clear();
@@ -766,7 +766,7 @@ public class Lucky16_Manager : MonoBehaviour
                 // text are. That text must parse as an int.
                 if (AllBox_LIST[i].Txt_MyBet.text != "" && AllBox_LIST[i].BoxType != "Row" && AllBox_LIST[i].BoxType != "Column")
                 {
-                    _crad_detail.AddField(AllBox_LIST[i].BoxType, int.Parse(AllBox_LIST[i].Txt_MyBet.text));
+                    _card_detail.AddField(AllBox_LIST[i].BoxType, int.Parse(AllBox_LIST[i].Txt_MyBet.text));
                     AllBox_LIST[i].My_Last_BetValue = AllBox_LIST[i].Txt_MyBet.text;
                     Last_BETBOX_LIST.Add(AllBox_LIST[i]);
                     // The saved key is the box's position in AllBox_LIST, not its type. Reordering
@@ -779,7 +779,7 @@ public class Lucky16_Manager : MonoBehaviour
             }
             ParentData.AddField("en", "LUCKY_CARD_PLACE_BET");
             ParentData.AddField("_id", GS.Inst._userData.Id);
-            _dataObj.AddField("card_details", _crad_detail);
+            _dataObj.AddField("card_details", _card_detail);
             ParentData.AddField("data", _dataObj);
             ParentData.AddField("AC", CHECK_AC());
             SocketHandler.Inst.SendData(ParentData);
@@ -900,9 +900,9 @@ public class Lucky16_Manager : MonoBehaviour
     /// <summary>
     /// true hides the play labels by scaling them to zero; false restores unit scale.
     /// </summary>
-    public void PLAY_LEBLE_HIDE(bool fl)
+    public void PLAY_LEBLE_HIDE(bool hide)
     {
-        if (fl)
+        if (hide)
         {
             for (int a = 0; a < Play_leble_List.Count; a++)
             {

@@ -115,10 +115,10 @@ public class Roullate_Mini_BetHightlight : MonoBehaviour,IPointerEnterHandler,IP
                 {
                     // Outside spots allow a total stake of up to 50000. A chip that would pass the
                     // cap is ignored.
-                    if (int.Parse(Txt_MyBet.text.ToString()) + Roullate_Mini_Manager.Inst.Selected_Bet_Amount <= 50000)
+                    if (int.Parse(Txt_MyBet.text) + Roullate_Mini_Manager.Inst.Selected_Bet_Amount <= 50000)
                     {
                         {
-                            Txt_MyBet.text = (int.Parse(Txt_MyBet.text.ToString()) + Roullate_Mini_Manager.Inst.Selected_Bet_Amount).ToString();
+                            Txt_MyBet.text = (int.Parse(Txt_MyBet.text) + Roullate_Mini_Manager.Inst.Selected_Bet_Amount).ToString();
                             if (Roullate_Mini_Manager.Inst.Play_Plus == false)
                             {
                                 Roullate_Mini_Manager.Inst.TxtPlayChips.text = "0";
@@ -133,9 +133,9 @@ public class Roullate_Mini_BetHightlight : MonoBehaviour,IPointerEnterHandler,IP
                 else
                 {
                     // Number spots allow a total stake of up to 5000.
-                    if (int.Parse(Txt_MyBet.text.ToString()) + Roullate_Mini_Manager.Inst.Selected_Bet_Amount <= 5000)
+                    if (int.Parse(Txt_MyBet.text) + Roullate_Mini_Manager.Inst.Selected_Bet_Amount <= 5000)
                     {
-                        Txt_MyBet.text = (int.Parse(Txt_MyBet.text.ToString()) + Roullate_Mini_Manager.Inst.Selected_Bet_Amount).ToString();
+                        Txt_MyBet.text = (int.Parse(Txt_MyBet.text) + Roullate_Mini_Manager.Inst.Selected_Bet_Amount).ToString();
                         if (Roullate_Mini_Manager.Inst.Play_Plus == false)
                         {
                             Roullate_Mini_Manager.Inst.TxtPlayChips.text = "0";
@@ -160,8 +160,8 @@ public class Roullate_Mini_BetHightlight : MonoBehaviour,IPointerEnterHandler,IP
         {
             BetBox.transform.localScale = Vector3.zero;
 
-            Roullate_Mini_Manager.Inst.TxtPlayChips.text = (int.Parse(Roullate_Mini_Manager.Inst.TxtPlayChips.text) - int.Parse(Txt_MyBet.text.ToString())).ToString();
-            Roullate_Mini_Manager.Inst.TxtTotalBalance.text = (float.Parse(Roullate_Mini_Manager.Inst.TxtTotalBalance.text) + int.Parse(Txt_MyBet.text.ToString())).ToString();
+            Roullate_Mini_Manager.Inst.TxtPlayChips.text = (int.Parse(Roullate_Mini_Manager.Inst.TxtPlayChips.text) - int.Parse(Txt_MyBet.text)).ToString();
+            Roullate_Mini_Manager.Inst.TxtTotalBalance.text = (float.Parse(Roullate_Mini_Manager.Inst.TxtTotalBalance.text) + int.Parse(Txt_MyBet.text)).ToString();
             Txt_MyBet.text = "";
             Roullate_Mini_Manager.Inst.Play_Plus = true;
         }
@@ -180,11 +180,11 @@ public class Roullate_Mini_BetHightlight : MonoBehaviour,IPointerEnterHandler,IP
     {
         // For example, a stake of 30 with a chip of 10 becomes 20, and the balance gains 10. A
         // stake of 10 with a chip of 10 takes the removal branch.
-        if (Txt_MyBet.text != "" && int.Parse(Txt_MyBet.text.ToString()) > Roullate_Mini_Manager.Inst.Selected_Bet_Amount)
+        if (Txt_MyBet.text != "" && int.Parse(Txt_MyBet.text) > Roullate_Mini_Manager.Inst.Selected_Bet_Amount)
         {
             Debug.Log("BAL :" + float.Parse(Roullate_Mini_Manager.Inst.TxtTotalBalance.text));
             SET_BET_BG();
-            Txt_MyBet.text = (int.Parse(Txt_MyBet.text.ToString()) - Roullate_Mini_Manager.Inst.Selected_Bet_Amount).ToString();
+            Txt_MyBet.text = (int.Parse(Txt_MyBet.text) - Roullate_Mini_Manager.Inst.Selected_Bet_Amount).ToString();
             if (Roullate_Mini_Manager.Inst.Play_Plus == false)
             {
                 Roullate_Mini_Manager.Inst.TxtPlayChips.text = "0";
@@ -224,22 +224,20 @@ public class Roullate_Mini_BetHightlight : MonoBehaviour,IPointerEnterHandler,IP
             if (myButtonName.Equals("_1st12") || myButtonName.Equals("_2st12") || myButtonName.Equals("_3st12") || myButtonName.Equals("_2to1_1") || myButtonName.Equals("_2to1_2") || myButtonName.Equals("_2to1_3")
                 || myButtonName.Equals("_1to18") || myButtonName.Equals("_19to36") || myButtonName.Equals("Even") || myButtonName.Equals("Odd") || myButtonName.Equals("Red_c") || myButtonName.Equals("Black_c"))
             {
-                if (int.Parse(Txt_MyBet.text.ToString()) + OldValue <= 50000)
+                if (int.Parse(Txt_MyBet.text) + OldValue <= 50000)
                 {
                     // For example, a stake of 20 becomes 40, the balance drops by 20 and play
                     // chips rise by 20.
-                    int i = int.Parse(Txt_MyBet.text) + OldValue;
-                    Txt_MyBet.text = i.ToString();
+                    Txt_MyBet.text = (int.Parse(Txt_MyBet.text) + OldValue).ToString();
                     Roullate_Mini_Manager.Inst.TxtTotalBalance.text = (float.Parse(Roullate_Mini_Manager.Inst.TxtTotalBalance.text) - OldValue).ToString();
                     Roullate_Mini_Manager.Inst.TxtPlayChips.text = (int.Parse(Roullate_Mini_Manager.Inst.TxtPlayChips.text) + OldValue).ToString();
                 }
             }
             else
             {
-                if (int.Parse(Txt_MyBet.text.ToString()) + OldValue <= 5000)
+                if (int.Parse(Txt_MyBet.text) + OldValue <= 5000)
                 {
-                    int i = int.Parse(Txt_MyBet.text) + OldValue;
-                    Txt_MyBet.text = i.ToString();
+                    Txt_MyBet.text = (int.Parse(Txt_MyBet.text) + OldValue).ToString();
                     Roullate_Mini_Manager.Inst.TxtTotalBalance.text = (float.Parse(Roullate_Mini_Manager.Inst.TxtTotalBalance.text) - OldValue).ToString();
                     Roullate_Mini_Manager.Inst.TxtPlayChips.text = (int.Parse(Roullate_Mini_Manager.Inst.TxtPlayChips.text) + OldValue).ToString();
                 };

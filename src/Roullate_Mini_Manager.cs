@@ -381,9 +381,9 @@ public class Roullate_Mini_Manager : MonoBehaviour
                 break;
         }
     }
-    public void Set_WinHendle(bool fl)
+    public void Set_WinHendle(bool show)
     {
-        if (fl)
+        if (show)
         {
             WinHendle.transform.localScale = Vector3.one;
             for (int i = 0; i < AllBox_LIST.Count; i++)
@@ -818,7 +818,7 @@ public class Roullate_Mini_Manager : MonoBehaviour
         if (Take == false)
         {
             JSONObject jsonObject = new JSONObject();
-            JSONObject jsonObject_1 = new JSONObject();
+            JSONObject dataObject = new JSONObject();
             JSONObject card_details = new JSONObject();
             JSONObject BET_DATA = new JSONObject();
             JSONObject BET_VALUE = new JSONObject();
@@ -920,8 +920,8 @@ public class Roullate_Mini_Manager : MonoBehaviour
                     jsonObject.AddField("en", "ROULETTE_ZERO_3D_GREEN_PLACE_BET");
                 }
                 jsonObject.AddField("_id", GS.Inst._userData.Id);
-                jsonObject_1.AddField("card_details", card_details);               
-                jsonObject.AddField("data", jsonObject_1);
+                dataObject.AddField("card_details", card_details);               
+                jsonObject.AddField("data", dataObject);
                 jsonObject.AddField("AC", CHECK_AC());
                 SocketHandler.Inst.SendData(jsonObject);
                 // These keys are written only after the bet has been sent. JOIN_OLD_GAME reads
@@ -1219,16 +1219,16 @@ public class Roullate_Mini_Manager : MonoBehaviour
             Set_WinHendle(true);
         }
     }
-    IEnumerator Play_Color_Voice(char v)
+    IEnumerator Play_Color_Voice(char color)
     {
         // The colour callout waits one second so it follows the number callout. 'g' and 'r' have
         // their own clips, and any other letter gets the third clip.
         yield return new WaitForSeconds(1f);
-        if (v.Equals('g'))
+        if (color.Equals('g'))
         {
             Roullate_Mini_SoundManager.Inst.PlaySFX(4);
         }
-        else if (v.Equals('r'))
+        else if (color.Equals('r'))
         {
             Roullate_Mini_SoundManager.Inst.PlaySFX(3);
         }

@@ -29,7 +29,6 @@ public class Roullate_Mini_Spinner : MonoBehaviour
         randomTime = 5;
 
         itemNumber = RandItem[Random.Range(0, RandItem.Length)];
-        float maxAngle = 360 * randomTime + (itemNumber * anglePerItem);
     }
 
     public void AutomaticStartSpinner(int time)

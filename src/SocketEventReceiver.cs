@@ -73,7 +73,7 @@ public class SocketEventReceiver : MonoBehaviour
                     GS.Inst._userData.WonChips = double.Parse(data.GetField("game_winning").ToString().Trim(Casino_Config.Inst.trim_char_arry));
                     GS.Inst._userData.CurrentTableId = data.GetField("table_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
                     // The shown balance includes winnings. With chips 500 and game_winning 120,
-                    // TotalChips becomes 620 and WonChips stays 120. Lines 47 and 48 must run
+                    // TotalChips becomes 620 and WonChips stays 120. The two assignments above must run
                     // before this sum, or it adds a stale WonChips.
                     GS.Inst._userData.TotalChips = GS.Inst._userData.TotalChips + GS.Inst._userData.WonChips;
                     // flags must exist, but is_withdraw inside it is optional. When it is absent,
@@ -213,8 +213,8 @@ public class SocketEventReceiver : MonoBehaviour
                 {
                     // is_game_stop is passed straight to LoadGames. An error reply shows msg and
                     // leaves the game list alone.
-                    bool staus = bool.Parse(data.GetField("is_game_stop").ToString().Trim(Casino_Config.Inst.trim_char_arry));
-                    HomeHendler.Inst.LoadGames(staus);
+                    bool is_game_stop = bool.Parse(data.GetField("is_game_stop").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+                    HomeHendler.Inst.LoadGames(is_game_stop);
                 }
                 break;
 
@@ -246,11 +246,10 @@ public class SocketEventReceiver : MonoBehaviour
                 // Only the game of the active scene is checked. In Home, Login or any other scene,
                 // the list is stored and nothing closes.
                 GS.Inst.Block_Game_List = data.GetField("block_games");
-                Scene scene14 = SceneManager.GetActiveScene();
                 // Scene names and block keys do not line up one to one. DoubleChance checks
                 // triple_chance, SpinToWin checks single_chance, and FunTarget checks
                 // single_chance_3d. Renaming a scene or key needs both sides changed.
-                if (scene14.name == "16LuckyCards")
+                if (SceneManager.GetActiveScene().name == "16LuckyCards")
                 {
                     if (GS.Inst.IsBlock_Game("lucky_cards_16") == true)
                     {
@@ -259,8 +258,7 @@ public class SocketEventReceiver : MonoBehaviour
                 }
                 else
                 {
-                    Scene scene15 = SceneManager.GetActiveScene();
-                    if (scene15.name == "12LuckyCards")
+                    if (SceneManager.GetActiveScene().name == "12LuckyCards")
                     {
                         if (GS.Inst.IsBlock_Game("lucky_cards_12") == true)
                         {
@@ -269,8 +267,7 @@ public class SocketEventReceiver : MonoBehaviour
                     }
                     else
                     {
-                        Scene scene16 = SceneManager.GetActiveScene();
-                        if (scene16.name == "DoubleChance")
+                        if (SceneManager.GetActiveScene().name == "DoubleChance")
                         {
                             if (GS.Inst.IsBlock_Game("triple_chance") == true)
                             {
@@ -281,8 +278,7 @@ public class SocketEventReceiver : MonoBehaviour
                         }
                         else
                         {
-                            Scene scene17 = SceneManager.GetActiveScene();
-                            if (scene17.name == "SpinToWin")
+                            if (SceneManager.GetActiveScene().name == "SpinToWin")
                             {
                                 if (GS.Inst.IsBlock_Game("single_chance") == true)
                                 {
@@ -291,8 +287,7 @@ public class SocketEventReceiver : MonoBehaviour
                             }
                             else
                             {
-                                Scene scene18 = SceneManager.GetActiveScene();
-                                if (scene18.name == "FunTarget")
+                                if (SceneManager.GetActiveScene().name == "FunTarget")
                                 {
                                     if (GS.Inst.IsBlock_Game("single_chance_3d") == true)
                                     {
@@ -301,8 +296,7 @@ public class SocketEventReceiver : MonoBehaviour
                                 }
                                 else
                                 {
-                                    Scene scene19 = SceneManager.GetActiveScene();
-                                    if (scene19.name == "Sorat")
+                                    if (SceneManager.GetActiveScene().name == "Sorat")
                                     {
                                         if (GS.Inst.IsBlock_Game("lucky_sorat") == true)
                                         {
@@ -311,8 +305,7 @@ public class SocketEventReceiver : MonoBehaviour
                                     }
                                     else
                                     {
-                                        Scene scene20 = SceneManager.GetActiveScene();
-                                        if (scene20.name == "Roulate_Mini")
+                                        if (SceneManager.GetActiveScene().name == "Roulate_Mini")
                                         {
                                             if (GS.Inst.IsBlock_Game("roulette_zero_3d") == true)
                                             {
@@ -321,11 +314,10 @@ public class SocketEventReceiver : MonoBehaviour
                                         }
                                         else
                                         {
-                                            Scene scene21 = SceneManager.GetActiveScene();
                                             // The green scene closes through the same
                                             // Roullate_Mini_Manager as Roulate_Mini, but it is
                                             // gated by its own block key.
-                                            if (scene21.name == "Roulate_Mini_Green")
+                                            if (SceneManager.GetActiveScene().name == "Roulate_Mini_Green")
                                             {
                                                 if (GS.Inst.IsBlock_Game("roulette_zero_3d_green") == true)
                                                 {
@@ -334,8 +326,7 @@ public class SocketEventReceiver : MonoBehaviour
                                             }
                                             else
                                             {
-                                                Scene scene22 = SceneManager.GetActiveScene();
-                                                if (scene22.name == "European_Roullate")
+                                                if (SceneManager.GetActiveScene().name == "European_Roullate")
                                                 {
                                                     if (GS.Inst.IsBlock_Game("roulette_european") == true)
                                                     {
@@ -344,8 +335,7 @@ public class SocketEventReceiver : MonoBehaviour
                                                 }
                                                 else
                                                 {
-                                                    Scene scene23 = SceneManager.GetActiveScene();
-                                                    if (scene23.name == "Roulate_00")
+                                                    if (SceneManager.GetActiveScene().name == "Roulate_00")
                                                     {
                                                         if (GS.Inst.IsBlock_Game("roulette") == true)
                                                         {
@@ -354,8 +344,7 @@ public class SocketEventReceiver : MonoBehaviour
                                                     }
                                                     else
                                                     {
-                                                        Scene scene24 = SceneManager.GetActiveScene();
-                                                        if (scene24.name == "Roulate_0")
+                                                        if (SceneManager.GetActiveScene().name == "Roulate_0")
                                                         {
                                                             if (GS.Inst.IsBlock_Game("roulette_zero") == true)
                                                             {
@@ -364,8 +353,7 @@ public class SocketEventReceiver : MonoBehaviour
                                                         }
                                                         else
                                                         {
-                                                            Scene scene25 = SceneManager.GetActiveScene();
-                                                            if (scene25.name == "UndeBahar")
+                                                            if (SceneManager.GetActiveScene().name == "UndeBahar")
                                                             {
                                                                 if (GS.Inst.IsBlock_Game("andar_bahar") == true)
                                                                 {
@@ -391,36 +379,31 @@ public class SocketEventReceiver : MonoBehaviour
                 // listed below, Login included, only gets the stored values.
                 GS.Inst._userData.TotalChips = double.Parse(data.GetField("chips").ToString().Trim(Casino_Config.Inst.trim_char_arry));
                 GS.Inst._userData.WonChips = double.Parse(data.GetField("game_winning").ToString().Trim(Casino_Config.Inst.trim_char_arry));
-                Scene scene25B = SceneManager.GetActiveScene();
-                if (scene25B.name == "16LuckyCards")
+                if (SceneManager.GetActiveScene().name == "16LuckyCards")
                 {
                     Lucky16_Manager.Inst.Board_DATA_SET();
                 }
                 else
                 {
-                    Scene scene26 = SceneManager.GetActiveScene();
-                    if (scene26.name == "12LuckyCards")
+                    if (SceneManager.GetActiveScene().name == "12LuckyCards")
                     {
                         Lucky12_Manager.Inst.Board_DATA_SET();
                     }
                     else
                     {
-                        Scene scene27 = SceneManager.GetActiveScene();
-                        if (scene27.name == "DoubleChance")
+                        if (SceneManager.GetActiveScene().name == "DoubleChance")
                         {
                             DoubleChanceHendler.Inst.Board_DATA_SET();
                         }
                         else
                         {
-                            Scene scene28 = SceneManager.GetActiveScene();
-                            if (scene28.name == "Roulate_00")
+                            if (SceneManager.GetActiveScene().name == "Roulate_00")
                             {
                                 Roullate00_Manager.Inst.Board_DATA_SET();
                             }
                             else
                             {
-                                Scene scene29 = SceneManager.GetActiveScene();
-                                if (scene29.name == "Roulate_0")
+                                if (SceneManager.GetActiveScene().name == "Roulate_0")
                                 {
                                     // Roulate_0 refreshes through Board_DATA. Every other game
                                     // uses Board_DATA_SET.
@@ -428,61 +411,53 @@ public class SocketEventReceiver : MonoBehaviour
                                 }
                                 else
                                 {
-                                    Scene scene30 = SceneManager.GetActiveScene();
-                                    if (scene30.name == "Roulate_Mini")
+                                    if (SceneManager.GetActiveScene().name == "Roulate_Mini")
                                     {
                                         Roullate_Mini_Manager.Inst.Board_DATA_SET();
                                     }
                                     else
                                     {
-                                        Scene scene31 = SceneManager.GetActiveScene();
                                         // The green scene shares Roullate_Mini_Manager with
                                         // Roulate_Mini, so both refresh through the same call.
-                                        if (scene31.name == "Roulate_Mini_Green")
+                                        if (SceneManager.GetActiveScene().name == "Roulate_Mini_Green")
                                         {
                                             Roullate_Mini_Manager.Inst.Board_DATA_SET();
                                         }
                                         else
                                         {
-                                            Scene scene32 = SceneManager.GetActiveScene();
-                                            if (scene32.name == "SpinToWin")
+                                            if (SceneManager.GetActiveScene().name == "SpinToWin")
                                             {
                                                 Spintowin_Manager.Inst.Board_DATA_SET();
                                             }
                                             else
                                             {
-                                                Scene scene33 = SceneManager.GetActiveScene();
-                                                if (scene33.name == "FunTarget")
+                                                if (SceneManager.GetActiveScene().name == "FunTarget")
                                                 {
                                                     Fun_Manager.Inst.Board_DATA_SET();
                                                 }
                                                 else
                                                 {
-                                                    Scene scene34 = SceneManager.GetActiveScene();
-                                                    if (scene34.name == "UndeBahar")
+                                                    if (SceneManager.GetActiveScene().name == "UndeBahar")
                                                     {
                                                         UB_Manager.Inst.Board_DATA_SET();
                                                     }
                                                     else
                                                     {
-                                                        Scene scene35 = SceneManager.GetActiveScene();
-                                                        if (scene35.name == "European_Roullate")
+                                                        if (SceneManager.GetActiveScene().name == "European_Roullate")
                                                         {
                                                             EU_Manager.Inst.Board_DATA_SET();
                                                         }
                                                         else
                                                         {
-                                                            Scene scene36 = SceneManager.GetActiveScene();
-                                                            if (scene36.name == "Sorat")
+                                                            if (SceneManager.GetActiveScene().name == "Sorat")
                                                             {
                                                                 Sorat_Manager.Inst.Board_DATA_SET();
                                                             }
                                                             else
                                                             {
-                                                                Scene scene37 = SceneManager.GetActiveScene();
                                                                 // On Home, only the dashboard balance is redrawn
                                                                 // from the values stored above.
-                                                                if (scene37.name == "Home")
+                                                                if (SceneManager.GetActiveScene().name == "Home")
                                                                 {
                                                                     HomeHendler.Inst.UPDATE_DASHBOARD_BALANCH();
                                                                 }

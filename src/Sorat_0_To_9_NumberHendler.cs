@@ -48,9 +48,9 @@ public class Sorat_0_To_9_NumberHendler : MonoBehaviour
             Sorat_Manager.Inst.TxtTotalBalance.text = ((float.Parse(Sorat_Manager.Inst.TxtTotalBalance.text)) - Sorat_Manager.Inst.Selected_Bet_Amount).ToString();
            
         }
-        else if (float.Parse(Sorat_Manager.Inst.TxtTotalBalance.text) > 0 && float.Parse(Sorat_Manager.Inst.TxtTotalBalance.text) >= Sorat_Manager.Inst.Selected_Bet_Amount &&  int.Parse($"{Txt_MyBet.text}")+Sorat_Manager.Inst.Selected_Bet_Amount <= 10000)
+        else if (float.Parse(Sorat_Manager.Inst.TxtTotalBalance.text) > 0 && float.Parse(Sorat_Manager.Inst.TxtTotalBalance.text) >= Sorat_Manager.Inst.Selected_Bet_Amount &&  int.Parse(Txt_MyBet.text)+Sorat_Manager.Inst.Selected_Bet_Amount <= 10000)
         {
-            Txt_MyBet.text = (int.Parse($"{Txt_MyBet.text}") + Sorat_Manager.Inst.Selected_Bet_Amount).ToString();
+            Txt_MyBet.text = (int.Parse(Txt_MyBet.text) + Sorat_Manager.Inst.Selected_Bet_Amount).ToString();
             if (!Sorat_Manager.Inst.Play_Plus)
             {
                 Sorat_Manager.Inst.TxtPlayChips.text = ("0");
@@ -68,8 +68,8 @@ public class Sorat_0_To_9_NumberHendler : MonoBehaviour
         if (Txt_MyBet.text != "")
         {
             BetBox.transform.localScale = Vector3.zero;
-            Sorat_Manager.Inst.TxtPlayChips.text = (int.Parse(Sorat_Manager.Inst.TxtPlayChips.text) - int.Parse($"{Txt_MyBet.text}")).ToString();
-            Sorat_Manager.Inst.TxtTotalBalance.text = ((float.Parse(Sorat_Manager.Inst.TxtTotalBalance.text)) + int.Parse($"{Txt_MyBet.text}")).ToString();
+            Sorat_Manager.Inst.TxtPlayChips.text = (int.Parse(Sorat_Manager.Inst.TxtPlayChips.text) - int.Parse(Txt_MyBet.text)).ToString();
+            Sorat_Manager.Inst.TxtTotalBalance.text = ((float.Parse(Sorat_Manager.Inst.TxtTotalBalance.text)) + int.Parse(Txt_MyBet.text)).ToString();
             Txt_MyBet.text = "";
             Sorat_Manager.Inst.Play_Plus = true;
         }
@@ -86,9 +86,9 @@ public class Sorat_0_To_9_NumberHendler : MonoBehaviour
     /// </summary>
     public void ON_CLICK_RIGHT_MOUSE_BUTTON()
     {
-        if (Txt_MyBet.text != "" && int.Parse($"{Txt_MyBet.text}") > Sorat_Manager.Inst.Selected_Bet_Amount )
+        if (Txt_MyBet.text != "" && int.Parse(Txt_MyBet.text) > Sorat_Manager.Inst.Selected_Bet_Amount )
         {
-            Txt_MyBet.text = (int.Parse($"{Txt_MyBet.text}") - Sorat_Manager.Inst.Selected_Bet_Amount).ToString();
+            Txt_MyBet.text = (int.Parse(Txt_MyBet.text) - Sorat_Manager.Inst.Selected_Bet_Amount).ToString();
             if (!Sorat_Manager.Inst.Play_Plus)
             {
                 Sorat_Manager.Inst.TxtPlayChips.text = ("0");
@@ -118,22 +118,22 @@ public class Sorat_0_To_9_NumberHendler : MonoBehaviour
     /// </summary>
     public void IM_DOUBLE()
     {
-        int SecTxt = 0;
+        int stake = 0;
         if(Txt_MyBet.text!="")
         {
-            SecTxt = int.Parse($"{Txt_MyBet.text}");
+            stake = int.Parse(Txt_MyBet.text);
         }
-        if (Txt_MyBet.text != "" && float.Parse(Sorat_Manager.Inst.TxtTotalBalance.text) >= Sorat_Manager.Inst.Selected_Bet_Amount && float.Parse(Sorat_Manager.Inst.TxtTotalBalance.text) >= SecTxt && int.Parse(Txt_MyBet.text)+int.Parse(Txt_MyBet.text) <= 10000)
+        if (Txt_MyBet.text != "" && float.Parse(Sorat_Manager.Inst.TxtTotalBalance.text) >= Sorat_Manager.Inst.Selected_Bet_Amount && float.Parse(Sorat_Manager.Inst.TxtTotalBalance.text) >= stake && int.Parse(Txt_MyBet.text)+int.Parse(Txt_MyBet.text) <= 10000)
         {
             int Num1 = int.Parse(Txt_MyBet.text);
             Debug.Log($"C1 :{Num1}");
-            int Num2 = SecTxt;
+            int Num2 = stake;
             Debug.Log($"C2 :{Num2}");
             int sum = Num1 + Num2;
             Debug.Log($"SUM :{sum}");
             Txt_MyBet.text = $"{sum}";
-            Sorat_Manager.Inst.TxtTotalBalance.text = ((float.Parse(Sorat_Manager.Inst.TxtTotalBalance.text)) - SecTxt).ToString();
-            Sorat_Manager.Inst.TxtPlayChips.text = (int.Parse(Sorat_Manager.Inst.TxtPlayChips.text) + SecTxt).ToString();
+            Sorat_Manager.Inst.TxtTotalBalance.text = ((float.Parse(Sorat_Manager.Inst.TxtTotalBalance.text)) - stake).ToString();
+            Sorat_Manager.Inst.TxtPlayChips.text = (int.Parse(Sorat_Manager.Inst.TxtPlayChips.text) + stake).ToString();
         }
     }
     /// <summary>
@@ -168,7 +168,7 @@ public class Sorat_0_To_9_NumberHendler : MonoBehaviour
             Txt_MyBet.text = My_Last_BetValue;
 
             Sorat_Manager.Inst.TxtPlayChips.text = (int.Parse(Sorat_Manager.Inst.TxtPlayChips.text) + int.Parse(Txt_MyBet.text)).ToString();
-            Sorat_Manager.Inst.TxtTotalBalance.text = ((float.Parse(Sorat_Manager.Inst.TxtTotalBalance.text)) - int.Parse($"{My_Last_BetValue}")).ToString();
+            Sorat_Manager.Inst.TxtTotalBalance.text = ((float.Parse(Sorat_Manager.Inst.TxtTotalBalance.text)) - int.Parse(My_Last_BetValue)).ToString();
         }
     }
     public void IM_WIN()

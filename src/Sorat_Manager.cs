@@ -332,17 +332,17 @@ public class Sorat_Manager : MonoBehaviour
     {
         Lucky12_SoundManager.Inst.PlaySFX(0);
 
-        bool SHOW;
+        bool isAC;
 
         if (Toggle_AC.isOn)
         {
-            SHOW = true;
+            isAC = true;
         }
         else
         {
-            SHOW = false;
+            isAC = false;
         }
-        return SHOW;
+        return isAC;
     }
 
 
@@ -400,8 +400,7 @@ public class Sorat_Manager : MonoBehaviour
         }
         else
         {
-            JSONObject data1 = new JSONObject(PlayerPrefs.GetString("LastHistSR_Data"));
-            Sorat_History.Inst.SET_HISTO(data1);
+            Sorat_History.Inst.SET_HISTO(new JSONObject(PlayerPrefs.GetString("LastHistSR_Data")));
         }
         Board_TEXT_DATA_SET();
 

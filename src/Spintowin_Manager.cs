@@ -344,19 +344,19 @@ public class Spintowin_Manager : MonoBehaviour
             Spintowin_History.Inst.SET_HISTO(data);
             // Uses entry 9 of last_win_cards, so the list needs at least ten entries. The part
             // before '|' is the number, so "7|x" gives "7".
-            string data_123 = data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
-            SHOW_SPINED_VALUE(data_123);
+            string lastWinNumber = data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
+            SHOW_SPINED_VALUE(lastWinNumber);
             // The wheel is turned to the last result, so it matches the centre number before any
             // spin.
-            SET_SPIN_AT_START(data_123);
+            SET_SPIN_AT_START(lastWinNumber);
         }
         else
         {
-            var gotData = new JSONObject(PlayerPrefs.GetString("LastHistSTW_Data"));
-            string data_123 = gotData.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
-            SHOW_SPINED_VALUE(data_123);
-            SET_SPIN_AT_START(data_123);
-            Spintowin_History.Inst.SET_HISTO(gotData);
+            var histData = new JSONObject(PlayerPrefs.GetString("LastHistSTW_Data"));
+            string lastWinNumber = histData.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
+            SHOW_SPINED_VALUE(lastWinNumber);
+            SET_SPIN_AT_START(lastWinNumber);
+            Spintowin_History.Inst.SET_HISTO(histData);
 
         }
 
@@ -406,15 +406,15 @@ public class Spintowin_Manager : MonoBehaviour
 
             if (PlayerPrefs.HasKey("lastChipsSTW_data"))
             {
-                var gotData = new JSONObject(PlayerPrefs.GetString("lastChipsSTW_data"));
+                var chipsData = new JSONObject(PlayerPrefs.GetString("lastChipsSTW_data"));
                 var betData = new JSONObject(PlayerPrefs.GetString("lastBetSTW_data"));
 
                 Last_BETBOX_LIST.Clear();
-                for (int i = 0; i < gotData.Count; i++)
+                for (int i = 0; i < chipsData.Count; i++)
                 {
                     // Each stored index picks a box. The stored bets line up with it by position,
                     // so both keys must come from the same BET_SEND.
-                    Last_BETBOX_LIST.Add(AllBox_LIST[(int.Parse(gotData[i].ToString()))]);
+                    Last_BETBOX_LIST.Add(AllBox_LIST[(int.Parse(chipsData[i].ToString()))]);
                     Last_BETBOX_LIST[i].My_Last_BetValue = betData[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
                 }
 
@@ -438,13 +438,13 @@ public class Spintowin_Manager : MonoBehaviour
 
                 if (PlayerPrefs.HasKey("lastChipsSTW_data"))
                 {
-                    var gotData = new JSONObject(PlayerPrefs.GetString("lastChipsSTW_data"));
+                    var chipsData = new JSONObject(PlayerPrefs.GetString("lastChipsSTW_data"));
                     var betData = new JSONObject(PlayerPrefs.GetString("lastBetSTW_data"));
 
                     Last_BETBOX_LIST.Clear();
-                    for (int i = 0; i < gotData.Count; i++)
+                    for (int i = 0; i < chipsData.Count; i++)
                     {
-                        Last_BETBOX_LIST.Add(AllBox_LIST[(int.Parse(gotData[i].ToString()))]);
+                        Last_BETBOX_LIST.Add(AllBox_LIST[(int.Parse(chipsData[i].ToString()))]);
                         Last_BETBOX_LIST[i].My_Last_BetValue = betData[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
                     }
 
@@ -465,13 +465,13 @@ public class Spintowin_Manager : MonoBehaviour
     public void Board_DATA_SET()
     {
         TxtGameID.text = ("GAME ID : " + GameID);
-        TxtTotalBalance.text = ("" + GS.Inst._userData.TotalChips.ToString());
+        TxtTotalBalance.text = GS.Inst._userData.TotalChips.ToString();
     }
 
     public void Board_TEXT_DATA_SET()
     {
         TxtGameID.text = ("GAME ID : " + GameID);
-        TxtTotalBalance.text = ("" + GS.Inst._userData.TotalChips.ToString());
+        TxtTotalBalance.text = GS.Inst._userData.TotalChips.ToString();
         TxtWinChips.text = "WIN : \u20B9" + TotalWin_Chips;
     }
 

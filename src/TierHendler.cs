@@ -138,18 +138,18 @@ public class TierHendler : MonoBehaviour
   
     bool checkNot_Tier(string name)
     {
-        bool tag;
+        bool isTier;
         // These are exact GameObject names. A section button renamed in the scene would fall into
         // the single box branch.
         if (name.Equals("BtnTier") || name.Equals("BtnOrpheline") || name.Equals("BtnVoisinsDU") || name.Equals("BtnZeroSpiel"))
         {
-            tag = true;
+            isTier = true;
         }
         else
         {
-            tag = false;
+            isTier = false;
         }
-        return tag;
+        return isTier;
     }
 
     /// <summary>

@@ -37,7 +37,7 @@ public class Tier_HighLights : MonoBehaviour
             {
                 // A field's stake is capped at 10000. With a stake of 9950, a chip of 100 would
                 // make 10050, so the click does nothing.
-                if (int.Parse($"{Txt_MyBet.text}") + Roullate_Mini_Manager.Inst.Selected_Bet_Amount <= 10000)
+                if (int.Parse(Txt_MyBet.text) + Roullate_Mini_Manager.Inst.Selected_Bet_Amount <= 10000)
                 {
                     Txt_MyBet.text = (int.Parse(Txt_MyBet.text) + Roullate_Mini_Manager.Inst.Selected_Bet_Amount).ToString();
                     BetBox.transform.localScale = Vector3.one;
@@ -87,9 +87,9 @@ public class Tier_HighLights : MonoBehaviour
         // While the stake is above one chip, this lowers it by one chip. Otherwise it clears the
         // field and refunds everything. A stake of 150 with chip 100 becomes 50; a stake of 100 is
         // cleared and 100 refunded.
-        if (Txt_MyBet.text != "" && int.Parse($"{Txt_MyBet.text}") > Roullate_Mini_Manager.Inst.Selected_Bet_Amount)
+        if (Txt_MyBet.text != "" && int.Parse(Txt_MyBet.text) > Roullate_Mini_Manager.Inst.Selected_Bet_Amount)
         {
-            Txt_MyBet.text = (int.Parse($"{Txt_MyBet.text}") - Roullate_Mini_Manager.Inst.Selected_Bet_Amount).ToString();
+            Txt_MyBet.text = (int.Parse(Txt_MyBet.text) - Roullate_Mini_Manager.Inst.Selected_Bet_Amount).ToString();
             Roullate_Mini_Manager.Inst.TierHightLight_List_ONBOARD[MyTierIndex].SET_OLD_DATA(Txt_MyBet.text);
             Roullate_Mini_Manager.Inst.Tier[MyTierIndex] = int.Parse(Txt_MyBet.text);
             // When Play_Plus is false, the play-chip total restarts from 0 before the subtraction.
@@ -122,24 +122,21 @@ public class Tier_HighLights : MonoBehaviour
     /// </summary>
     public void IM_DOUBLE()
     {
-        int SecTxt = 0;
+        int oldBet = 0;
         if (Txt_MyBet.text != "")
         {
-            SecTxt = int.Parse($"{Txt_MyBet.text}");
+            oldBet = int.Parse(Txt_MyBet.text);
         }
-        if (Txt_MyBet.text != "" && Txt_MyBet.text != "0" && float.Parse(Roullate_Mini_Manager.Inst.TxtTotalBalance.text) >= Roullate_Mini_Manager.Inst.Selected_Bet_Amount && float.Parse(Roullate_Mini_Manager.Inst.TxtTotalBalance.text) >= SecTxt && int.Parse(Txt_MyBet.text) + int.Parse(Txt_MyBet.text) <= 10000)
+        if (Txt_MyBet.text != "" && Txt_MyBet.text != "0" && float.Parse(Roullate_Mini_Manager.Inst.TxtTotalBalance.text) >= Roullate_Mini_Manager.Inst.Selected_Bet_Amount && float.Parse(Roullate_Mini_Manager.Inst.TxtTotalBalance.text) >= oldBet && int.Parse(Txt_MyBet.text) + int.Parse(Txt_MyBet.text) <= 10000)
         {
             // The stake plus one chip must also stay within 10000.
-            if (int.Parse($"{Txt_MyBet.text}") + Roullate_Mini_Manager.Inst.Selected_Bet_Amount <= 10000)
+            if (int.Parse(Txt_MyBet.text) + Roullate_Mini_Manager.Inst.Selected_Bet_Amount <= 10000)
             {
-                int Num1 = int.Parse(Txt_MyBet.text);
-                int Num2 = SecTxt;
-                int sum = Num1 + Num2;
-                Txt_MyBet.text = sum.ToString();
+                Txt_MyBet.text = (int.Parse(Txt_MyBet.text) + oldBet).ToString();
                 Roullate_Mini_Manager.Inst.TierHightLight_List_ONBOARD[MyTierIndex].SET_OLD_DATA(Txt_MyBet.text);
                 Roullate_Mini_Manager.Inst.Tier[MyTierIndex] = int.Parse(Txt_MyBet.text);
-                Roullate_Mini_Manager.Inst.TxtTotalBalance.text = ((float.Parse(Roullate_Mini_Manager.Inst.TxtTotalBalance.text)) - SecTxt).ToString();
-                Roullate_Mini_Manager.Inst.TxtPlayChips.text = (int.Parse(Roullate_Mini_Manager.Inst.TxtPlayChips.text) + SecTxt).ToString();
+                Roullate_Mini_Manager.Inst.TxtTotalBalance.text = ((float.Parse(Roullate_Mini_Manager.Inst.TxtTotalBalance.text)) - oldBet).ToString();
+                Roullate_Mini_Manager.Inst.TxtPlayChips.text = (int.Parse(Roullate_Mini_Manager.Inst.TxtPlayChips.text) + oldBet).ToString();
             }
         }
     }
@@ -158,7 +155,7 @@ public class Tier_HighLights : MonoBehaviour
                 Txt_MyBet.text = My_Last_BetValue;
                 Roullate_Mini_Manager.Inst.TierHightLight_List_ONBOARD[MyTierIndex].SET_OLD_DATA(Txt_MyBet.text);
                 Roullate_Mini_Manager.Inst.TxtPlayChips.text = (int.Parse(Roullate_Mini_Manager.Inst.TxtPlayChips.text) + int.Parse(Txt_MyBet.text)).ToString();
-                Roullate_Mini_Manager.Inst.TxtTotalBalance.text = ((float.Parse(Roullate_Mini_Manager.Inst.TxtTotalBalance.text)) - int.Parse($"{My_Last_BetValue}")).ToString();
+                Roullate_Mini_Manager.Inst.TxtTotalBalance.text = ((float.Parse(Roullate_Mini_Manager.Inst.TxtTotalBalance.text)) - int.Parse(My_Last_BetValue)).ToString();
             }
 
         }

@@ -58,8 +58,6 @@ public abstract class TimerHendler : MonoBehaviour
                 // resets, counter text included.
                 Current_Ammount = Current_Ammount + speed * Time.deltaTime;
                 FillerIMG.fillAmount = Current_Ammount / End_Ammount;
-                float timerctr = FillerIMG.fillAmount;
-
             }
             else
             {

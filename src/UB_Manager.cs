@@ -404,8 +404,8 @@ public class UB_Manager : MonoBehaviour
         else
         {
             // from last history
-            var _histroy = new JSONObject(PlayerPrefs.GetString("LastHistUB_Data"));
-            UB_History.Inst.SET_HISTO(_histroy);
+            var _history = new JSONObject(PlayerPrefs.GetString("LastHistUB_Data"));
+            UB_History.Inst.SET_HISTO(_history);
         }
 
 
@@ -447,10 +447,10 @@ public class UB_Manager : MonoBehaviour
                         UnityEngine.Debug.Log("AB Card FOUNDS ::::::::");
 
                         Girl_Active.SetActive(true);
-                        string _underBaharCard = data.GetField("win_info").GetField("under_cards").ToString().Trim(Casino_Config.Inst.trim_char_arry);
-                        string _babarCard = data.GetField("win_info").GetField("bahar_cards").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+                        string _underCards = data.GetField("win_info").GetField("under_cards").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+                        string _baharCards = data.GetField("win_info").GetField("bahar_cards").ToString().Trim(Casino_Config.Inst.trim_char_arry);
 
-                        UB_Girl_Start.Inst.AndarBaharCard_SET(_underBaharCard, _babarCard);
+                        UB_Girl_Start.Inst.AndarBaharCard_SET(_underCards, _baharCards);
                     }
                 }
                 else
@@ -460,10 +460,10 @@ public class UB_Manager : MonoBehaviour
                         UnityEngine.Debug.Log("AB Card FOUNDS ::::::::");
 
                         Girl_Active.SetActive(true);
-                        string _underBaharCard = data.GetField("win_info").GetField("under_cards").ToString().Trim(Casino_Config.Inst.trim_char_arry);
-                        string _babarCard = data.GetField("win_info").GetField("bahar_cards").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+                        string _underCards = data.GetField("win_info").GetField("under_cards").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+                        string _baharCards = data.GetField("win_info").GetField("bahar_cards").ToString().Trim(Casino_Config.Inst.trim_char_arry);
 
-                        UB_Girl_Start.Inst.AndarBaharCard_SET(_underBaharCard, _babarCard);
+                        UB_Girl_Start.Inst.AndarBaharCard_SET(_underCards, _baharCards);
                     }
                 }
                 break;
@@ -498,9 +498,9 @@ public class UB_Manager : MonoBehaviour
                 BTN_REPET.interactable = false;
             }
 
-            JSONObject _histroy = new JSONObject(PlayerPrefs.GetString("LastHistUB_Data"));
-            string _cardValue2 = _histroy.GetField("last_win_cards")[0].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
-            Center_WinCardImage.sprite = Resources.Load("UnderBahar/CenterCardAnimation/" + _cardValue2, typeof(Sprite)) as Sprite;
+            JSONObject _history = new JSONObject(PlayerPrefs.GetString("LastHistUB_Data"));
+            string _cardValue = _history.GetField("last_win_cards")[0].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
+            Center_WinCardImage.sprite = Resources.Load("UnderBahar/CenterCardAnimation/" + _cardValue, typeof(Sprite)) as Sprite;
 
         }
         else
