@@ -37,12 +37,12 @@ public class iTween : MonoBehaviour
     void Update()
     {
         elapsed += Time.deltaTime;
-        float t = duration <= 0 ? 1 : Mathf01(elapsed / duration);
+        float t = duration <= 0 ? 1 : Clamp01(elapsed / duration);
         // easeOutExpo
         float k = t >= 1 ? 1 : 1 - (float)System.Math.Pow(2, -10 * t);
         transform.localScale = from + (to - from) * k;
         if (t >= 1) Destroy(this);
     }
 
-    static float Mathf01(float v) { return v < 0 ? 0 : (v > 1 ? 1 : v); }
+    static float Clamp01(float v) { return v < 0 ? 0 : (v > 1 ? 1 : v); }
 }

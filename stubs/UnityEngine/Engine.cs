@@ -222,8 +222,7 @@ namespace UnityEngine
             foreach (Component c in src.components)
             {
                 if (c is Transform) continue;
-                Component n = go.AddComponent(c.GetType());
-                map[c] = n;
+                map[c] = go.AddComponent(c.GetType());
             }
             foreach (Transform child in src.transform.children) Clone(child.gameObject, go.transform, map);
             return go;

@@ -17,7 +17,7 @@ public class Lucky16Tests
     }
 
     [Fact]
-    public void Job1_OpenShowsBalanceGameMinMaxLastCardAndState()
+    public void OpenShowsBalanceGameMinMaxLastCardAndState()
     {
         using (Harness h = new Harness(init: 4))
         {
@@ -46,7 +46,7 @@ public class Lucky16Tests
     }
 
     [Fact]
-    public void Job2_RoundCountsDownSpinsToTheServersCardAndShowsItWithItsMultiplier()
+    public void RoundCountsDownSpinsToTheServersCardAndShowsItWithItsMultiplier()
     {
         using (Harness h = new Harness(bet: 13, spin: 2, result: 1))
         {
@@ -87,7 +87,7 @@ public class Lucky16Tests
     }
 
     [Fact]
-    public void Job3_ClickedBoxesAreSentAsTheBoardsCardsAndTheWalletPushRedrawsTheBalance()
+    public void ClickedBoxesAreSentAsTheBoardsCardsAndTheWalletPushRedrawsTheBalance()
     {
         using (Harness h = new Harness(bet: 13))
         {
@@ -123,7 +123,7 @@ public class Lucky16Tests
     }
 
     [Fact]
-    public void Job4_ClearDoubleAndRepeatTheLastBet_ALossLeavesTheBoardUntilTheNextRound()
+    public void ClearDoubleAndRepeatTheLastBet_ALossLeavesTheBoardUntilTheNextRound()
     {
         using (Harness h = new Harness(bet: 13, spin: 1, result: 1))
         {
@@ -168,7 +168,7 @@ public class Lucky16Tests
     }
 
     [Fact]
-    public void Job5_AWinCongratulatesKeepsTheBoardThroughARejoinAndTakeClaimsAndClearsIt()
+    public void AWinCongratulatesKeepsTheBoardThroughARejoinAndTakeClaimsAndClearsIt()
     {
         using (Harness h = new Harness(bet: 13, spin: 1, result: 1))
         {
@@ -209,7 +209,7 @@ public class Lucky16Tests
     }
 
     [Fact]
-    public void Job6_AutoClaimToggleIsSentAndATicketIsClaimedByItsIdOnlyWhenLongerThanThree()
+    public void AutoClaimToggleIsSentAndATicketIsClaimedByItsIdOnlyWhenLongerThanThree()
     {
         using (Harness h = new Harness(bet: 13, spin: 1, result: 1))
         {
@@ -255,7 +255,7 @@ public class Lucky16Tests
     }
 
     [Fact]
-    public void Job7_InfoPanelListsHistoryAndReportCancelsASelectedTicketAndClaimsAll()
+    public void InfoPanelListsHistoryAndReportCancelsASelectedTicketAndClaimsAll()
     {
         using (Harness h = new Harness(bet: 13, spin: 1, result: 1))
         {
@@ -314,7 +314,7 @@ public class Lucky16Tests
     }
 
     [Fact]
-    public void Job8_CloseGoesHomeAndARestartRestoresTheStandingBet_ABlockedGameCloses()
+    public void CloseGoesHomeAndARestartRestoresTheStandingBet_ABlockedGameCloses()
     {
         using (Harness h = new Harness(bet: 13))
         {

@@ -24,7 +24,7 @@ static class NumberBoardSteps
         h.Until(() => h.Received(prefix + "_GAME_INFO").Length >= 2, 5, "the second join");
     }
 
-    /// <summary>Job 1: the join shows balance, game id, draw time and the last ten numbers, and opens the board only with time to bet.</summary>
+    /// <summary>The join shows balance, game id, draw time and the last ten numbers, and opens the board only with time to bet.</summary>
     public static void JoinShows(Harness h, string scene, string prefix)
     {
         JSONObject info = h.Data(prefix + "_GAME_INFO", 0);
@@ -43,7 +43,7 @@ static class NumberBoardSteps
     }
 
     /// <summary>
-    /// Job 2, to the stop: the timer counts down; with a forced number and multiplier the result box
+    /// To the stop: the timer counts down; with a forced number and multiplier the result box
     /// closes for the spin and opens on the number and its multiplier, the wheel at the number's pose.
     /// </summary>
     public static void SpinToTheServersNumber(Harness h, string prefix, string number, string multiplier, float angle)
@@ -64,7 +64,7 @@ static class NumberBoardSteps
         Assert.Equal(angle, Engine.FindAny("Spinner_Circle").transform.eulerAngles.z, 3);
     }
 
-    /// <summary>Job 2, after the stop: the declare adds the number to the history with the draw time, then the next round counts down.</summary>
+    /// <summary>After the stop: the declare adds the number to the history with the draw time, then the next round counts down.</summary>
     public static void DeclareAndNextRound(Harness h, string prefix, string number)
     {
         h.Await(prefix + "_WINNER_DECLARE");
@@ -213,7 +213,7 @@ static class NumberBoardSteps
         return Engine.FindAny("HistoryContent").transform;
     }
 
-    /// <summary>Job: close goes Home; opened again, close is refused in the last ten seconds of betting.</summary>
+    /// <summary>Close goes Home; opened again, close is refused in the last ten seconds of betting.</summary>
     public static void CloseRefusedInTheLastTenSeconds(Harness h, string button, string scene, string prefix)
     {
         h.BettingPhase(prefix);

@@ -11,23 +11,23 @@ public class RouletteMiniTests
     const string Plain = "ROULETTE_ZERO_3D", Green = "ROULETTE_ZERO_3D_GREEN";
 
     /// <summary>Signs in and opens the Mini (plain or green) from Home, waiting for the join snapshot.</summary>
-    static JSONObject Open(Harness h, string P, bool signIn = true)
+    static JSONObject Open(Harness h, string prefix, bool signIn = true)
     {
         if (signIn) h.Login();
-        int joins = h.Received(P + "_GAME_INFO").Length;
-        Assert.Equal("", h.Do(P == Plain ? "click BtnRoullate_Mini" : "click BtnRoullate_Mini_Green"));
-        h.Until(() => h.Received(P + "_GAME_INFO").Length > joins, 10, P + "_GAME_INFO");
+        int joins = h.Received(prefix + "_GAME_INFO").Length;
+        Assert.Equal("", h.Do(prefix == Plain ? "click BtnRoullate_Mini" : "click BtnRoullate_Mini_Green"));
+        h.Until(() => h.Received(prefix + "_GAME_INFO").Length > joins, 10, prefix + "_GAME_INFO");
         h.Wait(0.3);
-        Assert.Equal(P == Plain ? "Roulate_Mini" : "Roulate_Mini_Green", h.Scene);
-        return h.Data(P + "_GAME_INFO");
+        Assert.Equal(prefix == Plain ? "Roulate_Mini" : "Roulate_Mini_Green", h.Scene);
+        return h.Data(prefix + "_GAME_INFO");
     }
 
     /// <summary>Waits, if needed, for a round with at least that many seconds of open betting left.</summary>
-    static void Betting(Harness h, string P, int seconds)
+    static void Betting(Harness h, string prefix, int seconds)
     {
-        int starts = h.Received(P + "_GAME_TIMER_START").Length;
+        int starts = h.Received(prefix + "_GAME_TIMER_START").Length;
         if (int.TryParse(h.Text("TXT_Timer_Counter"), out int left) && left >= seconds + 10) return;
-        h.Until(() => h.Received(P + "_GAME_TIMER_START").Length > starts, 40, "a new round");
+        h.Until(() => h.Received(prefix + "_GAME_TIMER_START").Length > starts, 40, "a new round");
         h.Wait(0.2);
     }
 

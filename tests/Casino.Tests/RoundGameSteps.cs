@@ -38,7 +38,7 @@ static class RoundGameSteps
         h.Until(() => h.Received(en).Length > seen, timeout, en);
     }
 
-    /// <summary>Job 1: the join shows balance, game id, draw time, the betting timer and the last results.</summary>
+    /// <summary>The join shows balance, game id, draw time, the betting timer and the last results.</summary>
     public static JSONObject JoinFromHome(Harness h, string button, string scene, string prefix, string resultText)
     {
         h.Login();
@@ -63,7 +63,7 @@ static class RoundGameSteps
     }
 
     /// <summary>
-    /// Job 2: a forced result on a bet of 10 from elsewhere; the declare shows it with the history and
+    /// A forced result on a bet of 10 from elsewhere; the declare shows it with the history and
     /// draw time, the win pops up, the next round counts down, then "Timer Strarted" and the timer.
     /// </summary>
     public static void FollowRound(Harness h, string button, string scene, string prefix, string resultText, string result, string win)
@@ -98,7 +98,7 @@ static class RoundGameSteps
     }
 
     /// <summary>
-    /// Job 3: the info panel lists the ticket and the report; claim all with nothing to claim shows the
+    /// The info panel lists the ticket and the report; claim all with nothing to claim shows the
     /// server's error; the picked ticket is cancelled and the list redrawn.
     /// </summary>
     public static void InfoPanel(Harness h, string button, string scene, string prefix, string betKey)
@@ -136,7 +136,7 @@ static class RoundGameSteps
     }
 
     /// <summary>
-    /// Job 4: a block of another game leaves the screen open; a wallet push redraws the balance; the
+    /// A block of another game leaves the screen open; a wallet push redraws the balance; the
     /// close button and a block of this game each go back to Home.
     /// </summary>
     public static void CloseAndBlock(Harness h, string button, string scene, string prefix, string key, string otherKey, string betKey)

@@ -32,8 +32,7 @@ public static partial class Scenes
         GameObject win = Panel("WinValueBox", true);
         Add<Image>("CenterWinCardName", win);
         Add<Image>("CenterWinType", win);
-        GameObject x = Panel("SpinX_Value_OBJ", true);
-        Add<Image>("Img_XValue", x);
+        Add<Image>("Img_XValue", Panel("SpinX_Value_OBJ", true));
 
         List<AKQJ_Number_Henlder> boxes = new List<AKQJ_Number_Henlder>();
         foreach (char n in "JQKA")
